@@ -409,6 +409,9 @@ namespace EvnoMex
                     checkBox_SWMM.Enabled = true;
                     checkBox_SWMM_CheckedChanged(null, null);
                     updateComboBox_Path(sFilePath, 0);
+                    // The model is read here as button_InpFile_Click reads a chosen file.
+                    inpFile = new SWMM5INP(" ");
+                    inpFile.sVersion = inpFile.GuessVersion(sFilePath, textBox_InpName.Text, out string sWarnings);
                     // Runs the export straight from the constructor with sender and args null, so
                     // the handler must not rely on them.
                     button_CreateShape_Click(null, null);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Runtime.InteropServices;
 
@@ -66,6 +67,192 @@ namespace EvnoMex
         public float[][] profilePointsElev;
 
         public string profileErrorMessage;
+
+        /// <summary>
+        /// An empty model of the given version: every section of the input file in writing order,
+        /// with its header lines, column count and the default values of a new row.
+        /// </summary>
+        public SWMM5INP(string version)
+        {
+            sVersion = version;
+            float.TryParse(version, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out fVersion);
+            ErrorMsg = "";
+            profileErrorMessage = "";
+            string[][] sections = new string[][] {
+                new[] { "[TITLE]", "1", null, null },
+                new[] { "[OPTIONS]", "2", ";;Option             Value", ";;------------------ ------------", "", "" },
+                new[] { "[FILES]", "3", null, null, "", "", "" },
+                new[] { "[EVAPORATION]", "2", ";;Data Source    Parameters", ";;-------------- ----------------", "CONSTANT", "0.0" },
+                new[] { "[TEMPERATURE]", "2", ";;Data Element     Values", ";;------------------ ----------------", "", "" },
+                new[] { "[ADJUSTMENTS]", "3", null, null, "", "", "" },
+                new[] { "[RAINGAGES]", "5", ";;Name           Format    Interval SCF      Source", ";;-------------- --------- ------ ------ ----------", "RG1", "INTENSITY", "1:00", "1.0", "TIMESERIES TS1" },
+                new[] { "[SUBCATCHMENTS]", "9", ";;Name           Rain Gage        Outlet           Area     %Imperv  Width    %Slope   CurbLen  SnowPack", ";;-------------- ---------------- ---------------- -------- -------- -------- -------- -------- ----------------", "", "RG1", "OUT1", "5", "25", "500", "0.5", "0", "" },
+                new[] { "[SUBAREAS]", "8", ";;Subcatchment   N-Imperv   N-Perv     S-Imperv   S-Perv     PctZero    RouteTo    PctRouted", ";;-------------- ---------- ---------- ---------- ---------- ---------- ---------- ----------", "", "0.01", "0.1", "0.05", "0.05", "25", "OUTLET", "" },
+                new[] { "[INFILTRATION]", "6", ";;Subcatchment   MaxRate    MinRate    Decay      DryTime    MaxInfil  ", ";;-------------- ---------- ---------- ---------- ---------- ----------", "", "3.0", "0.5", "4", "7", "0" },
+                new[] { "[LID_CONTROLS]", "3", null, null, "", "", "" },
+                new[] { "[LID_USAGE]", "11", null, null, "", "", "", "", "", "", "", "", "", "", "" },
+                new[] { "[AQUIFERS]", "14", null, null, "", "", "", "", "", "", "", "", "", "", "", "", "", "" },
+                new[] { "[GROUNDWATER]", "14", null, null, "", "", "", "", "", "", "", "", "", "", "", "", "", "" },
+                new[] { "[GWF]", "3", null, null, "", "", "" },
+                new[] { "[SNOWPACKS]", "3", null, null, "", "", "" },
+                new[] { "[JUNCTIONS]", "6", ";;Name           Elevation  MaxDepth   InitDepth  SurDepth   Aponded   ", ";;-------------- ---------- ---------- ---------- ---------- ----------", "", "0", "0", "0", "0", "0" },
+                new[] { "[OUTFALLS]", "6", ";;Name           Elevation  Type       Stage Data       Gated    Route To        ", ";;-------------- ---------- ---------- ---------------- -------- ----------------", "", "0", "FREE", "", "NO", "" },
+                new[] { "[DIVIDERS]", "5", ";;Name           Elevation  Diverted Link    Type       Parameters", ";;-------------- ---------- ---------------- ---------- ----------", "", "0", "", "CUTOFF", "0 0 0 0 0" },
+                new[] { "[STORAGE]", "11", ";;Name           Elev.    MaxDepth   InitDepth  Shape      Curve Name/Params            N/A      Fevap    Psi      Ksat     IMD     ", ";;-------------- -------- ---------- ----------- ---------- ---------------------------- -------- --------          -------- --------", "", "0", "0", "0", "FUNCTIONAL", "1000", "0", "0", "0", "0", "" },
+                new[] { "[CONDUITS]", "9", ";;Name           From Node        To Node          Length     Roughness  InOffset   OutOffset  InitFlow   MaxFlow   ", ";;-------------- ---------------- ---------------- ---------- ---------- ---------- ---------- ---------- ----------", "", "", "", "400", "0.01", "0", "0", "0", "0" },
+                new[] { "[PUMPS]", "7", ";;Name           From Node        To Node          Pump Curve       Status   Sartup Shutoff ", ";;-------------- ---------------- ---------------- ---------------- ------ -------- --------", "", "", "", "*", "ON", "0", "0" },
+                new[] { "[ORIFICES]", "8", ";;Name           From Node        To Node          Type         Offset     Qcoeff     Gated    CloseTime ", ";;-------------- ---------------- ---------------- ------------ ---------- ---------- -------- ----------", "", "", "", "SIDE", "0", "0.65", "NO", "0" },
+                new[] { "[WEIRS]", "13", ";;Name           From Node        To Node          Type         CrestHt    Qcoeff     Gated    EndCon   EndCoeff   Surcharge  RoadWidth  RoadSurf   Coeff. Curve", ";;-------------- ---------------- ---------------- ------------ ---------- ---------- -------- -------- ---------- ---------- ---------- ---------- ----------------", "", "", "", "TRANSVERSE", "0", "3.33", "NO", "0", "0", "YES", "", "", "" },
+                new[] { "[OUTLETS]", "8", ";;Name           From Node        To Node          Offset     Type            QTable/Qcoeff    Qexpon     Gated   ", ";;-------------- ---------------- ---------------- ---------- --------------- ---------------- ---------- --------", "", "", "", "0", "FUNCTIONAL/DEPTH", "10", "0.5", "NO" },
+                new[] { "[XSECTIONS]", "8", ";;Link           Shape        Geom1            Geom2      Geom3      Geom4      Barrels    Culvert   ", ";;-------------- ------------ ---------------- ---------- ---------- ---------- ---------- ----------", "", "CIRCULAR", "1", "0", "0", "0", "1", "" },
+                new[] { "[TRANSECTS]", "1", null, null, "" },
+                new[] { "[LOSSES]", "6", ";;Link           Kentry     Kexit      Kavg       Flap Gate  Seepage   ", ";;-------------- ---------- ---------- ---------- ---------- ----------", "", "0", "0", "0", "NO", "0" },
+                new[] { "[CONTROLS]", "1", null, null, "" },
+                new[] { "[POLLUTANTS]", "11", null, null, "", "", "", "", "", "", "", "", "", "", "" },
+                new[] { "[LANDUSES]", "4", null, null, "", "", "", "" },
+                new[] { "[COVERAGES]", "3", null, null, "", "", "" },
+                new[] { "[LOADINGS]", "3", null, null, "", "", "" },
+                new[] { "[BUILDUP]", "7", null, null, "", "", "", "", "", "", "" },
+                new[] { "[WASHOFF]", "7", null, null, "", "", "", "", "", "", "" },
+                new[] { "[TREATMENT]", "3", null, null, "", "", "" },
+                new[] { "[INFLOWS]", "8", null, null, "", "", "", "", "", "", "", "" },
+                new[] { "[DWF]", "4", null, null, "", "", "", "" },
+                new[] { "[RDII]", "3", null, null, "", "", "" },
+                new[] { "[HYDROGRAPHS]", "9", null, null, "", "", "", "", "", "", "", "", "" },
+                new[] { "[CURVES]", "4", ";;Name           Type       X-Value    Y-Value   ", ";;-------------- ---------- ---------- ----------", "", "", "", "" },
+                new[] { "[TIMESERIES]", "4", ";;Name           Date       Time       Value     ", ";;-------------- ---------- ---------- ----------", "", "", "", "" },
+                new[] { "[PATTERNS]", "3", null, null, "", "", "" },
+                new[] { "[REPORT]", "2", null, null, "", "" },
+                new[] { "[TAGS]", "3", null, null, "", "", "" },
+                new[] { "[MAP]", "2", null, null, "", "" },
+                new[] { "[COORDINATES]", "3", ";;Node           X-Coord            Y-Coord           ", ";;-------------- ------------------ ------------------", "", "0", "0" },
+                new[] { "[VERTICES]", "3", ";;Link           X-Coord            Y-Coord           ", ";;-------------- ------------------ ------------------", "", "0", "0" },
+                new[] { "[Polygons]", "3", ";;Subcatchment   X-Coord            Y-Coord           ", ";;-------------- ------------------ ------------------", "", "0", "0" },
+                new[] { "[SYMBOLS]", "3", ";;Gage           X-Coord            Y-Coord           ", ";;-------------- ------------------ ------------------", "", "0", "0" },
+                new[] { "[LABELS]", "3", null, null, "", "", "" },
+                new[] { "[BACKDROP]", "2", null, null, "", "" },
+                new[] { "[PROFILES]", "2", null, null, "", "" },
+                new[] { "[EVENTS]", "2", null, null, "", "" } };
+            Tokens = new string[nTokens];
+            TokensH1 = new string[nTokens];
+            TokensH2 = new string[nTokens];
+            TokensH3 = new string[nTokens];
+            TokensCol = new int[nTokens];
+            TokensRow = new int[nTokens];
+            TokensColWidth = new int[nTokens][];
+            TokensColWidthR = new int[nTokens][];
+            TokensTable = new string[nTokens][,];
+            TokensTableDesc = new string[nTokens][][];
+            TokensDefaultValues = new string[nTokens][];
+            for (int k = 0; k < nTokens; k++)
+            {
+                Tokens[k] = sections[k][0];
+                TokensCol[k] = int.Parse(sections[k][1]);
+                TokensH1[k] = sections[k][2];
+                TokensH2[k] = sections[k][3];
+                TokensColWidth[k] = GetColWidth(TokensH2[k] ?? "");
+                TokensDefaultValues[k] = sections[k].Skip(4).ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Reads the NC, X1 and GR lines of [TRANSECTS] into the profile arrays: roughness (left,
+        /// right, channel), bank stations and the station/elevation points of each transect.
+        /// Returns the number of transects.
+        /// </summary>
+        public int getArraysFromTransects()
+        {
+            int kt = get_ktokens("[TRANSECTS]");
+            List<string[]> lines = new List<string[]>();
+            for (int kr = 0; kr < TokensRow[kt]; kr++)
+                lines.Add(TokensTable[kt][kr, 0].Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries));
+            int n = lines.Count(l => l.Length > 1 && l[0].Equals("X1", StringComparison.OrdinalIgnoreCase));
+            profileName = new string[n];
+            profileRoughness = new float[n, 3];
+            profileBankSta = new float[n, 2];
+            profilePointsN = new int[n];
+            profilePointsSta = new float[n][];
+            profilePointsElev = new float[n][];
+            profileErrorMessage = "";
+            float[] nc = new float[3];
+            List<float> sta = new List<float>(), elev = new List<float>();
+            int k = -1;
+            System.Globalization.CultureInfo ci = System.Globalization.CultureInfo.InvariantCulture;
+            foreach (string[] l in lines)
+            {
+                if (l.Length == 0) continue;
+                string key = l[0].ToUpper();
+                if (key.Equals("NC") && l.Length > 3)
+                {
+                    for (int i = 0; i < 3; i++) nc[i] = float.Parse(l[i + 1], ci);
+                }
+                else if (key.Equals("X1") && l.Length > 1)
+                {
+                    k++;
+                    profileName[k] = l[1];
+                    for (int i = 0; i < 3; i++) profileRoughness[k, i] = nc[i];
+                    if (l.Length > 4)
+                    {
+                        profileBankSta[k, 0] = float.Parse(l[3], ci);
+                        profileBankSta[k, 1] = float.Parse(l[4], ci);
+                    }
+                    sta = new List<float>();
+                    elev = new List<float>();
+                    profilePointsSta[k] = new float[0];
+                    profilePointsElev[k] = new float[0];
+                }
+                else if (key.Equals("GR") && k >= 0)
+                {
+                    for (int i = 1; i + 1 < l.Length; i += 2)
+                    {
+                        elev.Add(float.Parse(l[i], ci));
+                        sta.Add(float.Parse(l[i + 1], ci));
+                    }
+                    profilePointsN[k] = sta.Count;
+                    profilePointsSta[k] = sta.ToArray();
+                    profilePointsElev[k] = elev.ToArray();
+                }
+            }
+            for (int i = 0; i < n; i++)
+                if (profilePointsN[i] == 0) profileErrorMessage += "Warning: Transect " + profileName[i] + " has no station points." + Environment.NewLine;
+            return n;
+        }
+
+        /// <summary>
+        /// A model without rain gages gets the default gage of new subcatchments (RG1) and a time
+        /// series TS1 of zero intensity for it.
+        /// </summary>
+        public void CreateDefaultRaingage()
+        {
+            int kr = get_ktokens("[RAINGAGES]");
+            if (TokensRow[kr] > 0) return;
+            AddRows(kr, 1);
+            TokensRow[kr] = 1;
+            int kts = get_ktokens("[TIMESERIES]");
+            if (get_krow1(kts, 0, "TS1") > -1) return;
+            AddRows(kts, 1);
+            int r = TokensRow[kts];
+            TokensRow[kts]++;
+            TokensTable[kts][r, 0] = "TS1";
+            TokensTable[kts][r, 2] = "0:00";
+            TokensTable[kts][r, 3] = "0";
+        }
+
+        /// <summary>
+        /// When subcatchments drain to the default outlet of new subcatchments (OUT1) and no node
+        /// has that name, an outfall OUT1 is added.
+        /// </summary>
+        public void CreateDefaultOutlet()
+        {
+            string sOut = TokensDefaultValues[get_ktokens("[SUBCATCHMENTS]")][2];
+            if (get_krow1(get_ktokens("[SUBCATCHMENTS]"), 2, sOut) == -1) return;
+            foreach (string s in new string[] { "[JUNCTIONS]", "[OUTFALLS]", "[DIVIDERS]", "[STORAGE]" })
+                if (get_krow1(get_ktokens(s), 0, sOut) > -1) return;
+            int ko = get_ktokens("[OUTFALLS]");
+            AddRows(ko, 1);
+            TokensTable[ko][TokensRow[ko], 0] = sOut;
+            TokensRow[ko]++;
+        }
 
         /// <summary>
         /// Every import names the same library file, so renaming or replacing the DLL means
