@@ -115,6 +115,7 @@ namespace EvnoMex
             {
                 ErrorMsg = ErrorMsg + "Read success, tmp file deletion error: " + e.Message;
             }
+            SetColWidthR();
             // fileRead makes repeat calls return at once without rereading. readCount counts only
             // successful reads.
             fileRead = true;

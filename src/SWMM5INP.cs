@@ -156,6 +156,26 @@ namespace EvnoMex
         }
 
         /// <summary>
+        /// Widths of the values read, which size the shapefile fields: the longest cell of each
+        /// section column, and the longest description line of all sections.
+        /// </summary>
+        void SetColWidthR()
+        {
+            TokensColWidthDesc = 0;
+            for (int k = 0; k < nTokens; k++)
+            {
+                TokensColWidthR[k] = new int[Math.Max(TokensCol[k], 20)];
+                for (int r = 0; TokensTable[k] != null && r < Math.Min(TokensRow[k], TokensTable[k].GetLength(0)); r++)
+                {
+                    for (int c = 0; c < TokensCol[k]; c++)
+                        TokensColWidthR[k][c] = Math.Max(TokensColWidthR[k][c], (TokensTable[k][r, c] ?? "").Length);
+                    if (TokensTableDesc[k] != null && r < TokensTableDesc[k].Length && TokensTableDesc[k][r] != null)
+                        foreach (string d in TokensTableDesc[k][r]) TokensColWidthDesc = Math.Max(TokensColWidthDesc, d.Length);
+                }
+            }
+        }
+
+        /// <summary>
         /// Reads the NC, X1 and GR lines of [TRANSECTS] into the profile arrays: roughness (left,
         /// right, channel), bank stations and the station/elevation points of each transect.
         /// Returns the number of transects.
