@@ -154,12 +154,12 @@ namespace EvnoMex
                                 case ("Subcatchment Runoff Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
-                                    previoustokens = new int[9] { 0, 1, 1, 1, 1, 1, 1, 1, 0 };
+                                    previoustokens = new int[11] { 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 0 };
                                     // Each name list describes one table's values and is added to
                                     // firsttokens alongside the table title. The int array gives
                                     // one parse code per column: 0 for text, 1 for a number with
                                     // two decimals, and 2 for a time.
-                                    firsttokens.Add(new string[8] { "Tot_Precip", "Tot_Runon", "Total_Evap", "Tot_Infil", "TotRunoff", "TotRunoffL", "PeakRunoff", "RunoffCoef" });
+                                    firsttokens.Add(new string[10] { "Tot_Precip", "Tot_Runon", "Total_Evap", "Tot_Infil", "ImpRunoff", "PervRunoff", "TotRunoff", "TotRunoffL", "PeakRunoff", "RunoffCoef" });
                                     break;
                                 case ("Node Depth Summary"):
                                     //this means it will assign the column's parsed to 

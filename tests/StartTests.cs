@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using EvnoMex;
 using Xunit;
@@ -16,9 +17,10 @@ namespace SWMM5toSHP.Tests
             EventHandler idle = null;
             idle = (s, e) =>
             {
-                if (Application.OpenForms.Count == 0) return;
-                Form f = Application.OpenForms[0];
-                shown = f is FormSWMM5toSHP && f.Visible;
+                // Earlier tests may leave log windows open: only the main form is looked for.
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o is FormSWMM5toSHP);
+                if (f == null || !f.Visible) return;
+                shown = true;
                 Application.Idle -= idle;
                 f.Close();
             };
