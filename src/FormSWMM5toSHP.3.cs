@@ -190,7 +190,8 @@ namespace EvnoMex
          field[17].DecimalCount = 7;
          field[18].FieldName = "Type";
          field[18].FieldType = DbfFieldType.Character;
-         field[18].FieldLength = inp.TokensColWidthR[nLinks[1]][3];
+         // Type holds the pump curve, the orifice or weir type (column 3) or the outlet type (column 4).
+         field[18].FieldLength = new int[] { inp.TokensColWidthR[nLinks[1]][3], inp.TokensColWidthR[nLinks[2]][3], inp.TokensColWidthR[nLinks[3]][3], inp.TokensColWidthR[nLinks[4]][4] }.Max();
          field[19].FieldName = "Kentry";
          field[19].FieldType = DbfFieldType.Number;
          field[19].FieldLength = 20;

@@ -731,7 +731,7 @@ namespace EvnoMex
                             TokensTable[oToken][Orow, 3] = linkArray.Ortype;
                             TokensTable[oToken][Orow, 4] = link.offset1.ToString();
                             TokensTable[oToken][Orow, 5] = orifice.cDisch.ToString();
-                            if (link.hasFlapGate.ToString().Equals("\0"))
+                            if (link.hasFlapGate == 0)
                             {
                                 TokensTable[oToken][Orow, 6] = "NO";
                             }
@@ -782,8 +782,8 @@ namespace EvnoMex
                             TokensTable[wToken][Wrow, 3] = linkArray.Wtype;
                             TokensTable[wToken][Wrow, 4] = link.offset1.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                             TokensTable[wToken][Wrow, 5] = weir.cDisch1.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
-                            // Weirs compare the flap gate char to 0, which gives the same result
-                            // as the "\0" string test used for orifices and outlets.
+                            // The flap gate flag is an int: 0 means no gate, as for orifices and
+                            // outlets.
                             if (link.hasFlapGate == 0)
                             {
                                 TokensTable[wToken][Wrow, 6] = "NO";
@@ -879,7 +879,7 @@ namespace EvnoMex
                                 TokensTable[lToken][Lrow, 5] = outlet.qCoeff.ToString();
                                 TokensTable[lToken][Lrow, 6] = outlet.qExpon.ToString();
                             }
-                            if (link.hasFlapGate.ToString().Equals("\0"))
+                            if (link.hasFlapGate == 0)
                             {
                                 TokensTable[lToken][Lrow, 7] = "NO";
                             }

@@ -30,10 +30,12 @@ namespace SWMM5toSHP.Tests
         }
 
         [Fact]
-        public void CreateShapeAppliesTheOffsets()
+        public void ChosenModelIsExportedWithTheOffsets()
         {
             string folder = Model.Copy("net.inp");
-            var form = new FormSWMM5toSHP(new[] { folder, "net.inp" });
+            var form = new FormSWMM5toSHP(new string[0]);
+            Model.Choose(form, "openFileDialog_InpFile", Path.Combine(folder, "net.inp"));
+            Model.Call(form, "button_InpFile_Click", null, null);
             ((TextBox)Model.Field(form, "textBox_OffsetX")).Text = "1000";
             ((TextBox)Model.Field(form, "textBox_OffsetY")).Text = "-200.5";
             Model.Call(form, "button_CreateShape_Click", null, null);

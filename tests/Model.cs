@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using EvnoMex;
+using System.Windows.Forms;
 using NetTopologySuite.Features;
 
 namespace SWMM5toSHP.Tests
@@ -32,6 +33,30 @@ namespace SWMM5toSHP.Tests
         public static object Field(object form, string name)
         {
             return typeof(FormSWMM5toSHP).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>Chooses <paramref name="path"/> in the form's file dialog once it shows, as a user types it and clicks Open.</summary>
+        public static void Choose(object form, string dialog, string path)
+        {
+            var fileDialog = (FileDialog)Field(form, dialog);
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                var name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog);
+                if (name == null || !name.Visible) return;
+                Application.Idle -= idle;
+                name.Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog)).PerformClick();
+            };
+            Application.Idle += idle;
+        }
+
+        /// <summary>The rows of a section of a written .inp, split on blanks, comment lines left out.</summary>
+        public static string[][] Rows(string inp, string section)
+        {
+            return File.ReadAllLines(inp).SkipWhile(l => !l.Trim().Equals(section, StringComparison.OrdinalIgnoreCase)).Skip(1)
+                .TakeWhile(l => !l.StartsWith("[")).Where(l => l.Trim().Length > 0 && !l.StartsWith(";"))
+                .Select(l => l.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries)).ToArray();
         }
 
         public static object Call(object target, string method, params object[] args)

@@ -1,0 +1,87 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EvnoMex;
+using NetTopologySuite.Features;
+using NetTopologySuite.Geometries;
+using Xunit;
+
+namespace SWMM5toSHP.Tests
+{
+    public class ImportTests
+    {
+        static Feature Feature(Geometry geometry, params (string, object)[] values)
+        {
+            var attributes = new AttributesTable();
+            foreach (var (name, value) in values) attributes.Add(name, value);
+            return new Feature(geometry, attributes);
+        }
+
+        static void Map(FormSWMM5toSHP form, string combo, string field)
+        {
+            var box = (ComboBox)Model.Field(form, combo);
+            box.SelectedIndex = box.Items.IndexOf(field);
+        }
+
+        [Fact]
+        public void MappedShapefilesBecomeAnInp()
+        {
+            string folder = Model.Copy();
+            var f = new GeometryFactory();
+            NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(new[] {
+                Feature(f.CreatePoint(new Coordinate(10, 20)), ("ID", "A1"), ("Kind", "JUNCTION"), ("Elev", 10.5)),
+                Feature(f.CreatePoint(new Coordinate(30, 20)), ("ID", "A2"), ("Kind", "JUNCTION"), ("Elev", 9.75)),
+                Feature(f.CreatePoint(new Coordinate(50, 10)), ("ID", "OUT"), ("Kind", "OUTFALL"), ("Elev", 8.0)) }, Path.Combine(folder, "pits.shp"));
+            NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(new[] {
+                Feature(f.CreateLineString(new[] { new Coordinate(10, 20), new Coordinate(30, 20) }), ("ID", "P1"), ("Up", "A1"), ("Down", "A2"), ("Len", 20.0)),
+                Feature(f.CreateLineString(new[] { new Coordinate(30, 20), new Coordinate(40, 15), new Coordinate(50, 10) }), ("ID", "P2"), ("Up", "A2"), ("Down", "OUT"), ("Len", 23.0)) },
+                Path.Combine(folder, "pipes.shp"));
+            NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(new[] {
+                Feature(f.CreatePolygon(new[] { new Coordinate(0, 30), new Coordinate(20, 30), new Coordinate(20, 50), new Coordinate(0, 30) }), ("ID", "SC1"), ("Node", "A1"), ("Area", 2.5)),
+                Feature(f.CreatePolygon(new[] { new Coordinate(20, 30), new Coordinate(40, 30), new Coordinate(40, 50), new Coordinate(20, 30) }), ("ID", "SC2"), ("Node", "A2"), ("Area", 1.25)) },
+                Path.Combine(folder, "areas.shp"));
+
+            var form = new FormSWMM5toSHP(new string[0]);
+            Model.Choose(form, "openFileDialog_ShpFile", Path.Combine(folder, "pits.shp"));
+            Model.Call(form, "button_ShpNodesFile_Click", null, null);
+            Model.Choose(form, "openFileDialog_ShpFile", Path.Combine(folder, "pipes.shp"));
+            Model.Call(form, "button_ShpLinksFile_Click", null, null);
+            Model.Choose(form, "openFileDialog_ShpFile", Path.Combine(folder, "areas.shp"));
+            Model.Call(form, "button_ShpSubCFile_Click", null, null);
+            Map(form, "comboBox_N12", "ID"); Map(form, "comboBox_N22", "Kind"); Map(form, "comboBox_N52", "Elev");
+            Map(form, "comboBox_L12", "ID"); Map(form, "comboBox_L52", "Up"); Map(form, "comboBox_L62", "Down"); Map(form, "comboBox_L72", "Len");
+            Map(form, "comboBox_S12", "ID");
+            Model.Call(form, "button_CreateSWMM_Click", null, null);
+
+            Assert.Equal("SWMM5 file created.", ((ToolStripStatusLabel)Model.Field(form, "toolStripStatusLabel1")).Text);
+            string inp = Path.Combine(folder, "pits.inp");
+            Assert.Equal(new[] { "A1 10.5", "A2 9.75" }, Model.Rows(inp, "[JUNCTIONS]").Select(r => r[0] + " " + r[1]));
+            Assert.Equal(new[] { "OUT 8" }, Model.Rows(inp, "[OUTFALLS]").Select(r => r[0] + " " + r[1]));
+            Assert.Equal(new[] { "P1 A1 A2 20", "P2 A2 OUT 23" }, Model.Rows(inp, "[CONDUITS]").Select(r => string.Join(" ", r.Take(4))));
+            Assert.Equal(new[] { "SC1 A1 2.5", "SC2 A2 1.25" }, Model.Rows(inp, "[SUBCATCHMENTS]").Select(r => r[0] + " " + r[2] + " " + r[3]));
+            Assert.Equal(new[] { "A1 10.000 20.000", "A2 30.000 20.000", "OUT 50.000 10.000" }, Model.Rows(inp, "[COORDINATES]").Select(r => string.Join(" ", r)));
+            Assert.Equal(new[] { "P2 40.000 15.000" }, Model.Rows(inp, "[VERTICES]").Select(r => string.Join(" ", r)));
+            Assert.Equal(8, Model.Rows(inp, "[POLYGONS]").Length);
+            form.Close();
+        }
+
+        [Fact]
+        public void ExportedModelImportsBackWithItsNamesAndCoordinates()
+        {
+            string folder = Model.Copy("net.inp");
+            string original = Path.Combine(folder, "net.inp");
+            var form = new FormSWMM5toSHP(new[] { original });
+            Model.Call(form, "button_CreateSWMM_Click", null, null);
+
+            string inp = Path.Combine(folder, "netr.inp");
+            foreach (string section in new[] { "[JUNCTIONS]", "[OUTFALLS]", "[STORAGE]", "[CONDUITS]", "[PUMPS]", "[ORIFICES]", "[WEIRS]", "[SUBCATCHMENTS]" })
+                Assert.Equal(Model.Rows(original, section).Select(r => r[0]), Model.Rows(inp, section).Select(r => r[0]));
+            Assert.Equal(Model.Rows(original, "[CONDUITS]").Select(r => r[1] + " " + r[2]), Model.Rows(inp, "[CONDUITS]").Select(r => r[1] + " " + r[2]));
+            Assert.Equal(Model.Rows(original, "[ORIFICES]").Select(r => string.Join(" ", r)), Model.Rows(inp, "[ORIFICES]").Select(r => string.Join(" ", r)));
+            Assert.Equal(Model.Rows(original, "[WEIRS]").Select(r => r[3]), Model.Rows(inp, "[WEIRS]").Select(r => r[3]));
+            Assert.Equal(Model.Rows(original, "[COORDINATES]").Select(r => string.Join(" ", r)), Model.Rows(inp, "[COORDINATES]").Select(r => string.Join(" ", r)));
+            Assert.Equal(Model.Rows(original, "[VERTICES]").Select(r => string.Join(" ", r)), Model.Rows(inp, "[VERTICES]").Select(r => string.Join(" ", r)));
+            form.Close();
+        }
+    }
+}
