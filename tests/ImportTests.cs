@@ -63,6 +63,7 @@ namespace SWMM5toSHP.Tests
             Assert.Equal(new[] { "P2 40.000 15.000" }, Model.Rows(inp, "[VERTICES]").Select(r => string.Join(" ", r)));
             Assert.Equal(8, Model.Rows(inp, "[POLYGONS]").Length);
             form.Close();
+            Assert.EndsWith(" 1", File.ReadAllLines(Path.Combine(Registration.GetGartenixToolboxPath(), "SWMM5toSHP_usage.txt")).Last());
         }
 
         [Fact]
