@@ -755,6 +755,8 @@ namespace EvnoMex
             int nWrites = 0;
             for (int ks = 0; ks < nTokens; ks++)
             {
+                // The [INFILTRATION] header and columns follow the option set in [OPTIONS].
+                if (Tokens[ks].Equals("[INFILTRATION]")) EvaluateInfiltrationOption(ks);
                 FIn.WriteLine(Tokens[ks]);
                 nWrites++;
                 if (TokensH1[ks] != null)

@@ -62,6 +62,7 @@ namespace SWMM5toSHP.Tests
             Assert.Equal(new[] { "A1 10.000 20.000", "A2 30.000 20.000", "OUT 50.000 10.000" }, Model.Rows(inp, "[COORDINATES]").Select(r => string.Join(" ", r)));
             Assert.Equal(new[] { "P2 40.000 15.000" }, Model.Rows(inp, "[VERTICES]").Select(r => string.Join(" ", r)));
             Assert.Equal(8, Model.Rows(inp, "[POLYGONS]").Length);
+            form.Show();
             form.Close();
             Assert.EndsWith(" 1", File.ReadAllLines(Path.Combine(Registration.GetGartenixToolboxPath(), "SWMM5toSHP_usage.txt")).Last());
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -49,6 +50,29 @@ namespace SWMM5toSHP.Tests
                 ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog)).PerformClick();
             };
             Application.Idle += idle;
+        }
+
+        static EventHandler _dismiss;
+
+        /// <summary>Closes every message box as it shows and returns their captions, until StopDismissing.</summary>
+        public static List<string> DismissMessages()
+        {
+            var captions = new List<string>();
+            _dismiss = (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToArray())
+                {
+                    captions.Add(box.Text);
+                    box.Close();
+                }
+            };
+            Application.Idle += _dismiss;
+            return captions;
+        }
+
+        public static void StopDismissing()
+        {
+            Application.Idle -= _dismiss;
         }
 
         /// <summary>The rows of a section of a written .inp, split on blanks, comment lines left out.</summary>
