@@ -161,7 +161,7 @@ namespace EvnoMex{
             // One shared column holds the outfall type, divider type or storage shape, whichever
             // applies to the node; its width is the largest of the three source columns.
             dbfFieldDesc[9].FieldLength = Math.Max(inp.TokensColWidthR[nTokenoutfalls??-1][2],
-                Math.Max(inp.TokensColWidthR[nTokendividers??-1][5],inp.TokensColWidthR[nTokenstorage??-1][4]));
+                Math.Max(inp.TokensColWidthR[nTokendividers??-1][3],inp.TokensColWidthR[nTokenstorage??-1][4]));
             dbfFieldDesc[_nMaxFreeS].FieldName = "TimeSeries";
             dbfFieldDesc[_nMaxFreeS].FieldType = DbfFieldType.Character;
             dbfFieldDesc[_nMaxFreeS].FieldLength = inp.TokensColWidthR[nTokenoutfalls??-1][3];

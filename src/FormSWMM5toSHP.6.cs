@@ -308,7 +308,7 @@ namespace EvnoMex
             for (int n = 0; n < nrecords; n++) 
 			{
                 //add coord
-                ReadOnlyCollection<PointD[]> newPtsq = c5.GetShapeDataD(n);
+                ReadOnlyCollection<PointD[]> newPtsq = WithoutOffsets(c5.GetShapeDataD(n));
                 // Only the first point of the first part is used, since each record is one node
                 // location, written with three decimals.
                 inp.TokensTable[kCoord][n, 1] = newPtsq.First()[0].X.ToString("0.000");
@@ -555,6 +555,16 @@ namespace EvnoMex
 
             if (bTruncated) 
 				MessageBox.Show("Only the first " + 20.ToString("0") + " nodes were imported.", "Trial version notification", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// The points of a shape read for the import, with the Export tab's offsets (_x0, _y0) taken
+        /// back off when "Use coordinate (X,Y) offset" is ticked; as read otherwise.
+        /// </summary>
+        private ReadOnlyCollection<PointD[]> WithoutOffsets(ReadOnlyCollection<PointD[]> parts)
+        {
+            if (!checkBox_Offset.Checked) return parts;
+            return parts.Select(part => part.Select(p => new PointD(p.X - _x0, p.Y - _y0)).ToArray()).ToList().AsReadOnly();
         }
     }
 }

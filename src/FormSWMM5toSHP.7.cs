@@ -103,7 +103,7 @@ namespace EvnoMex
             {
                 // End-node coordinates come from the first and last point of the first part of the
                 // shape only.
-                var lineparts = sfile.GetShapeDataD(c);
+                var lineparts = WithoutOffsets(sfile.GetShapeDataD(c));
                 nodex[nnodes] = lineparts.First()[0].X;
                 nodey[nnodes] = lineparts.First()[0].Y;
                 nnodes++;

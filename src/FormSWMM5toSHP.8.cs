@@ -106,7 +106,7 @@ namespace EvnoMex
             for (int i = 0; i < nS; i++)
             {               
 
-                ReadOnlyCollection<PointD[]> pol = shpFileS.GetShapeDataD(i);
+                ReadOnlyCollection<PointD[]> pol = WithoutOffsets(shpFileS.GetShapeDataD(i));
 
                 // Default id is "S" plus the record index, e.g. record 7 gives "S7"; a mapped id
                 // column replaces it unless its value is blank.

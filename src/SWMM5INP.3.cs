@@ -523,9 +523,10 @@ namespace EvnoMex
                         else
                         {
                             TokensTable[TS][Counter, 1] = "";
-                            // The difference from lastDate is in days and is turned into whole
-                            // hours. For example, 0.25 days gives 6.
-                            TokensTable[TS][Counter, 2] = ((int)Math.Round((tab.X - dummyTS[i].lastDate) * 24)).ToString();
+                            // The difference from lastDate is in days and is turned into hours and
+                            // minutes, H:MM. For example, 0.26042 days gives 6:15.
+                            int minutes = (int)Math.Round((tab.X - dummyTS[i].lastDate) * 24 * 60);
+                            TokensTable[TS][Counter, 2] = minutes / 60 + ":" + (minutes % 60).ToString("00");
                         }
                         TokensTable[TS][Counter, 3] = tab.Y.ToString("F3", CultureInfo.InvariantCulture);
                     }

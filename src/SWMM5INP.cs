@@ -84,7 +84,6 @@ namespace EvnoMex
                 new[] { "[FILES]", "3", null, null, "", "", "" },
                 new[] { "[EVAPORATION]", "2", ";;Data Source    Parameters", ";;-------------- ----------------", "CONSTANT", "0.0" },
                 new[] { "[TEMPERATURE]", "2", ";;Data Element     Values", ";;------------------ ----------------", "", "" },
-                new[] { "[ADJUSTMENTS]", "3", null, null, "", "", "" },
                 new[] { "[RAINGAGES]", "5", ";;Name           Format    Interval SCF      Source", ";;-------------- --------- ------ ------ ----------", "RG1", "INTENSITY", "1:00", "1.0", "TIMESERIES TS1" },
                 new[] { "[SUBCATCHMENTS]", "9", ";;Name           Rain Gage        Outlet           Area     %Imperv  Width    %Slope   CurbLen  SnowPack", ";;-------------- ---------------- ---------------- -------- -------- -------- -------- -------- ----------------", "", "RG1", "OUT1", "5", "25", "500", "0.5", "0", "" },
                 new[] { "[SUBAREAS]", "8", ";;Subcatchment   N-Imperv   N-Perv     S-Imperv   S-Perv     PctZero    RouteTo    PctRouted", ";;-------------- ---------- ---------- ---------- ---------- ---------- ---------- ----------", "", "0.01", "0.1", "0.05", "0.05", "25", "OUTLET", "" },
@@ -117,12 +116,14 @@ namespace EvnoMex
                 new[] { "[TREATMENT]", "3", null, null, "", "", "" },
                 new[] { "[INFLOWS]", "8", null, null, "", "", "", "", "", "", "", "" },
                 new[] { "[DWF]", "4", null, null, "", "", "", "" },
-                new[] { "[RDII]", "3", null, null, "", "", "" },
                 new[] { "[HYDROGRAPHS]", "9", null, null, "", "", "", "", "", "", "", "", "" },
+                new[] { "[RDII]", "3", null, null, "", "", "" },
                 new[] { "[CURVES]", "4", ";;Name           Type       X-Value    Y-Value   ", ";;-------------- ---------- ---------- ----------", "", "", "", "" },
                 new[] { "[TIMESERIES]", "4", ";;Name           Date       Time       Value     ", ";;-------------- ---------- ---------- ----------", "", "", "", "" },
                 new[] { "[PATTERNS]", "3", null, null, "", "", "" },
                 new[] { "[REPORT]", "2", null, null, "", "" },
+                new[] { "[ADJUSTMENTS]", "3", null, null, "", "", "" },
+                new[] { "[EVENTS]", "2", null, null, "", "" },
                 new[] { "[TAGS]", "3", null, null, "", "", "" },
                 new[] { "[MAP]", "2", null, null, "", "" },
                 new[] { "[COORDINATES]", "3", ";;Node           X-Coord            Y-Coord           ", ";;-------------- ------------------ ------------------", "", "0", "0" },
@@ -131,8 +132,7 @@ namespace EvnoMex
                 new[] { "[SYMBOLS]", "3", ";;Gage           X-Coord            Y-Coord           ", ";;-------------- ------------------ ------------------", "", "0", "0" },
                 new[] { "[LABELS]", "3", null, null, "", "", "" },
                 new[] { "[BACKDROP]", "2", null, null, "", "" },
-                new[] { "[PROFILES]", "2", null, null, "", "" },
-                new[] { "[EVENTS]", "2", null, null, "", "" } };
+                new[] { "[PROFILES]", "2", null, null, "", "" } };
             Tokens = new string[nTokens];
             TokensH1 = new string[nTokens];
             TokensH2 = new string[nTokens];

@@ -697,11 +697,11 @@ namespace EvnoMex
                             TokensTable[pToken][Prow, 3] = linkArray.pumpSCurve;
                             if (pump.initSetting == 0)
                             {
-                                TokensTable[pToken][Prow, 4] = "NO";
+                                TokensTable[pToken][Prow, 4] = "OFF";
                             }
                             else
                             {
-                                TokensTable[pToken][Prow, 4] = "YES";
+                                TokensTable[pToken][Prow, 4] = "ON";
                             }
                             TokensTable[pToken][Prow, 5] = pump.yOn.ToString();
                             TokensTable[pToken][Prow, 6] = pump.yOff.ToString();
@@ -866,10 +866,10 @@ namespace EvnoMex
                             TokensTable[lToken][Lrow, 2] = link.node2;
                             TokensTable[lToken][Lrow, 3] = link.offset1.ToString();
                             TokensTable[lToken][Lrow, 4] = linkArray.Otype;
-                            // Only curveType 1 (head) takes this branch, writing the curve ID in
-                            // column 5 and leaving column 6 empty. Depth curves (curveType 0) fall
-                            // to the else branch and write qCoeff and qExpon instead.
-                            if((outlet.curveType == 1)||(outlet.curveType == 3))
+                            // A tabular outlet (with a qCurve) writes the curve ID in column 5 and
+                            // leaves column 6 empty. A functional outlet (qCurve -1) falls to the
+                            // else branch and writes qCoeff and qExpon instead.
+                            if(outlet.qCurve != -1)
                             {
                                 TokensTable[lToken][Lrow, 5] = linkArray.curveSType;
                                 TokensTable[lToken][Lrow, 6] = "";

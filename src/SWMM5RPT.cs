@@ -312,12 +312,13 @@ namespace EvnoMex
 
                                             if (((tokenIndex == 4) || (tokenIndex == 5)) && ((tokens[1].Equals("WEIR")) ||
                                                 (tokens[1].Equals("DUMMY")) ||
-                                                (tokens[1].Equals("ORIFICE"))))
+                                                (tokens[1].Equals("ORIFICE")) || (tokens[1].Equals("OUTLET"))) ||
+                                                (tokenIndex == 4 && tokens[1].Equals("PUMP")))
                                             {
-                                                // For WEIR, DUMMY and ORIFICE rows, column 4 and
-                                                // column 5 are set to empty strings and sLine is
-                                                // left as it is. The next value on the line is then
-                                                // read into the next index.
+                                                // For WEIR, DUMMY, ORIFICE and OUTLET rows, column 4 and
+                                                // column 5 (column 4 only for PUMP rows) are set to empty
+                                                // strings and sLine is left as it is. The next value on
+                                                // the line is then read into the next index.
                                                 tokens[tokenIndex] = "";
                                             }
                                             else if (tokenIndex == 6 && ((tokens[1].Equals("DUMMY"))

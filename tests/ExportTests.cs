@@ -19,8 +19,8 @@ namespace SWMM5toSHP.Tests
             var nodes = Model.Read(Path.Combine(folder, "net_Nodes.shp"));
             var links = Model.Read(Path.Combine(folder, "net_Links.shp"));
             var subcatchments = Model.Read(Path.Combine(folder, "net_SubCatchments.shp"));
-            Assert.Equal(new[] { "J1", "J2", "J3", "O1", "SU1" }, nodes.Select(f => f.Attributes["Name"].ToString().Trim()));
-            Assert.Equal(6, links.Length);
+            Assert.Equal(new[] { "J1", "J2", "J3", "O1", "D1", "SU1" }, nodes.Select(f => f.Attributes["Name"].ToString().Trim()));
+            Assert.Equal(7, links.Length);
             Assert.Equal(2, subcatchments.Length);
             Assert.Equal(99.45, Convert.ToDouble(Model.Named(nodes, "J2").Attributes["MaxHGL"]), 6);
             Assert.Equal("STORAGE", Model.Named(nodes, "SU1").Attributes["NodeType"].ToString().Trim());

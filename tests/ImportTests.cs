@@ -72,17 +72,27 @@ namespace SWMM5toSHP.Tests
         {
             string folder = Model.Copy("net.inp");
             string original = Path.Combine(folder, "net.inp");
-            var form = new FormSWMM5toSHP(new[] { original });
+            var form = new FormSWMM5toSHP(new string[0]);
+            Model.Choose(form, "openFileDialog_InpFile", original);
+            Model.Call(form, "button_InpFile_Click", null, null);
+            ((TextBox)Model.Field(form, "textBox_OffsetX")).Text = "1000";
+            ((TextBox)Model.Field(form, "textBox_OffsetY")).Text = "-50";
+            Model.Call(form, "button_CreateShape_Click", null, null);
+            ((CheckBox)Model.Field(form, "checkBox_Offset")).Checked = true;
             Model.Call(form, "button_CreateSWMM_Click", null, null);
 
             string inp = Path.Combine(folder, "netr.inp");
-            foreach (string section in new[] { "[JUNCTIONS]", "[OUTFALLS]", "[STORAGE]", "[CONDUITS]", "[PUMPS]", "[ORIFICES]", "[WEIRS]", "[SUBCATCHMENTS]" })
+            foreach (string section in new[] { "[JUNCTIONS]", "[OUTFALLS]", "[STORAGE]", "[CONDUITS]", "[SUBCATCHMENTS]" })
                 Assert.Equal(Model.Rows(original, section).Select(r => r[0]), Model.Rows(inp, section).Select(r => r[0]));
             Assert.Equal(Model.Rows(original, "[CONDUITS]").Select(r => r[1] + " " + r[2]), Model.Rows(inp, "[CONDUITS]").Select(r => r[1] + " " + r[2]));
-            Assert.Equal(Model.Rows(original, "[ORIFICES]").Select(r => string.Join(" ", r)), Model.Rows(inp, "[ORIFICES]").Select(r => string.Join(" ", r)));
+            foreach (string section in new[] { "[PUMPS]", "[ORIFICES]", "[DIVIDERS]", "[OUTLETS]", "[COORDINATES]", "[VERTICES]" })
+                Assert.Equal(Model.Rows(original, section).Select(r => string.Join(" ", r)), Model.Rows(inp, section).Select(r => string.Join(" ", r)));
             Assert.Equal(Model.Rows(original, "[WEIRS]").Select(r => r[3]), Model.Rows(inp, "[WEIRS]").Select(r => r[3]));
-            Assert.Equal(Model.Rows(original, "[COORDINATES]").Select(r => string.Join(" ", r)), Model.Rows(inp, "[COORDINATES]").Select(r => string.Join(" ", r)));
-            Assert.Equal(Model.Rows(original, "[VERTICES]").Select(r => string.Join(" ", r)), Model.Rows(inp, "[VERTICES]").Select(r => string.Join(" ", r)));
+            Assert.Equal(Model.Rows(original, "[TIMESERIES]").Select(r => r[1]), Model.Rows(inp, "[TIMESERIES]").Select(r => r[1]));
+            Assert.Equal(Model.Rows(original, "[Polygons]").Select(r => string.Join(" ", r)).OrderBy(r => r), Model.Rows(inp, "[Polygons]").Select(r => string.Join(" ", r)).Distinct().OrderBy(r => r));
+            Assert.Equal("DIMENSIONS -40 350 590 700", string.Join(" ", Model.Rows(inp, "[MAP]")[0]));
+            var lines = File.ReadAllLines(inp).ToList();
+            Assert.Equal(";Upper manhole", lines[lines.FindIndex(l => l.StartsWith("J1 ")) - 1]);
             form.Close();
         }
     }

@@ -112,6 +112,9 @@ namespace SWMM5toSHP.Tests
             Assert.Equal("0  01:05", Model.Named(links, "C2").Attributes["TimeMaxOcc"].ToString().Trim());
             Assert.Equal(1.4, Value(links, "C2", "MaxAbsVelo"), 6);
             Assert.Null(Model.Named(links, "OR1").Attributes["MaxAbsVelo"]);
+            Assert.Equal(0.75, Value(links, "P1", "MaxFullFlo"), 6);
+            Assert.Null(Model.Named(links, "P1").Attributes["MaxFullDep"]);
+            Assert.Null(Model.Named(links, "X1").Attributes["MaxFullFlo"]);
             Assert.Equal(0.75, Value(links, "C2", "Sub_Crit"), 6);
             Assert.Equal(0.05, Value(links, "C2", "HrsCapLtd"), 6);
         }
