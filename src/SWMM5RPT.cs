@@ -77,8 +77,11 @@ namespace EvnoMex
                 // check to see if the line is just empty
                 if (sLine.Length == 0) { continue; }
                 //ignore version note
-                else if (sLine.Substring(0, 3).Equals("***")) { continue; }
+                else if (sLine.StartsWith("***")) { continue; }
+                // a line that begins with one of the section titles is an H1 header
+                else if (Headers.Any(h => sLine.StartsWith(h))) { nh1headers++; }
             }
+            oStreamer.Close();
 
             // The result is the count of header lines found, capped at nTokens (51) by the loop
             // condition.
@@ -121,6 +124,7 @@ namespace EvnoMex
             catch (Exception e)
             {
                 ErrorMsg = "Format Not recognized as a Report File";
+                oStreamer.Close();
                 return;
             }
             // Start looking through the rest of the file after the first table has been read.
@@ -146,9 +150,9 @@ namespace EvnoMex
                             // read in headers for the impact table
                             sLine = oStreamer.ReadLine().Trim();
                             // The trimmed line after an asterisk row is the table title, and it
-                            // must match one of these cases exactly. For an unmatched title,
-                            // previoustokens keeps the last table's codes and firsttokens gets no
-                            // entry, but lookheaders and collumnwidths still get one.
+                            // must match one of these cases exactly. An unmatched title gets no
+                            // column codes and no names, so its rows are passed over and every
+                            // list keeps one entry per table.
                             switch (sLine)
                             {
                                 case ("Subcatchment Runoff Summary"):
@@ -213,7 +217,11 @@ namespace EvnoMex
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
                                     previoustokens = new int[6] { 0, 1, 1, 1, 1, 1 };
-                                    firsttokens.Add(new string[8] { "HrFullBoth", "HrFullUpst", "HrFullDnSt", "HrAbFullFl", "HrsCapLtd", "MaxPctFull", "TimeMaxOcc", "MaxOutflow" });
+                                    firsttokens.Add(new string[5] { "HrFullBoth", "HrFullUpst", "HrFullDnSt", "HrAbFullFl", "HrsCapLtd" });
+                                    break;
+                                default:
+                                    previoustokens = new int[0];
+                                    firsttokens.Add(new string[0]);
                                     break;
 
                             }
@@ -257,9 +265,8 @@ namespace EvnoMex
                             int tokenIndexmax = previoustokens.Length;
                             string[] tokens = new String[tokenIndexmax];
                             // Substring(2) drops the two-character indent on each data row. A row
-                            // shorter than two characters throws, which ends parsing through the
-                            // catch below.
-                            sLine = oStreamer.ReadLine().Substring(2);
+                            // shorter than two characters, such as an empty line, becomes "".
+                            sLine = oStreamer.ReadLine().PadRight(2).Substring(2);
 
                             // A blank line or another dashed rule ends the table body.
                             while (!sLine.Equals("") && !sLine.Contains("-----------"))
@@ -361,7 +368,7 @@ namespace EvnoMex
                                 // refresh token detection variables, get next line
                                 tokenIndex = 0;
                                 tokens = new String[tokenIndexmax];
-                                sLine = oStreamer.ReadLine().Substring(2);
+                                sLine = oStreamer.ReadLine().PadRight(2).Substring(2);
                             }
 
                         }
@@ -377,11 +384,13 @@ namespace EvnoMex
                     // end of file, replaces ErrorMsg. It also returns before the Tokens arrays are
                     // assigned, so they keep whatever values they had before.
                     ErrorMsg = "Format Not recognized as a Report File";
+                    oStreamer.Close();
                     return;
                 }
 
 
             }
+            oStreamer.Close();
             // The four arrays are published only after the whole file has been read.
             TokensH1 = lookheaders.ToArray();
             TokensColWidth = collumnwidths.ToArray();
