@@ -133,9 +133,10 @@ namespace EvnoMex
             midline = midline.Substring(0, midline.IndexOf("/!/")); 
             botline = botline.Substring(0, botline.IndexOf("/!/")); 
 
-            // Only non-empty lines are counted, and rows are filled in order top, mid, bottom; a
-            // blank top line with a non-empty mid line therefore yields one row holding the empty
-            // top line, not the mid line.
+            // Empty lines are dropped by moving the lines below them up, so only non-empty lines
+            // are counted and the rows filled in order top, mid, bottom hold them all.
+            if (midline.Equals("")) { midline = botline; botline = ""; }
+            if (topline.Equals("")) { topline = midline; midline = botline; botline = ""; }
             int nlines = 0;
             if (!topline.Equals("")) nlines++;
             if (!midline.Equals("")) nlines++;

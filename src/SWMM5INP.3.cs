@@ -263,7 +263,7 @@ namespace EvnoMex
             aTrans.yfactor = 0;
             string values;
             List<string> pastOut = new List<string>();
-            for (int i = 0; i <= NTrans; i++)
+            for (int i = 0; i < NTrans; i++)
             {
                 pull_Transect(ref aTrans, i);
 

@@ -54,10 +54,14 @@ namespace EvnoMex
             }
 
             // Any other nonzero code from opening the report or reading the input stops the read
-            // before any section is pulled.
+            // before any section is pulled; the engine files are closed and the report file that
+            // read_ReportFile opened is deleted, as after a successful read.
             if (nError != 0 || nError1 != 0)
             {
                 ErrorMsg = ErrorMsg + "Error: File open  and read failed. " + Environment.NewLine + FullName + Environment.NewLine;
+                close_ReportFile();
+                close_InputFile();
+                if (nError1 == 0) File.Delete(okRpt ? WarnFName : ReportFName);
                 return false;
             }
             // Each pull copies one section from the engine into the tables. The report and input
@@ -1133,10 +1137,11 @@ namespace EvnoMex
                 {
                     // Each node is assigned to the first earlier node within xytol and is never
                     // reassigned later. If A, B and C lie in a chain within tolerance, C points to
-                    // A and not to B.
+                    // A and not to B, also when only B is near C: a junction that is itself
+                    // merged passes on its own target, so no node points to a deleted one.
                     if(kDuplicated[j]==-1 && Math0D.Distance(x[i],y[i],x[j],y[j])<=xytol)
                     {
-                        kDuplicated[j] = i;
+                        kDuplicated[j] = (kDuplicated[i] > -1 && ntabletype[i] == 0) ? kDuplicated[i] : i;
                         nDuplicated++;
                     }
                 }
@@ -1178,7 +1183,7 @@ namespace EvnoMex
         {
             string msg = "";
             int kt;
-            // If the node names are equal, the references in subcatchments and conduits already
+            // If the node names are equal, the references in subcatchments and links already
             // point to the right name, so only the repeated table rows need removing.
             bool okReportedDeleted = sNodeNameDuplicated.Equals(sNodeNameOk, StringComparison.OrdinalIgnoreCase);
             if (!okReportedDeleted)
@@ -1195,11 +1200,14 @@ namespace EvnoMex
                     }
                 }
                 // replace in links
-                kt = get_ktokens("[CONDUITS]");
+                foreach (string sLinks in new string[] { "[CONDUITS]", "[PUMPS]", "[ORIFICES]", "[WEIRS]", "[OUTLETS]" })
+                {
+                kt = get_ktokens(sLinks);
                 for (int i = 0; i < TokensRow[kt]; i++)
                 {
-                    // Column 1 is the inlet node and column 2 the outlet node. Because of the else
-                    // branch, only one end of each conduit is rewritten per call.
+                    // Column 1 is the inlet node and column 2 the outlet node in all five link
+                    // tables. Because of the else branch, only one end of each link is rewritten
+                    // per call.
                     if (TokensTable[kt][i, 1].Equals(sNodeNameDuplicated))
                     {
                         TokensTable[kt][i, 1] = sNodeNameOk;
@@ -1208,7 +1216,7 @@ namespace EvnoMex
                     {
                         TokensTable[kt][i, 2] = sNodeNameOk;
                     }
-                    // pumps, orifices, weirs, and outlets need no changes
+                }
                 }
             }
 

@@ -162,6 +162,8 @@ namespace EvnoMex
 
                         nodeArray.sType = "OUTFALL";
                         pull_Outfall(ref outfall, node.subIndex);
+                        nodeArray.stageName = "";
+                        nodeArray.routeName = "";
 
                         switch(outfall.type)
                         {
@@ -186,11 +188,10 @@ namespace EvnoMex
                             case 3:     // tidal
 
                                 nodeArray.OSType = "TIDAL";
-                                // stageName carries over from earlier nodes unless a case
-                                // overwrites it. An outfall that is neither tidal nor time series,
-                                // and so writes stageName in column 3 (only fixed outfalls write
-                                // fixedStage instead), can pick up a previous node's curve or
-                                // series name.
+                                // stageName and routeName are cleared for each outfall above,
+                                // so only tidal and time series outfalls write a name in column 3
+                                // (fixed outfalls write fixedStage instead), and only an outfall
+                                // with a route target writes one in column 5.
                                 nodeArray.stageName = Marshal.PtrToStringAnsi(pullCurveID(outfall.tideCurve));
 
                                 break;
@@ -271,10 +272,11 @@ namespace EvnoMex
                         {
                             TokensTable[sToken][Srow, 5] = nodeArray.stageName;
                         }
-                        // Columns 6, 7 and 10 are left empty so the row keeps its 11-column
-                        // layout.
-                        TokensTable[sToken][Srow, 6] = "";                //placeholders
-                        TokensTable[sToken][Srow, 7] = "";
+                        // A functional storage writes aExpon and aConst in columns 6 and 7; a
+                        // tabular one leaves them empty, as column 10, so the row keeps its
+                        // 11-column layout.
+                        TokensTable[sToken][Srow, 6] = (storage.aCurve >= 0) ? "" : storage.aExpon.ToString();
+                        TokensTable[sToken][Srow, 7] = (storage.aCurve >= 0) ? "" : storage.aConst.ToString();
                         TokensTable[sToken][Srow, 8] = node.pondedArea.ToString();
                         TokensTable[sToken][Srow, 9] = storage.fEvap.ToString();
                         TokensTable[sToken][Srow, 10] = "";
@@ -1174,12 +1176,12 @@ namespace EvnoMex
 
                     lossRow[0] = link.ID;
 
-                    // Inlet and outlet loss coefficients below 1.0 drop their first character, so
-                    // a value like 0.5 is written without its leading zero. This holds only while
-                    // ToString gives a leading "0" under the current culture; a negative value
-                    // below 1.0 loses its minus sign instead.
-                    string inlet = (link.cLossInlet<1.0)?link.cLossInlet.ToString().Substring(1):link.cLossInlet.ToString();
-                    string outlet2 = (link.cLossOutlet<1.0)?link.cLossOutlet.ToString().Substring(1):link.cLossOutlet.ToString();
+                    // Inlet and outlet loss coefficients between 0 and 1.0 drop their first
+                    // character, so a value like 0.5 is written without its leading zero, while 0
+                    // and negative values are written whole. This holds only while ToString gives
+                    // a leading "0" under the current culture.
+                    string inlet = (link.cLossInlet>0 && link.cLossInlet<1.0)?link.cLossInlet.ToString().Substring(1):link.cLossInlet.ToString();
+                    string outlet2 = (link.cLossOutlet>0 && link.cLossOutlet<1.0)?link.cLossOutlet.ToString().Substring(1):link.cLossOutlet.ToString();
 
                     // conduit still holds whatever the last conduit pull left in it, so for pumps,
                     // orifices, weirs and outlets this comparison is made against a different

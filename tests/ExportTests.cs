@@ -19,12 +19,13 @@ namespace SWMM5toSHP.Tests
             var nodes = Model.Read(Path.Combine(folder, "net_Nodes.shp"));
             var links = Model.Read(Path.Combine(folder, "net_Links.shp"));
             var subcatchments = Model.Read(Path.Combine(folder, "net_SubCatchments.shp"));
-            Assert.Equal(new[] { "J1", "J2", "J3", "O1", "D1", "SU1" }, nodes.Select(f => f.Attributes["Name"].ToString().Trim()));
+            Assert.Equal(new[] { "J1", "J2", "J3", "O0", "O1", "D1", "SU1", "SU2" }, nodes.Select(f => f.Attributes["Name"].ToString().Trim()));
             Assert.Equal(7, links.Length);
             Assert.Equal(2, subcatchments.Length);
             Assert.Equal(99.45, Convert.ToDouble(Model.Named(nodes, "J2").Attributes["MaxHGL"]), 6);
             Assert.Equal("STORAGE", Model.Named(nodes, "SU1").Attributes["NodeType"].ToString().Trim());
             Assert.Equal(0.62, Convert.ToDouble(Model.Named(links, "C2").Attributes["MaxAbsFlow"]), 6);
+            Assert.Equal(new object[] { 0m, 0.5m }, new[] { "Kentry", "Kexit" }.Select(k => Model.Named(links, "C2").Attributes[k]));
             Assert.Equal(0.41, Convert.ToDouble(Model.Named(subcatchments, "S1").Attributes["PeakRunoff"]), 6);
             Assert.Equal(Application.OpenForms.Cast<Form>().Where(f => f is FormSWMM5toSHP), new Form[0]);
         }
@@ -40,7 +41,7 @@ namespace SWMM5toSHP.Tests
             ((TextBox)Model.Field(form, "textBox_OffsetY")).Text = "-200.5";
             Model.Call(form, "button_CreateShape_Click", null, null);
 
-            Assert.Equal("3/3 shape files created.", ((ToolStripStatusLabel)Model.Field(form, "toolStripStatusLabel1")).Text);
+            Assert.Equal("4/4 shape files created.", ((ToolStripStatusLabel)Model.Field(form, "toolStripStatusLabel1")).Text);
             var nodes = Model.Read(Path.Combine(folder, "net_Nodes.shp"));
             Assert.Equal(new Coordinate(1200, 299.5), Model.Named(nodes, "J2").Geometry.Coordinate);
             var link = Model.Named(Model.Read(Path.Combine(folder, "net_Links.shp")), "C3").Geometry;

@@ -82,13 +82,14 @@ namespace SWMM5toSHP.Tests
             Model.Call(form, "button_CreateSWMM_Click", null, null);
 
             string inp = Path.Combine(folder, "netr.inp");
-            foreach (string section in new[] { "[JUNCTIONS]", "[OUTFALLS]", "[STORAGE]", "[CONDUITS]", "[SUBCATCHMENTS]" })
+            foreach (string section in new[] { "[JUNCTIONS]", "[CONDUITS]", "[SUBCATCHMENTS]" })
                 Assert.Equal(Model.Rows(original, section).Select(r => r[0]), Model.Rows(inp, section).Select(r => r[0]));
             Assert.Equal(Model.Rows(original, "[CONDUITS]").Select(r => r[1] + " " + r[2]), Model.Rows(inp, "[CONDUITS]").Select(r => r[1] + " " + r[2]));
-            foreach (string section in new[] { "[PUMPS]", "[ORIFICES]", "[DIVIDERS]", "[OUTLETS]", "[COORDINATES]", "[VERTICES]" })
+            foreach (string section in new[] { "[OUTFALLS]", "[STORAGE]", "[PUMPS]", "[ORIFICES]", "[DIVIDERS]", "[OUTLETS]", "[COORDINATES]", "[VERTICES]" })
                 Assert.Equal(Model.Rows(original, section).Select(r => string.Join(" ", r)), Model.Rows(inp, section).Select(r => string.Join(" ", r)));
             Assert.Equal(Model.Rows(original, "[WEIRS]").Select(r => r[3]), Model.Rows(inp, "[WEIRS]").Select(r => r[3]));
             Assert.Equal(Model.Rows(original, "[TIMESERIES]").Select(r => r[1]), Model.Rows(inp, "[TIMESERIES]").Select(r => r[1]));
+            Assert.Equal(new[] { "NC", "T1", "GR" }, Model.Rows(inp, "[TRANSECTS]").Select(r => r[0] == "X1" ? r[1] : r[0]));
             Assert.Equal(Model.Rows(original, "[Polygons]").Select(r => string.Join(" ", r)).OrderBy(r => r), Model.Rows(inp, "[Polygons]").Select(r => string.Join(" ", r)).Distinct().OrderBy(r => r));
             Assert.Equal("DIMENSIONS -40 350 590 700", string.Join(" ", Model.Rows(inp, "[MAP]")[0]));
             var lines = File.ReadAllLines(inp).ToList();

@@ -144,9 +144,11 @@ namespace SWMM5toSHP.Tests
             NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(new[] {
                 new Feature(Geometry.CreatePoint(new Coordinate(10, 20)), new AttributesTable { { "Name", "A1" } }),
                 new Feature(Geometry.CreatePoint(new Coordinate(x2, 20)), new AttributesTable { { "Name", "A2" } }),
-                new Feature(Geometry.CreatePoint(new Coordinate(50, 20)), new AttributesTable { { "Name", "A3" } }) }, Path.Combine(folder, "pits.shp"));
+                new Feature(Geometry.CreatePoint(new Coordinate(50, 20)), new AttributesTable { { "Name", "A3" } }),
+                new Feature(Geometry.CreatePoint(new Coordinate(x2 + 0.07, 20)), new AttributesTable { { "Name", "A4" } }) }, Path.Combine(folder, "pits.shp"));
             NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(new[] {
-                new Feature(Geometry.CreateLineString(new[] { new Coordinate(x2, 20), new Coordinate(50, 20) }), new AttributesTable { { "Name", "P1" }, { "InletNode", "A2" }, { "OutletNode", "A3" } }) },
+                new Feature(Geometry.CreateLineString(new[] { new Coordinate(x2, 20), new Coordinate(50, 20) }), new AttributesTable { { "Name", "P1" }, { "LinkType", "CONDUIT" }, { "InletNode", "A2" }, { "OutletNode", "A3" } }),
+                new Feature(Geometry.CreateLineString(new[] { new Coordinate(x2 + 0.07, 20), new Coordinate(50, 20) }), new AttributesTable { { "Name", "U1" }, { "LinkType", "PUMP" }, { "InletNode", "A4" }, { "OutletNode", "A3" } }) },
                 Path.Combine(folder, "pipes.shp"));
         }
 
@@ -163,9 +165,11 @@ namespace SWMM5toSHP.Tests
                 ((CheckBox)Model.Field(form, "checkBox_DuplNodes")).Checked = merge;
                 Model.Call(form, "button_CreateSWMM_Click", null, null);
                 string inp = Path.Combine(folder, "pits.inp");
-                Assert.Equal(merge ? new[] { "A1", "A3" } : new[] { "A1", "A2", "A3" }, Model.Rows(inp, "[JUNCTIONS]").Select(r => r[0]));
+                Assert.Equal(merge ? new[] { "A1", "A3" } : new[] { "A1", "A2", "A3", "A4" }, Model.Rows(inp, "[JUNCTIONS]").Select(r => r[0]));
                 Assert.Equal(merge ? "A1" : "A2", Model.Rows(inp, "[CONDUITS]")[0][1]);
-                Assert.Contains("Warning: There are 1 nodes at duplicated positions.", File.ReadAllText(Path.Combine(folder, "pits.log")));
+                // A4 lies near A2 only, and A2 is merged into A1, so the pump from A4 goes to A1.
+                Assert.Equal(merge ? "A1" : "A4", Model.Rows(inp, "[PUMPS]")[0][1]);
+                Assert.Contains("Warning: There are 2 nodes at duplicated positions.", File.ReadAllText(Path.Combine(folder, "pits.log")));
             }
         }
 

@@ -709,7 +709,7 @@ void NumberOfLinks(numLinks *n) { n->links = nLink; n->C = lType[0]; n->P = lTyp
 int NumberOfSubcatch(void) { return nSub; }
 int NumVertices(void) { return sec[S_VERTICES].n; }
 int NumPolygons(void) { return sec[S_POLYGONS].n; }
-int NumTransects(void) { return trans.ix.n - 1; }   /* pullTransects loops i <= NumTransects() */
+int NumTransects(void) { return trans.ix.n; }
 int NumTags(void) { return sec[S_TAGS].n; }
 int NumRaingages(void) { return sec[S_RAINGAGES].n; }
 int NumPollutes(void) { return sec[S_POLLUTANTS].n; }
