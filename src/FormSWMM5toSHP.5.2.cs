@@ -19,9 +19,11 @@ namespace EvnoMex
         {
             // Returns false when shapeTypes is empty.
             bool r = false;
-            // The file is opened only to read its header type and is closed before returning; an
-            // exception while opening is not caught here.
-            ShapeFile shpFile = new ShapeFile(Path.Combine(path, name));
+            // The file is opened only to read its header type and is closed before returning; a
+            // file that cannot be read as a shapefile returns false.
+            ShapeFile shpFile;
+            try { shpFile = new ShapeFile(Path.Combine(path, name)); }
+            catch (Exception) { return false; }
          
             for (int j = 0; j < shapeTypes.Length; j++)
             {
@@ -40,7 +42,10 @@ namespace EvnoMex
         /// <returns></returns>
         private string GetShapeType(string path,string name)
         {
-            ShapeFile shpFile = new ShapeFile(Path.Combine(path, name));
+            // A file that cannot be read gives "unknown" with the reason.
+            ShapeFile shpFile;
+            try { shpFile = new ShapeFile(Path.Combine(path, name)); }
+            catch (Exception e) { return "unknown (" + e.Message + ")"; }
             String r = shpFile.ShapeType.ToString();
             shpFile.Close();
             return r;
@@ -55,15 +60,17 @@ namespace EvnoMex
         {
             // On any read error the user is shown the message and an empty array is returned, so
             // the combo boxes keep only the blank entry instead of the form failing.
+            ShapeFile shpFile = null;
             try
             {
-                ShapeFile shpFile = new ShapeFile(Path.Combine(path, name));
+                shpFile = new ShapeFile(Path.Combine(path, name));
                 String[] r = shpFile.GetAttributeFieldNames();
                 shpFile.Close();
                 return r;
             }
             catch (Exception e)
             {
+                if (shpFile != null) shpFile.Close();
                 MessageBox.Show(e.Message, "Error Message while reading field names", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return new String[0];
             }

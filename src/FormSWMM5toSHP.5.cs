@@ -216,12 +216,14 @@ namespace EvnoMex
         /// <summary>
         /// Same check against a list. Setting i to the array length ends the loop at the first
         /// match, so the result stays true. With no match it holds the result of the last
-        /// comparison, which is false.
+        /// comparison, which is false. A file that cannot be read as a shapefile gives false.
         /// </summary>
         private bool CheckShapeType(string path, string name, ShapeType[] shapeTypes)
         {
             bool shapeTypeOK = false;
-            ShapeFile shapeFile = new ShapeFile(Path.Combine(path, name));
+            ShapeFile shapeFile;
+            try { shapeFile = new ShapeFile(Path.Combine(path, name)); }
+            catch (Exception) { return false; }
             for (int i = 0; i < shapeTypes.Length; i++)
             {
                 shapeTypeOK = shapeFile.ShapeType.CompareTo(shapeTypes[i]) == 0;
@@ -232,11 +234,14 @@ namespace EvnoMex
         }
         /// <summary>
         /// Returns the type name of the file's geometry, used only in the rejection message. This
-        /// means the file is opened a second time.
+        /// means the file is opened a second time. A file that cannot be read gives "unknown" with
+        /// the reason.
         /// </summary>
         private string GetShapeType(string path, string name)
         {
-            ShapeFile shapeFile = new ShapeFile(Path.Combine(path, name));
+            ShapeFile shapeFile;
+            try { shapeFile = new ShapeFile(Path.Combine(path, name)); }
+            catch (Exception ex) { return "unknown (" + ex.Message + ")"; }
             string shapeType = shapeFile.ShapeType.ToString();
             shapeFile.Close();
             return shapeType;
@@ -247,15 +252,17 @@ namespace EvnoMex
         /// </summary>
         private string[] GetFieldNames(string path, string name)
         {
+            ShapeFile shapeFile = null;
             try
             {
-                ShapeFile shapeFile = new ShapeFile(Path.Combine(path, name));
+                shapeFile = new ShapeFile(Path.Combine(path, name));
                 string[] fieldNames = shapeFile.GetAttributeFieldNames();
                 shapeFile.Close();
                 return fieldNames;
             }
             catch (Exception ex)
             {
+                if (shapeFile != null) shapeFile.Close();
                 MessageBox.Show(ex.Message, "Error Message while reading field names", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return new string[0];
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -74,8 +75,8 @@ public partial class FormSWMM5toSHP : Form
         for (var r = 0; r < nrec; r++)
         {
             var shapes = shapeFile.GetShapeDataD(r);
-            inp.TokensTable[kCoordinates][r, 1] = shapes.First()[0].X.ToString("0.000");
-            inp.TokensTable[kCoordinates][r, 2] = shapes.First()[0].Y.ToString("0.000");
+            inp.TokensTable[kCoordinates][r, 1] = shapes.First()[0].X.ToString("0.000", CultureInfo.InvariantCulture);
+            inp.TokensTable[kCoordinates][r, 2] = shapes.First()[0].Y.ToString("0.000", CultureInfo.InvariantCulture);
             inp.TokensRow[kCoordinates]++;
             // The extent fields are not reset here, so the extent keeps growing across both node
             // and link imports.
@@ -369,8 +370,8 @@ public partial class FormSWMM5toSHP : Form
                 if (shpRecordTable[n1][r].Trim().Length > 0)
                 {
                     // Two letters are compared because ORIFICE and OUTLET share their first
-                    // letter. An unmatched prefix keeps the type found above.
-                    var str = shpRecordTable[n1][r].Trim().Substring(0, 2);
+                    // letter. An unmatched prefix or a one-letter value keeps the type found above.
+                    var str = shpRecordTable[n1][r].Trim().PadRight(2).Substring(0, 2);
                     var tempK1 = k1;
                     k1 = 0;
                     while (k1 < keys.Length && !str.Equals(typeString[k1].Substring(0, 2), StringComparison.OrdinalIgnoreCase)) k1++;
@@ -577,8 +578,8 @@ public partial class FormSWMM5toSHP : Form
             for (var n = 0; n < vertexNodes.Count; n++)
             {
                 inp.TokensTable[kVertices][n, 0] = vertexNodes[n];
-                inp.TokensTable[kVertices][n, 1] = xVertex[n].ToString("0.000");
-                inp.TokensTable[kVertices][n, 2] = yVertex[n].ToString("0.000");
+                inp.TokensTable[kVertices][n, 1] = xVertex[n].ToString("0.000", CultureInfo.InvariantCulture);
+                inp.TokensTable[kVertices][n, 2] = yVertex[n].ToString("0.000", CultureInfo.InvariantCulture);
                 if (_xMin > xVertex[n]) _xMin = xVertex[n]; else if (_xMax < xVertex[n]) _xMax = xVertex[n];
                 if (_yMin > yVertex[n]) _yMin = yVertex[n]; else if (_yMax < yVertex[n]) _yMax = yVertex[n];
             }
@@ -624,8 +625,8 @@ public partial class FormSWMM5toSHP : Form
                     x /= nn;
                     y /= nn;
                     inp.TokensTable[kCoordinates][n, 0] = tempString[n];
-                    inp.TokensTable[kCoordinates][n, 1] = x.ToString("0.000");
-                    inp.TokensTable[kCoordinates][n, 2] = y.ToString("0.000");
+                    inp.TokensTable[kCoordinates][n, 1] = x.ToString("0.000", CultureInfo.InvariantCulture);
+                    inp.TokensTable[kCoordinates][n, 2] = y.ToString("0.000", CultureInfo.InvariantCulture);
                     inp.TokensTable[kJunctions][n, 0] = tempString[n];
                     if (_xMin > x) _xMin = x; else if (_xMax < x) _xMax = x;
                     if (_yMin > y) _yMin = y; else if (_yMax < y) _yMax = y;

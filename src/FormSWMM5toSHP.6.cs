@@ -13,6 +13,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using EvnoMex.EvnoMex_SWMM5;
 using EvnoMex;
 using EGIS.ShapeFileLib;
@@ -108,83 +109,96 @@ namespace EvnoMex
 			else 
 				return;
 
-            // Disabled so the settings cannot change during the run; it is enabled again only at
-            // the very end.
+            // Disabled so the settings cannot change during the run; it is enabled again at the
+            // very end, or in the catch below when a step fails.
             tabControl1.Enabled = false;
-            //Create a new file
-            int i = 0;
-            int nFreeName = _nMaxFreeS;		//Max number of alternative names tried if the file exists
-			// Each existing name gets another "r": net.inp, then netr.inp, then netrr.inp. After
-			// _nMaxFreeS renames the name falls back to output.inp without a further existence
-			// check.
-			while (System.IO.File.Exists(Path.Combine(inp.sPath,inp.sFileName)) && i<nFreeName ) 
-			{
-                inp.sFileName = Path.GetFileNameWithoutExtension(inp.sFileName) + "r.inp";
-                i++;
-            }
-            if (i == nFreeName) 
-				inp.sFileName = "output.inp";
-            //copy files
-            if (System.IO.File.Exists(Path.GetFileNameWithoutExtension(textBox_InpName.Text) + ".ini")) 
-			{
-                // The .ini is looked up by bare file name, so relative to the working directory.
-                // It is copied beside the output under the output's base name, and File.Copy
-                // without overwrite throws if that .ini already exists.
-                System.IO.File.Copy(Path.GetFileNameWithoutExtension(textBox_InpName.Text) + ".ini", Path.Combine(inp.sPath,Path.GetFileNameWithoutExtension(inp.sFileName)+ ".ini"));
-            }
-            //create log
-            _logfile.Open(inp.sPath, inp.sFileName, "Log file created by SWMM5toSHP.exe");
-            // The read message from the extend branch becomes the first log line after the header.
-            if (ssbe.Length > 0) _logfile.WriteLine(ssbe);
+            try
+            {
+                //Create a new file
+                int i = 0;
+                int nFreeName = _nMaxFreeS;		//Max number of alternative names tried if the file exists
+				// Each existing name gets another "r": net.inp, then netr.inp, then netrr.inp. After
+				// _nMaxFreeS renames the name falls back to output.inp without a further existence
+				// check.
+				while (System.IO.File.Exists(Path.Combine(inp.sPath,inp.sFileName)) && i<nFreeName ) 
+				{
+                    inp.sFileName = Path.GetFileNameWithoutExtension(inp.sFileName) + "r.inp";
+                    i++;
+                }
+                if (i == nFreeName) 
+					inp.sFileName = "output.inp";
+                //copy files
+                if (System.IO.File.Exists(Path.GetFileNameWithoutExtension(textBox_InpName.Text) + ".ini")) 
+				{
+                    // The .ini is looked up by bare file name, so relative to the working directory.
+                    // It is copied beside the output under the output's base name, and File.Copy
+                    // without overwrite throws if that .ini already exists.
+                    System.IO.File.Copy(Path.GetFileNameWithoutExtension(textBox_InpName.Text) + ".ini", Path.Combine(inp.sPath,Path.GetFileNameWithoutExtension(inp.sFileName)+ ".ini"));
+                }
+                //create log
+                _logfile.Open(inp.sPath, inp.sFileName, "Log file created by SWMM5toSHP.exe");
+                // The read message from the extend branch becomes the first log line after the header.
+                if (ssbe.Length > 0) _logfile.WriteLine(ssbe);
          
-            // Set to the opposite extremes so the first node coordinate sets all four bounds.
-            _xMin = double.MaxValue;
-            _yMin = double.MaxValue;
-            _xMax = double.MinValue;
-            _yMax = double.MinValue;
-            //Infiltration section, fill always
-            SetInfiltrationOption(inp);
+                // Set to the opposite extremes so the first node coordinate sets all four bounds.
+                _xMin = double.MaxValue;
+                _yMin = double.MaxValue;
+                _xMax = double.MinValue;
+                _yMax = double.MinValue;
+                //Infiltration section, fill always
+                SetInfiltrationOption(inp);
 
-            //Fill nodes
-            if (checkBox_Nodes.Checked && System.IO.File.Exists(System.IO.Path.Combine(comboBox_ShpNodesPath.Items[comboBox_ShpNodesPath.SelectedIndex].ToString(), textBox_ShpNodesName.Text))) 
-				FillNodesTables(inp);
+                //Fill nodes
+                if (checkBox_Nodes.Checked && System.IO.File.Exists(System.IO.Path.Combine(comboBox_ShpNodesPath.Items[comboBox_ShpNodesPath.SelectedIndex].ToString(), textBox_ShpNodesName.Text))) 
+					FillNodesTables(inp);
 
-            //Fill links
-            if (checkBox_Links.Checked && System.IO.File.Exists(System.IO.Path.Combine(comboBox_ShpLinksPath.Items[comboBox_ShpLinksPath.SelectedIndex].ToString(), textBox_ShpLinksName.Text))) 
-				FillLinksTables(inp);
+                //Fill links
+                if (checkBox_Links.Checked && System.IO.File.Exists(System.IO.Path.Combine(comboBox_ShpLinksPath.Items[comboBox_ShpLinksPath.SelectedIndex].ToString(), textBox_ShpLinksName.Text))) 
+					FillLinksTables(inp);
 
-            //Fill subcatchment
-            if (checkBox_SubC.Checked && System.IO.File.Exists(System.IO.Path.Combine(comboBox_ShpSubCPath.Items[comboBox_ShpSubCPath.SelectedIndex].ToString(), textBox_ShpSubCName.Text))) 
-				FillSubCTables(inp);
+                //Fill subcatchment
+                if (checkBox_SubC.Checked && System.IO.File.Exists(System.IO.Path.Combine(comboBox_ShpSubCPath.Items[comboBox_ShpSubCPath.SelectedIndex].ToString(), textBox_ShpSubCName.Text))) 
+					FillSubCTables(inp);
 
-            //Fill dimensions tables
-            if (!checkBox_SWMM.Checked && System.IO.File.Exists(System.IO.Path.Combine(comboBox_InpPath.Items[comboBox_InpPath.SelectedIndex].ToString(), textBox_InpName.Text))) //Aumented file
-                FillDim(inp);
-            else
-                GenerateDim(inp, checkBox_Nodes.Checked, checkBox_Links.Checked, checkBox_SubC.Checked);
+                //Fill dimensions tables
+                if (!checkBox_SWMM.Checked && System.IO.File.Exists(System.IO.Path.Combine(comboBox_InpPath.Items[comboBox_InpPath.SelectedIndex].ToString(), textBox_InpName.Text))) //Aumented file
+                    FillDim(inp);
+                else // Imported links fill [COORDINATES] with their end nodes when nodes are not imported.
+                    GenerateDim(inp, checkBox_Nodes.Checked || checkBox_Links.Checked, checkBox_Links.Checked, checkBox_SubC.Checked);
 
-            //create raingage
-            if (!checkBox_SWMM.Checked) inp.CreateDefaultRaingage();
-            if (comboBox_S52.SelectedIndex == 0) inp.CreateDefaultOutlet();
+                //create raingage
+                if (!checkBox_SWMM.Checked) inp.CreateDefaultRaingage();
+                if (comboBox_S52.SelectedIndex == 0) inp.CreateDefaultOutlet();
 
-            //detect repeated nodes
-            if (checkBox_Nodes.Checked || checkBox_Links.Checked) 
-			{
-				// The second argument is true when the duplicate box is checked, or when links are
-				// imported without nodes. The report is logged only when nodes were imported.
-				string ss= inp.DetectDuplicatedNodes(0.1, (checkBox_DuplNodes.Checked || (!checkBox_Nodes.Checked && checkBox_Links.Checked)));
-				if (checkBox_Nodes.Checked) 
-					_logfile.WriteLine(ss);
-			}
-            //Write SWMM5 file
-            inp.Write();
+                //detect repeated nodes
+                if (checkBox_Nodes.Checked || checkBox_Links.Checked) 
+				{
+					// The second argument is true when the duplicate box is checked, or when links are
+					// imported without nodes. The report is logged only when nodes were imported.
+					string ss= inp.DetectDuplicatedNodes(0.1, (checkBox_DuplNodes.Checked || (!checkBox_Nodes.Checked && checkBox_Links.Checked)));
+					if (checkBox_Nodes.Checked) 
+						_logfile.WriteLine(ss);
+				}
+                //Write SWMM5 file
+                inp.Write();
 
-            _logfile.WriteLine("SWMM5 file " + inp.sPath + "\\" + inp.sFileName + " created in version " +
-            comboBox_SWMMversion_Imp.SelectedItem.ToString() + " .");
-            _logfile.WriteLine(inp.reportTableRows());
-            _logfile.WriteLine("SWMM5 file created succesfully.");
-            _logfile.Close(true);
-            toolStripStatusLabel1.Text = "SWMM5 file created.";
+                _logfile.WriteLine("SWMM5 file " + inp.sPath + "\\" + inp.sFileName + " created in version " +
+                comboBox_SWMMversion_Imp.SelectedItem.ToString() + " .");
+                _logfile.WriteLine(inp.reportTableRows());
+                _logfile.WriteLine("SWMM5 file created succesfully.");
+                _logfile.Close(true);
+                toolStripStatusLabel1.Text = "SWMM5 file created.";
+            }
+            catch (Exception ex)
+            {
+                // A failed step is logged and shown in the status text; the run is not counted.
+                _logfile.WriteLine(ex.Message);
+                _logfile.WriteLine("SWMM5 file creation failed.");
+                _logfile.Close(true);
+                toolStripStatusLabel1.Text = "SWMM5 file creation failed.";
+                tabControl1.Enabled = true;
+                return;
+            }
 
             //Completed
             toolStripProgressBar1.Value = toolStripProgressBar1.Maximum;
@@ -311,8 +325,8 @@ namespace EvnoMex
                 ReadOnlyCollection<PointD[]> newPtsq = WithoutOffsets(c5.GetShapeDataD(n));
                 // Only the first point of the first part is used, since each record is one node
                 // location, written with three decimals.
-                inp.TokensTable[kCoord][n, 1] = newPtsq.First()[0].X.ToString("0.000");
-                inp.TokensTable[kCoord][n, 2] = newPtsq.First()[0].Y.ToString("0.000");
+                inp.TokensTable[kCoord][n, 1] = newPtsq.First()[0].X.ToString("0.000", CultureInfo.InvariantCulture);
+                inp.TokensTable[kCoord][n, 2] = newPtsq.First()[0].Y.ToString("0.000", CultureInfo.InvariantCulture);
                 inp.TokensRow[kCoord]++;
                 //Keep track of boundaries
                 if (_xMin > newPtsq.First()[0].X) _xMin = newPtsq.First()[0].X;

@@ -320,8 +320,8 @@ namespace EvnoMex
                     inp.TokensTable[nPoly][i, 0] = SubCNames[i];
                     // Coordinates are written with three decimals. The extent fields are widened
                     // here for FillDim.
-                    inp.TokensTable[nPoly][i, 1] = vertexX[i].ToString("0.000");
-                    inp.TokensTable[nPoly][i, 2] = vertexY[i].ToString("0.000");
+                    inp.TokensTable[nPoly][i, 1] = vertexX[i].ToString("0.000", System.Globalization.CultureInfo.InvariantCulture);
+                    inp.TokensTable[nPoly][i, 2] = vertexY[i].ToString("0.000", System.Globalization.CultureInfo.InvariantCulture);
                     if (_xMin > vertexX[i]) _xMin = vertexX[i]; 
                     else if (_xMax < vertexX[i]) _xMax = vertexX[i];
 
@@ -365,7 +365,7 @@ namespace EvnoMex
                 // A negative count is treated as zero decimals.
                 nMaxDecimals = 0;
             }
-            string d1 = d.ToString(FormatString);
+            string d1 = d.ToString(FormatString, System.Globalization.CultureInfo.InvariantCulture);
 
             if (nMaxDecimals > 0 && okTrimZeros)
             {

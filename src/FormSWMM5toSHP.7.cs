@@ -12,6 +12,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Collections.Generic;
+using System.Globalization;
 using EGIS.ShapeFileLib;
 
 namespace EvnoMex
@@ -136,8 +137,8 @@ namespace EvnoMex
                     {
                         // The mapped type value is matched on its first two letters against CO,
                         // PU, OR, WE and OU, ignoring case; e.g. "Weir" gives type 3, while an
-                        // unrecognised prefix keeps the type found by name.
-                        string typeS = tablesS[nLabel][c].Trim().Substring(0, 2);
+                        // unrecognised prefix or a one-letter value keeps the type found by name.
+                        string typeS = tablesS[nLabel][c].Trim().PadRight(2).Substring(0, 2);
                         int typenow = type;
                         type = 0;
                         while (type < tables.Length && !typeS.Equals(tablenames[type].Substring(0, 2), StringComparison.OrdinalIgnoreCase))
@@ -163,9 +164,9 @@ namespace EvnoMex
                 tablesremove[type][row] = true;
 
                 // The orientation check runs only when the first part has more than three points
-                // and a from-node field is mapped; otherwise the interior vertices are added in
+                // and both node fields are mapped; otherwise the interior vertices are added in
                 // digitised order.
-                if (n > 2 && comboBox_L52.SelectedIndex > 0)
+                if (n > 2 && comboBox_L52.SelectedIndex > 0 && comboBox_L62.SelectedIndex > 0)
                 {
                     nLabel = comboBox_L52.SelectedIndex - 1;
                     int nLabel2 = comboBox_L62.SelectedIndex - 1;
@@ -182,8 +183,8 @@ namespace EvnoMex
                             if (inp.TokensTable[coord][i, 0].Equals(tablesS[nLabel][c]))
                             {
                                 foundnodin = true;
-                                nodincox = Convert.ToDouble(inp.TokensTable[coord][i, 1]);
-                                nodincoy = Convert.ToDouble(inp.TokensTable[coord][i, 2]);
+                                nodincox = Convert.ToDouble(inp.TokensTable[coord][i, 1], CultureInfo.InvariantCulture);
+                                nodincoy = Convert.ToDouble(inp.TokensTable[coord][i, 2], CultureInfo.InvariantCulture);
                                 break;
                             }
                         }
@@ -194,8 +195,8 @@ namespace EvnoMex
                         {
                             if (inp.TokensTable[coord][i, 0].Equals(tablesS[nLabel2][c]))
                             {
-                                nodincnx = Convert.ToDouble(inp.TokensTable[coord][i, 1]);
-                                nodincny = Convert.ToDouble(inp.TokensTable[coord][i, 2]);
+                                nodincnx = Convert.ToDouble(inp.TokensTable[coord][i, 1], CultureInfo.InvariantCulture);
+                                nodincny = Convert.ToDouble(inp.TokensTable[coord][i, 2], CultureInfo.InvariantCulture);
                                 break;
                             }
                         }
@@ -455,12 +456,13 @@ namespace EvnoMex
                     if (type == 3)
                     {
                         // Weirs store the mean of the L162 and L172 fields in both columns 4 and
-                        // 5, with an unmapped field counting as 0; e.g. 0.4 and 0.6 give 0.5, and
-                        // 0.8 alone gives 0.4.
-                        double height = comboBox_L162.SelectedIndex > 0 ? Convert.ToDouble(tablesS[comboBox_L162.SelectedIndex - 1][c]) : 0.0;
-                        double height2 = comboBox_L172.SelectedIndex > 0 ? Convert.ToDouble(tablesS[comboBox_L172.SelectedIndex - 1][c]) : 0.0;
-                        inp.TokensTable[xsec][rowx, 4] = ((height + height2) / 2.0).ToString();
-                        inp.TokensTable[xsec][rowx, 5] = ((height + height2) / 2.0).ToString();
+                        // 5, with an unmapped, empty or non-numeric field counting as 0; e.g. 0.4
+                        // and 0.6 give 0.5, and 0.8 alone gives 0.4.
+                        double height = 0.0, height2 = 0.0;
+                        if (comboBox_L162.SelectedIndex > 0) double.TryParse(tablesS[comboBox_L162.SelectedIndex - 1][c], NumberStyles.Float, CultureInfo.InvariantCulture, out height);
+                        if (comboBox_L172.SelectedIndex > 0) double.TryParse(tablesS[comboBox_L172.SelectedIndex - 1][c], NumberStyles.Float, CultureInfo.InvariantCulture, out height2);
+                        inp.TokensTable[xsec][rowx, 4] = ((height + height2) / 2.0).ToString(CultureInfo.InvariantCulture);
+                        inp.TokensTable[xsec][rowx, 5] = ((height + height2) / 2.0).ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -571,8 +573,8 @@ namespace EvnoMex
                 for (int i = 0; i < linknameNodes.Count; i++)
                 {
                     inp.TokensTable[vert][i, 0] = linknameNodes[i];
-                    inp.TokensTable[vert][i, 1] = vertx[i].ToString("0.000");
-                    inp.TokensTable[vert][i, 2] = verty[i].ToString("0.000");
+                    inp.TokensTable[vert][i, 1] = vertx[i].ToString("0.000", CultureInfo.InvariantCulture);
+                    inp.TokensTable[vert][i, 2] = verty[i].ToString("0.000", CultureInfo.InvariantCulture);
                     // Widens the form's extent fields so that the imported vertices fall inside
                     // it.
                     if (_xMin > vertx[i]) _xMin = vertx[i];
@@ -642,8 +644,8 @@ namespace EvnoMex
                         x /= n;
                         y /= n;
                         inp.TokensTable[coord][i, 0] = uniquenodenames[i];
-                        inp.TokensTable[coord][i, 1] = x.ToString("0.000");
-                        inp.TokensTable[coord][i, 2] = y.ToString("0.000");
+                        inp.TokensTable[coord][i, 1] = x.ToString("0.000", CultureInfo.InvariantCulture);
+                        inp.TokensTable[coord][i, 2] = y.ToString("0.000", CultureInfo.InvariantCulture);
                         // Only the name column of each junction row is written here.
                         inp.TokensTable[junct][i, 0] = uniquenodenames[i];
 

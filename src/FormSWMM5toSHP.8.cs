@@ -370,8 +370,8 @@ namespace EvnoMex
                 for (int i = 0; i < idsP.Count; i++)
                 {
                     inp.TokensTable[kP][i, 0] = idsP[i];
-                    inp.TokensTable[kP][i, 1] = xsP[i].ToString("0.000");
-                    inp.TokensTable[kP][i, 2] = ysP[i].ToString("0.000");
+                    inp.TokensTable[kP][i, 1] = xsP[i].ToString("0.000", CultureInfo.InvariantCulture);
+                    inp.TokensTable[kP][i, 2] = ysP[i].ToString("0.000", CultureInfo.InvariantCulture);
                     // Actualizo dimensiones
                     if (_xMin > xsP[i]) _xMin = xsP[i];
                     else if (_xMax < xsP[i]) _xMax = xsP[i];
@@ -418,7 +418,7 @@ namespace EvnoMex
             {
                 nMaxDecimals = 0;
             }
-            string s1 = value.ToString(dSTRING);
+            string s1 = value.ToString(dSTRING, CultureInfo.InvariantCulture);
             if (nMaxDecimals > 0 && okTrimZeros)
             {
                 // Trailing zeros are removed while the result still differs from the input, and a
@@ -492,10 +492,10 @@ namespace EvnoMex
                 int nC = inp.TokensRow[kC];
                 for (int i = 0; i < nC; i++)
                 {
-                    xmin = Math.Min(Convert.ToDouble(inp.TokensTable[kC][i, 1]), xmin);
-                    xmax = Math.Max(Convert.ToDouble(inp.TokensTable[kC][i, 1]), xmax);
-                    ymin = Math.Min(Convert.ToDouble(inp.TokensTable[kC][i, 2]), ymin);
-                    ymax = Math.Max(Convert.ToDouble(inp.TokensTable[kC][i, 2]), ymax);
+                    xmin = Math.Min(Convert.ToDouble(inp.TokensTable[kC][i, 1], CultureInfo.InvariantCulture), xmin);
+                    xmax = Math.Max(Convert.ToDouble(inp.TokensTable[kC][i, 1], CultureInfo.InvariantCulture), xmax);
+                    ymin = Math.Min(Convert.ToDouble(inp.TokensTable[kC][i, 2], CultureInfo.InvariantCulture), ymin);
+                    ymax = Math.Max(Convert.ToDouble(inp.TokensTable[kC][i, 2], CultureInfo.InvariantCulture), ymax);
                 }
             }
 
@@ -505,10 +505,10 @@ namespace EvnoMex
                 int nC = inp.TokensRow[kC];
                 for (int i = 0; i < nC; i++)
                 {
-                    xmin = Math.Min(Convert.ToDouble(inp.TokensTable[kC][i, 1]), xmin);
-                    xmax = Math.Max(Convert.ToDouble(inp.TokensTable[kC][i, 1]), xmax);
-                    ymin = Math.Min(Convert.ToDouble(inp.TokensTable[kC][i, 2]), ymin);
-                    ymax = Math.Max(Convert.ToDouble(inp.TokensTable[kC][i, 2]), ymax);
+                    xmin = Math.Min(Convert.ToDouble(inp.TokensTable[kC][i, 1], CultureInfo.InvariantCulture), xmin);
+                    xmax = Math.Max(Convert.ToDouble(inp.TokensTable[kC][i, 1], CultureInfo.InvariantCulture), xmax);
+                    ymin = Math.Min(Convert.ToDouble(inp.TokensTable[kC][i, 2], CultureInfo.InvariantCulture), ymin);
+                    ymax = Math.Max(Convert.ToDouble(inp.TokensTable[kC][i, 2], CultureInfo.InvariantCulture), ymax);
                 }
             }
 
@@ -518,10 +518,10 @@ namespace EvnoMex
                 int nC = inp.TokensRow[kC];
                 for (int i = 0; i < nC; i++)
                 {
-                    xmin = Math.Min(Convert.ToDouble(inp.TokensTable[kC][i, 1]), xmin);
-                    xmax = Math.Max(Convert.ToDouble(inp.TokensTable[kC][i, 1]), xmax);
-                    ymin = Math.Min(Convert.ToDouble(inp.TokensTable[kC][i, 2]), ymin);
-                    ymax = Math.Max(Convert.ToDouble(inp.TokensTable[kC][i, 2]), ymax);
+                    xmin = Math.Min(Convert.ToDouble(inp.TokensTable[kC][i, 1], CultureInfo.InvariantCulture), xmin);
+                    xmax = Math.Max(Convert.ToDouble(inp.TokensTable[kC][i, 1], CultureInfo.InvariantCulture), xmax);
+                    ymin = Math.Min(Convert.ToDouble(inp.TokensTable[kC][i, 2], CultureInfo.InvariantCulture), ymin);
+                    ymax = Math.Max(Convert.ToDouble(inp.TokensTable[kC][i, 2], CultureInfo.InvariantCulture), ymax);
                 }
             }
             // Here the margin is 20% of each range, e.g. x from 0 to 500 gives a margin of 100 and

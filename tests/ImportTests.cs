@@ -68,6 +68,43 @@ namespace SWMM5toSHP.Tests
         }
 
         [Fact]
+        public void LinksImportWithShortTypesOneEndNodeAndEmptyWeirHeightsOnACommaSystem()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                string folder = Model.Copy();
+                var f = new GeometryFactory();
+                NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(new[] {
+                    Feature(f.CreateLineString(new[] { new Coordinate(10, 20), new Coordinate(12.5, 21), new Coordinate(27.5, 21), new Coordinate(30, 20) }), ("ID", "P1"), ("Kind", "C"), ("Up", "A1"), ("Len", 20.5), ("H", "")),
+                    Feature(f.CreateLineString(new[] { new Coordinate(30, 20), new Coordinate(50, 10) }), ("ID", "W1"), ("Kind", "WEIR"), ("Up", "A2"), ("Len", 0.0), ("H", "")),
+                    Feature(f.CreateLineString(new[] { new Coordinate(50, 10), new Coordinate(60, 10) }), ("ID", "W2"), ("Kind", "WE"), ("Up", "A3"), ("Len", 0.0), ("H", "0.5")) },
+                    Path.Combine(folder, "pipes.shp"));
+                var form = new FormSWMM5toSHP(new string[0]);
+                Model.Choose(form, "openFileDialog_ShpFile", Path.Combine(folder, "pipes.shp"));
+                Model.Call(form, "button_ShpLinksFile_Click", null, null);
+                Map(form, "comboBox_L12", "ID"); Map(form, "comboBox_L22", "Kind"); Map(form, "comboBox_L52", "Up"); Map(form, "comboBox_L62", "");
+                Map(form, "comboBox_L72", "Len"); Map(form, "comboBox_L162", "H");
+                Model.Call(form, "button_CreateSWMM_Click", null, null);
+
+                Assert.Equal("SWMM5 file created.", ((ToolStripStatusLabel)Model.Field(form, "toolStripStatusLabel1")).Text);
+                string inp = Path.Combine(folder, "pipes.inp");
+                Assert.Equal(new[] { "P1 A1 N1 20.5" }, Model.Rows(inp, "[CONDUITS]").Select(r => string.Join(" ", r.Take(4))));
+                Assert.Equal(new[] { "W1 A2", "W2 A3" }, Model.Rows(inp, "[WEIRS]").Select(r => r[0] + " " + r[1]));
+                Assert.Equal(new[] { "W1 0 0", "W2 0.25 0.25" }, Model.Rows(inp, "[XSECTIONS]").Where(r => r[0].StartsWith("W")).Select(r => r[0] + " " + r[4] + " " + r[5]));
+                Assert.Equal(new[] { "P1 12.500 21.000", "P1 27.500 21.000" }, Model.Rows(inp, "[VERTICES]").Select(r => string.Join(" ", r)));
+                Assert.Contains("A1 10.000 20.000", Model.Rows(inp, "[COORDINATES]").Select(r => string.Join(" ", r)));
+                Assert.Equal("DIMENSIONS 0 8 70 23", string.Join(" ", Model.Rows(inp, "[MAP]")[0]));
+                form.Close();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void ExportedModelImportsBackWithItsNamesAndCoordinates()
         {
             string folder = Model.Copy("net.inp");

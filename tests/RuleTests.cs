@@ -93,6 +93,25 @@ namespace SWMM5toSHP.Tests
             new FormSWMM5toSHP(new[] { folder, "missing.inp" });
             Model.StopDismissing();
             Assert.Equal(new[] { "Error Message" }, messages);
+
+            // A file picked through "All files" that is no shapefile, and a node record without a point.
+            File.WriteAllText(Path.Combine(folder, "notes.shp"), "just some text\n");
+            messages = Model.DismissMessages();
+            Choose(form, "button_ShpLinksFile_Click", Path.Combine(folder, "notes.shp"));
+            Model.StopDismissing();
+            Assert.Equal(new[] { "Error Message" }, messages);
+            Assert.Equal("", Status(form));
+            Assert.False((bool)Model.Field(form, "_okChanging"));
+            NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(new[] {
+                new Feature(Geometry.CreatePoint(new Coordinate(10, 20)), new AttributesTable { { "Name", "A1" } }),
+                new Feature(Geometry.CreatePoint(), new AttributesTable { { "Name", "A2" } }) }, Path.Combine(folder, "pits.shp"));
+            form = new FormSWMM5toSHP(new string[0]);
+            Choose(form, "button_ShpNodesFile_Click", Path.Combine(folder, "pits.shp"));
+            Model.Call(form, "button_CreateSWMM_Click", null, null);
+            Assert.Equal("SWMM5 file creation failed.", Status(form));
+            Assert.True(((TabControl)Model.Field(form, "tabControl1")).Enabled);
+            Assert.StartsWith("Closed ", File.ReadAllLines(Path.Combine(folder, "pits.log")).Last());
+            Assert.False(File.Exists(Path.Combine(folder, "pits.inp")));
         }
 
         [Fact]
