@@ -91,7 +91,8 @@ namespace SWMM5toSHP.Tests
                 Assert.Equal("SWMM5 file created.", ((ToolStripStatusLabel)Model.Field(form, "toolStripStatusLabel1")).Text);
                 string inp = Path.Combine(folder, "pipes.inp");
                 Assert.Equal(new[] { "P1 A1 N1 20.5" }, Model.Rows(inp, "[CONDUITS]").Select(r => string.Join(" ", r.Take(4))));
-                Assert.Equal(new[] { "W1 A2", "W2 A3" }, Model.Rows(inp, "[WEIRS]").Select(r => r[0] + " " + r[1]));
+                // A2 and A3 lie on the generated ends N1 and N3 and are merged into them.
+                Assert.Equal(new[] { "W1 N1", "W2 N3" }, Model.Rows(inp, "[WEIRS]").Select(r => r[0] + " " + r[1]));
                 Assert.Equal(new[] { "W1 0 0", "W2 0.25 0.25" }, Model.Rows(inp, "[XSECTIONS]").Where(r => r[0].StartsWith("W")).Select(r => r[0] + " " + r[4] + " " + r[5]));
                 Assert.Equal(new[] { "P1 12.500 21.000", "P1 27.500 21.000" }, Model.Rows(inp, "[VERTICES]").Select(r => string.Join(" ", r)));
                 Assert.Contains("A1 10.000 20.000", Model.Rows(inp, "[COORDINATES]").Select(r => string.Join(" ", r)));
