@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using EGIS.ShapeFileLib;
@@ -455,8 +456,8 @@ namespace EvnoMex
 
                         record[0] = inp.TokensTable[itCoo][i, 0];
                         double x, y;
-                        if (Double.TryParse(inp.TokensTable[itCoo][i, 1], out x) && 
-                            Double.TryParse(inp.TokensTable[itCoo][i, 2], out y))
+                        if (Double.TryParse(inp.TokensTable[itCoo][i, 1], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && 
+                            Double.TryParse(inp.TokensTable[itCoo][i, 2], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
                         {
                             // The offsets are added back to the coordinates read from the file
                             // before they are written.
@@ -716,11 +717,10 @@ namespace EvnoMex
                         }
                         // Without full functionality only the first twenty nodes are written. The
                         // loop still runs to the end, so exceed_free_limit records whether any
-                        // node was dropped. iSho is also used as the record number, which keeps
-                        // records numbered from 0 with no gaps.
+                        // node was dropped.
                         if (_currentRegistration.OkFullFunctionality || iSho < 20)
                         {
-                            writer.AddRecord(POINT, iSho, record);
+                            writer.AddRecord(POINT, POINT.Length, record);
                             iSho++;
                         }
                         else
@@ -741,7 +741,7 @@ namespace EvnoMex
                     
                     }
                 }
-                catch (InvalidCastException e)
+                catch (Exception e)
                 {
                     _logfile.WriteLine(e.Message);
                     _logfile.WriteLine("Shape file creation failed for " + sRootShp + ".shp");
@@ -755,7 +755,7 @@ namespace EvnoMex
                 _logfile.WriteLine("Warning: [COORDINATES] table is empty => " + toolStripStatusLabel1.Text);
                 ok = false;
             }
-            // Close runs on the success path, after a caught cast failure, and when the coordinate
+            // Close runs on the success path, after a caught failure, and when the coordinate
             // table is empty, in which case only the empty structure is written and the method
             // returns false.
             if (writer != null) writer.Close();

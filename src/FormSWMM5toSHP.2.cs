@@ -10,6 +10,7 @@
  */
 using EGIS.ShapeFileLib;
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -19,7 +20,7 @@ namespace EvnoMex{
         /// <summary>
         /// Returns true only when every coordinate row was parsed and written. It returns false
         /// when [COORDINATES] is empty, when a coordinate fails to parse (it stops at once), or
-        /// when an InvalidCastException is caught. It reports progress through the status label and
+        /// when an exception is caught. It reports progress through the status label and
         /// _logfile rather than through exceptions.
         /// </summary>
         private bool create_NodesShapeFile(SWMM5INP inp,string sRootShp, SWMM5RPT rpt) { // write nodes Shapefile
@@ -365,7 +366,7 @@ namespace EvnoMex{
             // section without coordinates gets no point.
             if (inp.TokensTable[nTokencoordinates??-1] is not null) {
                 // shapePoint and record are allocated once and reused for every node. nn counts
-                // written records and is also the record number passed to AddRecord.
+                // written records.
                 PointD[] shapePoint = new PointD[1];string[] record = new string[nColumns4LongField];int nn = 0; 
                 try {
 		            for (int n0 = 0; n0 < inp.TokensRow[nTokencoordinates??-1]; n0++) {
@@ -373,9 +374,9 @@ namespace EvnoMex{
                         // sections would otherwise keep the previous node's values.
                         for (int m0 = 0; m0 < nColumns4LongField; m0++) record[m0] = ""; // initalize record
 			            record[0] = inp.TokensTable[nTokencoordinates??-1][n0, 0]; // node name			
-                        // Both X and Y must parse with Double.TryParse, which follows the current
-                        // culture's number format.
-                        if (Double.TryParse(inp.TokensTable[nTokencoordinates??-1][n0, 1], out double x0) && Double.TryParse(inp.TokensTable[nTokencoordinates??-1][n0, 2], out double y0)) {
+                        // Both X and Y must parse as invariant-culture numbers, as the model
+                        // tables hold them.
+                        if (Double.TryParse(inp.TokensTable[nTokencoordinates??-1][n0, 1], NumberStyles.Float, CultureInfo.InvariantCulture, out double x0) && Double.TryParse(inp.TokensTable[nTokencoordinates??-1][n0, 2], NumberStyles.Float, CultureInfo.InvariantCulture, out double y0)) {
                             // The parsed position is offset by the _x0 and _y0 fields before it is
                             // stored.
                             shapePoint[0] = new PointD(x0 + _x0, y0+_y0);
@@ -557,7 +558,7 @@ namespace EvnoMex{
 			            // skipped but the loop keeps running to the end. Only the ok flag records
 			            // that something was left out.
 			            if (_currentRegistration.OkFullFunctionality || nn < 20) {
-                            esriShpWriter.AddRecord(shapePoint, nn, record);
+                            esriShpWriter.AddRecord(shapePoint, shapePoint.Length, record);
                             nn++;
 		                } else {
 			                ok = true;
@@ -576,9 +577,9 @@ namespace EvnoMex{
 				            System.Windows.Forms.MessageBoxIcon.Asterisk);
 		            }
                 }
-                catch(System.InvalidCastException e) {
-                    // Only InvalidCastException is caught here. Its message is logged, the result
-                    // becomes false, and the writer is still closed below.
+                catch(System.Exception e) {
+                    // Any exception is caught here. Its message is logged, the result becomes
+                    // false, and the writer is still closed below.
                     _logfile.WriteLine(e.Message);
                     _logfile.WriteLine("Shape file creation failed for " + sRootShp + ".shp");
                     toolStripStatusLabel1.Text = "Shape file creation failed.";

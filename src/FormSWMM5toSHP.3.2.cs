@@ -296,10 +296,9 @@ namespace EvnoMex
                                         // store coordinates
                                         PointD[] points = new PointD[nPoints];
                                         double x_dba, y_dba;
-                                        // This parse uses the current culture, while the reversal
-                                        // below parses with InvariantCulture. Both must read the
-                                        // same text.
-                                        if (double.TryParse(inp.TokensTable[krow__COORDINATES][krow__COORDINATES_Point1, 1], out x_dba) && double.TryParse(inp.TokensTable[krow__COORDINATES][krow__COORDINATES_Point1, 2], out y_dba))
+                                        // This parse and the reversal below both use
+                                        // InvariantCulture, so they read the same text alike.
+                                        if (double.TryParse(inp.TokensTable[krow__COORDINATES][krow__COORDINATES_Point1, 1], NumberStyles.Float, CultureInfo.InvariantCulture, out x_dba) && double.TryParse(inp.TokensTable[krow__COORDINATES][krow__COORDINATES_Point1, 2], NumberStyles.Float, CultureInfo.InvariantCulture, out y_dba))
                                         {
                                             points[0].X = x_dba + offsetX;
                                             points[0].Y = y_dba + offsetY;
@@ -309,14 +308,15 @@ namespace EvnoMex
                                             toolStripStatusLabel1.Text = "Shape file " + sRootShp + ".shp NOT created completely";
                                             _logfile.WriteLine("Warning: Coordinates could not be parsed from text array (label,x,y)= (" + inp.TokensTable[krow__COORDINATES][krow__COORDINATES_Point1, 0] + "," + inp.TokensTable[krow__COORDINATES][krow__COORDINATES_Point1, 1] + "," + inp.TokensTable[krow__COORDINATES][krow__COORDINATES_Point1, 2] + ")");
                                             if (WRI_Links != null) WRI_Links.Close();
+                                            if (WRI_Transects != null) WRI_Transects.Close();
                                             // Any unparsable coordinate stops the whole export and
-                                            // returns 0. Links already added stay in the closed
-                                            // links file.
+                                            // returns 0. Links and transects already added stay in
+                                            // their closed files.
                                             return 0;
                                         }
                                         for (int b = 0; b < VERTICES_of_Arc_j.Length; b++)
                                         {
-                                            if (double.TryParse(inp.TokensTable[krow__VERTICES][VERTICES_of_Arc_j[b], 1], out x_dba) && double.TryParse(inp.TokensTable[krow__VERTICES][VERTICES_of_Arc_j[b], 2], out y_dba))
+                                            if (double.TryParse(inp.TokensTable[krow__VERTICES][VERTICES_of_Arc_j[b], 1], NumberStyles.Float, CultureInfo.InvariantCulture, out x_dba) && double.TryParse(inp.TokensTable[krow__VERTICES][VERTICES_of_Arc_j[b], 2], NumberStyles.Float, CultureInfo.InvariantCulture, out y_dba))
                                             {
                                                 int ib = b + 1;
                                                 points[ib].X = x_dba + offsetX;
@@ -327,10 +327,11 @@ namespace EvnoMex
                                                 toolStripStatusLabel1.Text = "Shape file " + sRootShp + ".shp NOT created completely";
                                                 _logfile.WriteLine("Warning: Coordinates could not be parsed from text array (label,x,y)= (" + inp.TokensTable[krow__VERTICES][VERTICES_of_Arc_j[b], 0] + "," + inp.TokensTable[krow__VERTICES][VERTICES_of_Arc_j[b], 1] + "," + inp.TokensTable[krow__VERTICES][VERTICES_of_Arc_j[b], 2] + ")");
                                                 if (WRI_Links != null) WRI_Links.Close();
+                                                if (WRI_Transects != null) WRI_Transects.Close();
                                                 return 0;
                                             }
                                         }
-                                        if (double.TryParse(inp.TokensTable[krow__COORDINATES][krow__COORDINATES_Point2, 1], out x_dba) && double.TryParse(inp.TokensTable[krow__COORDINATES][krow__COORDINATES_Point2, 2], out y_dba))
+                                        if (double.TryParse(inp.TokensTable[krow__COORDINATES][krow__COORDINATES_Point2, 1], NumberStyles.Float, CultureInfo.InvariantCulture, out x_dba) && double.TryParse(inp.TokensTable[krow__COORDINATES][krow__COORDINATES_Point2, 2], NumberStyles.Float, CultureInfo.InvariantCulture, out y_dba))
                                         {
                                             points[nPoints-1].X = x_dba + offsetX;
                                             points[nPoints-1].Y = y_dba + offsetY;
@@ -340,6 +341,7 @@ namespace EvnoMex
                                             toolStripStatusLabel1.Text = "Shape file " + sRootShp + ".shp NOT created completely";
                                             _logfile.WriteLine("Warning: Coordinates could not be parsed from text array (label,x,y)= (" + inp.TokensTable[krow__COORDINATES][krow__COORDINATES_Point2, 0] + "," + inp.TokensTable[krow__COORDINATES][krow__COORDINATES_Point2, 1] + "," + inp.TokensTable[krow__COORDINATES][krow__COORDINATES_Point2, 2] + ")");
                                             if (WRI_Links != null) WRI_Links.Close();
+                                            if (WRI_Transects != null) WRI_Transects.Close();
                                             return 0;
                                         }
                                         // Orientation is checked only when at least two vertices
@@ -369,7 +371,7 @@ namespace EvnoMex
                                                     points[ib].X = double.Parse(inp.TokensTable[krow__VERTICES][VERTICES_of_Arc_j[b], 1], CultureInfo.InvariantCulture) + offsetX;
                                                     points[ib].Y = double.Parse(inp.TokensTable[krow__VERTICES][VERTICES_of_Arc_j[b], 2], CultureInfo.InvariantCulture) + offsetY;
                                                 }
-                                                _logfile.WriteLine("Warning: Vertices from link " + inp.TokensTable[k][j, 1] + " are likely arranged in oposite direction, and their order was reflected.");
+                                                _logfile.WriteLine("Warning: Vertices from link " + inp.TokensTable[k][j, 0] + " are likely arranged in oposite direction, and their order was reflected.");
                                             }
                                         }
 
@@ -623,9 +625,8 @@ namespace EvnoMex
                                                         // values match zmin_tran and zmax_tran above.
                                                         aFields_trans[3] = (inp.profilePointsElev[iTran][m] - inp.profilePointsElev[iTran].Min()).ToString();
                                                         aFields_trans[4] = (inp.profilePointsElev[iTran].Max() - inp.profilePointsElev[iTran][m]).ToString();
-                                                        // fpt is a running record number across all
-                                                        // transects, not a per-profile index.
-                                                        WRI_Transects.AddRecord(pointT, fpt, aFields_trans);
+                                                        // fpt counts the points across all transects.
+                                                        WRI_Transects.AddRecord(pointT, pointT.Length, aFields_trans);
                                                         fpt++;
                                                     }
                                                 }
@@ -663,7 +664,7 @@ namespace EvnoMex
                         DialogResult MyDialogResult = MessageBox.Show(smsg, "Trial version notification", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
-                catch (InvalidCastException e)
+                catch (Exception e)
                 {
                     _logfile.WriteLine(e.Message);
                     _logfile.WriteLine("Shape file creation failed for " + sRootShp + ".shp");

@@ -444,7 +444,7 @@ namespace EvnoMex
                               int nArray = 0 + 2 + krow1M.Length;
                               PointD[] pts = new PointD[nArray];
                               double x, y;
-                              if (double.TryParse(inp.TokensTable[nCoords][krow1, 1], out x) && double.TryParse(inp.TokensTable[nCoords][krow1, 2], out y))
+                              if (double.TryParse(inp.TokensTable[nCoords][krow1, 1], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && double.TryParse(inp.TokensTable[nCoords][krow1, 2], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
                               {
                                  // _x0 and _y0 are added to every point written, so nodes and
                                  // vertices share the same shift.
@@ -456,9 +456,10 @@ namespace EvnoMex
                                  toolStripStatusLabel1.Text = "Shape file " + sRootShp + ".shp NOT created completely";
                                  _logfile.WriteLine("Warning: Coordinates could not be parsed from text array (label,x,y)= (" + inp.TokensTable[nCoords][krow1, 0] + "," + inp.TokensTable[nCoords][krow1, 1] + "," + inp.TokensTable[nCoords][krow1, 2] + ")");
                                  if (writer != null) writer.Close();
-                                 // A bad coordinate stops the whole export. The links file is
-                                 // closed with the records written so far, the transect writer is
-                                 // left open, and the method returns 0.
+                                 if (writer_transects != null) writer_transects.Close();
+                                 // A bad coordinate stops the whole export. The links and
+                                 // transect files are closed with the records written so far,
+                                 // and the method returns 0.
                                  return 0; //if there is an error, return straight away.     
                               }
 
@@ -466,7 +467,7 @@ namespace EvnoMex
                               for (int k1 = 0; k1 < krow1M.Length; k1++)
                               {
                                  // Vertex k1 goes at position k1 + 1, just after the inlet point.
-                                 if (double.TryParse(inp.TokensTable[nVertices][krow1M[k1], 1], out x) && double.TryParse(inp.TokensTable[nVertices][krow1M[k1], 2], out y))
+                                 if (double.TryParse(inp.TokensTable[nVertices][krow1M[k1], 1], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && double.TryParse(inp.TokensTable[nVertices][krow1M[k1], 2], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
                                  {
                                     int kv = k1 + 1;
                                     pts[kv].X = x + _x0;
@@ -477,11 +478,12 @@ namespace EvnoMex
                                     toolStripStatusLabel1.Text = "Shape file " + sRootShp + ".shp NOT created completely";
                                     _logfile.WriteLine("Warning: Coordinates could not be parsed from text array (label,x,y)= (" + inp.TokensTable[nVertices][krow1M[k1], 0] + "," + inp.TokensTable[nVertices][krow1M[k1], 1] + "," + inp.TokensTable[nVertices][krow1M[k1], 2] + ")");
                                     if (writer != null) writer.Close();
+                                    if (writer_transects != null) writer_transects.Close();
                                     return 0; //if there is an error, return straight away.  
                                  }
                               }
                               // The outlet node always fills the last slot.
-                              if (double.TryParse(inp.TokensTable[nCoords][krow2, 1], out x) && double.TryParse(inp.TokensTable[nCoords][krow2, 2], out y))
+                              if (double.TryParse(inp.TokensTable[nCoords][krow2, 1], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && double.TryParse(inp.TokensTable[nCoords][krow2, 2], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
                               {
                                  pts[nArray - 1].X = x + _x0;
                                  pts[nArray - 1].Y = y + _y0;
@@ -491,6 +493,7 @@ namespace EvnoMex
                                  toolStripStatusLabel1.Text = "Shape file " + sRootShp + ".shp NOT created completely";
                                  _logfile.WriteLine("Warning: Coordinates could not be parsed from text array (label,x,y)= (" + inp.TokensTable[nCoords][krow2, 0] + "," + inp.TokensTable[nCoords][krow2, 1] + "," + inp.TokensTable[nCoords][krow2, 2] + ")");
                                  if (writer != null) writer.Close();
+                                 if (writer_transects != null) writer_transects.Close();
                                  return 0; //if there is an error, return straight away.     
                               }
 
@@ -512,14 +515,14 @@ namespace EvnoMex
                                     // Refills the vertex slots in reverse. Vertex kr goes to
                                     // position nArray-2-kr, so the first listed vertex ends up
                                     // next to the outlet. These values are parsed with the
-                                    // invariant culture, unlike the first pass.
+                                    // invariant culture, as in the first pass.
                                     for (int kr = 0; kr < krow1M.Length; kr++)
                                     {
                                        int ik = nArray - 2 - kr;
                                        pts[ik].X = double.Parse(inp.TokensTable[nVertices][krow1M[kr], 1], CultureInfo.InvariantCulture) + _x0;
                                        pts[ik].Y = double.Parse(inp.TokensTable[nVertices][krow1M[kr], 2], CultureInfo.InvariantCulture) + _y0;
                                     }
-                                    _logfile.WriteLine("Warning: Vertices from link " + inp.TokensTable[j][i, 1] + " are likely arranged in oposite direction, and their order was reflected.");
+                                    _logfile.WriteLine("Warning: Vertices from link " + inp.TokensTable[j][i, 0] + " are likely arranged in oposite direction, and their order was reflected.");
 
                                  }
                               }
@@ -789,9 +792,8 @@ namespace EvnoMex
                                           prec[2] = inp.profilePointsElev[kT][kL].ToString();
                                           prec[3] = (inp.profilePointsElev[kT][kL] - inp.profilePointsElev[kT].Min()).ToString();
                                           prec[4] = (inp.profilePointsElev[kT].Max() - inp.profilePointsElev[kT][kL]).ToString();
-                                          // k gives each transect point record its own sequential
-                                          // number across all links.
-                                          writer_transects.AddRecord(ppt, k, prec);
+                                          // k counts the transect points across all links.
+                                          writer_transects.AddRecord(ppt, ppt.Length, prec);
                                           k++;
                                        }
                                     }
@@ -834,10 +836,9 @@ namespace EvnoMex
                }
 
             }
-            catch (InvalidCastException exception)
+            catch (Exception exception)
             {
-               // Only invalid-cast exceptions are caught here. Other exceptions leave this method
-               // without closing the writers.
+               // Any exception is caught here, so the writers are still closed below.
                _logfile.WriteLine(exception.Message);
                _logfile.WriteLine("Shape file creation failed for " + sRootShp + ".shp");
                toolStripStatusLabel1.Text = "Shape file creation failed.";

@@ -2,6 +2,7 @@ namespace EvnoMex
 {
 using EGIS.ShapeFileLib;
 using System;
+using System.Globalization;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -336,7 +337,7 @@ using System.IO;
                         for (; j0 < (rP + numberOfPoints[pC]); j0++)
                         {
                             double x, y;
-                            if (double.TryParse(inp.TokensTable[ntP][j0, 1], out x))
+                            if (double.TryParse(inp.TokensTable[ntP][j0, 1], NumberStyles.Float, CultureInfo.InvariantCulture, out x))
                             {
                                 // offsetX and offsetY are added to every vertex, so the shape file
                                 // is shifted by the same amount as the input coordinates.
@@ -354,7 +355,7 @@ using System.IO;
                                     writer.Close();
                                 return ok;
                             }
-                            if (double.TryParse(inp.TokensTable[ntP][j0, 2], out y))
+                            if (double.TryParse(inp.TokensTable[ntP][j0, 2], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
                             {
                                 coords[numberOfPointsMax].Y = y + offsetY;
                             }
@@ -403,8 +404,7 @@ using System.IO;
                                     if (j0 == 0)
                                     {
                                         // Substring(1) throws if the first description piece is
-                                        // empty. That exception is not an InvalidCastException, so
-                                        // the catch below does not handle it.
+                                        // empty; the catch below then ends the export.
                                         rowValue[2] = (rowValue[2] + inp.TokensTableDesc[ntS][j][j0].Substring(1));
                                     }
                                     else
@@ -505,7 +505,7 @@ using System.IO;
                         MessageBox.Show("Only the first " + _nMaxFreeS.ToString("0") + " sub-catchments were included in the shape file.", "Trial version notification", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
-                catch (InvalidCastException eX)
+                catch (Exception eX)
                 {
                     _logfile.WriteLine(eX.Message);
                     _logfile.WriteLine("Shape file creation failed for " + sRootShp + ".shp");

@@ -9,6 +9,7 @@
  * sr at the same index as its field descriptor, so field order and sr order must change together.
  */
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -40,7 +41,7 @@ namespace EvnoMex
 
         /// <summary>
         /// Returns false when the [Polygons] table is null, when a vertex coordinate does not parse
-        /// as a number, or when an InvalidCastException is caught; otherwise true. rpt may be null,
+        /// as a number, or when an exception is caught; otherwise true. rpt may be null,
         /// and then no result columns are added.
         /// </summary>
         private bool create_SubCatchmentsShapeFile(SWMM5INP inp, string sRootShp, SWMM5RPT rpt)
@@ -230,9 +231,9 @@ namespace EvnoMex
                         int kv = 0;
                         for (int i = nr; i < nr + nv[c]; i++)
                         {
-                            // Coordinates are parsed with the current culture's number format,
+                            // Coordinates are parsed with the invariant culture's number format,
                             // then shifted by _x0 and _y0 before being stored.
-                            if (Double.TryParse(inp.TokensTable[ksPolygons][i, 1], out double XX) && Double.TryParse(inp.TokensTable[ksPolygons][i, 2], out double YY))
+                            if (Double.TryParse(inp.TokensTable[ksPolygons][i, 1], NumberStyles.Float, CultureInfo.InvariantCulture, out double XX) && Double.TryParse(inp.TokensTable[ksPolygons][i, 2], NumberStyles.Float, CultureInfo.InvariantCulture, out double YY))
                             {
                                 points[kv].X = XX + _x0;
                                 points[kv].Y = YY + _y0;
@@ -376,10 +377,10 @@ namespace EvnoMex
                         MessageBox.Show("Only the first " + _nMaxFreeS.ToString("0") + " sub-catchments were included in the shape file.", "Trial version notification", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
-                catch (InvalidCastException ice)
+                catch (Exception ice)
                 {
-                    // Only InvalidCastException is caught here. ok becomes false, and the writer
-                    // is closed at the end of the method.
+                    // Any exception is caught here. ok becomes false, and the writer is closed at
+                    // the end of the method.
                     _logfile.WriteLine(ice.Message);
                     _logfile.WriteLine("Shape file creation failed for " + sRootShp + ".shp");
                     toolStripStatusLabel1.Text = "Shape file creation failed.";

@@ -345,6 +345,9 @@ namespace EvnoMex
                     // op 0 selects the given folder in the input path box; this must run before
                     // the click handler, which reads the folder from that box's selected item.
                     updateComboBox_Path(sPath, 0);
+                    // The model object is made here as the open button makes it for a chosen file.
+                    inpFile = new SWMM5INP(" ");
+                    inpFile.sVersion = inpFile.GuessVersion(sPath, textBox_InpName.Text, out string Msg);
                     // Runs the export synchronously inside the constructor, before the form is
                     // visible.
                     button_CreateShape_Click(null, null);
@@ -539,9 +542,8 @@ namespace EvnoMex
                 checkBox_SWMM.Enabled = (textBox_InpName.Text.Length > 0);
                 this.toolStripStatusLabel1.Text = "";
             }
-            // Assumes the input path box has a selection; it indexes Items with SelectedIndex
-            // directly.
-            button_CreateShape.Enabled = File.Exists(Path.Combine(
+            // With no folder selected in the input path box the export stays disabled.
+            button_CreateShape.Enabled = comboBox_InpPath.SelectedIndex >= 0 && File.Exists(Path.Combine(
                     comboBox_InpPath.Items[comboBox_InpPath.SelectedIndex].ToString(), textBox_InpName.Text));
             _okChanging = false;
         }

@@ -634,15 +634,16 @@ namespace EvnoMex
             }
             
             // Tests for the chosen base name with an .inp extension in the selected folder. sName
-            // stays empty on cancel, so that test looks for a file named just ".inp". sName is set
-            // whenever a file was chosen, so the result does not depend on whether the version was
-            // recognized.
-            if (File.Exists(Path.Combine(comboBox_InpPath.Items[comboBox_InpPath.SelectedIndex].ToString(), sName + ".inp")))
+            // stays empty on cancel, so that test looks for a file named just ".inp", and with no
+            // folder selected nothing is tested. sName is set whenever a file was chosen, so the
+            // result does not depend on whether the version was recognized.
+            if (comboBox_InpPath.SelectedIndex >= 0 && File.Exists(Path.Combine(comboBox_InpPath.Items[comboBox_InpPath.SelectedIndex].ToString(), sName + ".inp")))
             {
                 button_CreateShape.Enabled = true;
                 _okChanging = false;
                 CombineLogs(sName);
             }
+            _okChanging = false;
         }
         /// <summary>
         /// Appends root_Error.rpt from the dialog's folder to the log, deletes it and shows the

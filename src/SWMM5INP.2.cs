@@ -197,7 +197,7 @@ namespace EvnoMex
                         case 1: str = "MONTHLY";
                             for (int j = 0; j < 12; j++)
                             {
-                                val = val + ntmp[j].ToString() + " ";
+                                val = val + ntmp[j].ToString(CultureInfo.InvariantCulture) + " ";
                             }
                             break;
                         case 2: str = "TIMESERIES"; val = evap.tseries; break;
@@ -207,7 +207,7 @@ namespace EvnoMex
                         case 4: str = "FILE";
                             for (int j = 0; j < 12; j++)
                             {
-                                val = val + nfile[j].ToString() + " ";
+                                val = val + nfile[j].ToString(CultureInfo.InvariantCulture) + " ";
                             }
                             break;
                         case 5: str = "RECOVERY"; val = evap.recoverypat; break;
@@ -430,39 +430,39 @@ namespace EvnoMex
                         break;
                     // Sweep dates are written as zero-padded MM/DD, so month 3 day 7 gives
                     // "03/07".
-                    case 9: string str = options.SweepStartMonth < 10 ? "0" + options.SweepStartMonth : options.SweepStartMonth.ToString();
+                    case 9: string str = options.SweepStartMonth < 10 ? "0" + options.SweepStartMonth : options.SweepStartMonth.ToString(CultureInfo.InvariantCulture);
                         str += options.SweepStartDay < 10 ? "/0" + options.SweepStartDay : "/" + options.SweepStartDay;
                         TokensTable[ktokens][i, 1] = str; break;
-                    case 10: str = options.SweepEndMonth < 10 ? "0" + options.SweepEndMonth : options.SweepEndMonth.ToString();
+                    case 10: str = options.SweepEndMonth < 10 ? "0" + options.SweepEndMonth : options.SweepEndMonth.ToString(CultureInfo.InvariantCulture);
                         str += options.SweepEndDay < 10 ? "/0" + options.SweepEndDay : "/" + options.SweepEndDay;
                         TokensTable[ktokens][i,1] = str; break;
                     // Dry days are truncated to whole days, so 2.9 becomes "2".
-                    case 11: TokensTable[ktokens][i,1] = ((int)options.DryDays).ToString();break;
+                    case 11: TokensTable[ktokens][i,1] = ((int)options.DryDays).ToString(CultureInfo.InvariantCulture);break;
                     // Steps are written as HH:MM:SS; 3725 seconds gives "01:02:05".
                     case 12: convertSeconds2Time(options.Wet_Step, out hr, out mn, out sc);
-                        TokensTable[ktokens][i, 1] = (hr < 10 ? "0" + hr + ":" : hr + ":") + (mn < 10 ? "0" + mn + ":" : mn + ":") + (sc < 10 ? "0" + sc : sc.ToString());
+                        TokensTable[ktokens][i, 1] = (hr < 10 ? "0" + hr + ":" : hr + ":") + (mn < 10 ? "0" + mn + ":" : mn + ":") + (sc < 10 ? "0" + sc : sc.ToString(CultureInfo.InvariantCulture));
                         break;
                     case 13: convertSeconds2Time(options.Dry_Step, out hr, out mn, out sc);
-                        TokensTable[ktokens][i, 1] = (hr < 10 ? "0" + hr + ":" : hr + ":") + (mn < 10 ? "0" + mn + ":" : mn + ":") + (sc < 10 ? "0" + sc : sc.ToString());
+                        TokensTable[ktokens][i, 1] = (hr < 10 ? "0" + hr + ":" : hr + ":") + (mn < 10 ? "0" + mn + ":" : mn + ":") + (sc < 10 ? "0" + sc : sc.ToString(CultureInfo.InvariantCulture));
                         break;
                     case 14: convertSeconds2Time(options.Route_Step, out hr, out mn, out sc);
                         // Routing and rule steps leave hours unpadded, so 30 seconds gives
                         // "0:00:30".
-                        TokensTable[ktokens][i, 1] = hr + ":" + (mn < 10 ? "0" + mn + ":" : mn + ":") + (sc < 10 ? "0" + sc : sc.ToString());
+                        TokensTable[ktokens][i, 1] = hr + ":" + (mn < 10 ? "0" + mn + ":" : mn + ":") + (sc < 10 ? "0" + sc : sc.ToString(CultureInfo.InvariantCulture));
                         break;
                     case 15: convertSeconds2Time(options.Rule_Step, out hr, out mn, out sc);
-                        TokensTable[ktokens][i, 1] = hr + ":" + (mn<10 ? "0"+mn+":" : mn + ":") + (sc < 10 ? "0" + sc : sc.ToString());
+                        TokensTable[ktokens][i, 1] = hr + ":" + (mn<10 ? "0"+mn+":" : mn + ":") + (sc < 10 ? "0" + sc : sc.ToString(CultureInfo.InvariantCulture));
                         break;
                     case 16: convertSeconds2Time(options.Report_Step, out hr, out mn, out sc);
-                        TokensTable[ktokens][i, 1] = (hr < 10 ? "0" + hr + ":" : hr + ":") + (mn < 10 ? "0" + mn + ":" : mn + ":") + (sc < 10 ? "0" + sc : sc.ToString());
+                        TokensTable[ktokens][i, 1] = (hr < 10 ? "0" + hr + ":" : hr + ":") + (mn < 10 ? "0" + mn + ":" : mn + ":") + (sc < 10 ? "0" + sc : sc.ToString(CultureInfo.InvariantCulture));
                         break;
                     case 17: TokensTable[ktokens][i, 1] = options.AllowPonding; break;
                     case 18: TokensTable[ktokens][i, 1] = damp[options.InerDamp]; break;
                     case 19: TokensTable[ktokens][i, 1] = options.slopeWeight; break;
-                    case 20: TokensTable[ktokens][i, 1] = options.VariStep.ToString(); break;
+                    case 20: TokensTable[ktokens][i, 1] = options.VariStep.ToString(CultureInfo.InvariantCulture); break;
                     case 21: TokensTable[ktokens][i,1] = normFlowLim[options.NormFlowLim]; break;
-                    case 22: TokensTable[ktokens][i, 1] = options.LenStep.ToString(); break;
-                    case 23: TokensTable[ktokens][i, 1] = options.MinSurfArea.ToString(); break;
+                    case 22: TokensTable[ktokens][i, 1] = options.LenStep.ToString(CultureInfo.InvariantCulture); break;
+                    case 23: TokensTable[ktokens][i, 1] = options.MinSurfArea.ToString(CultureInfo.InvariantCulture); break;
                     // Engine compatibility codes 0, 1 and 2 map to versions 5, 3 and 4; any other
                     // code leaves the cell empty.
                     case 24: string compat=""; 
@@ -478,18 +478,18 @@ namespace EvnoMex
                     case 27: TokensTable[ktokens][i, 1] = options.ignoreRainfall; break;
                     case 28: TokensTable[ktokens][i, 1] = forceMainEqn[options.ForceMainEq]; break;
                     case 29: TokensTable[ktokens][i, 1] = depthElev[options.LinkOffsets]; break;
-                    case 30: TokensTable[ktokens][i, 1] = options.MinSlope.ToString(); break;
+                    case 30: TokensTable[ktokens][i, 1] = options.MinSlope.ToString(CultureInfo.InvariantCulture); break;
                     case 31: TokensTable[ktokens][i, 1] = options.ignoreSnowmelt; break;
                     case 32: TokensTable[ktokens][i, 1] = options.ignoreGwater; break;
                     case 33: TokensTable[ktokens][i, 1] = options.ignoreRouting; break;
                     case 34: TokensTable[ktokens][i, 1] = options.ignoreQuality; break;
-                    case 35: TokensTable[ktokens][i, 1] = options.Max_Trials.ToString(); break;
-                    case 36: TokensTable[ktokens][i, 1] = options.HeadTol.ToString(); break;
-                    case 37: TokensTable[ktokens][i, 1] = options.SysFlow.ToString(); break;
-                    case 38: TokensTable[ktokens][i, 1] = options.LatFlow.ToString(); break;
+                    case 35: TokensTable[ktokens][i, 1] = options.Max_Trials.ToString(CultureInfo.InvariantCulture); break;
+                    case 36: TokensTable[ktokens][i, 1] = options.HeadTol.ToString(CultureInfo.InvariantCulture); break;
+                    case 37: TokensTable[ktokens][i, 1] = options.SysFlow.ToString(CultureInfo.InvariantCulture); break;
+                    case 38: TokensTable[ktokens][i, 1] = options.LatFlow.ToString(CultureInfo.InvariantCulture); break;
                     case 39: TokensTable[ktokens][i, 1] = options.ignoreRdii; break;
-                    case 40: TokensTable[ktokens][i, 1] = options.MinStep.ToString(); break;
-                    case 41: TokensTable[ktokens][i, 1] = options.Threads.ToString(); break;
+                    case 40: TokensTable[ktokens][i, 1] = options.MinStep.ToString(CultureInfo.InvariantCulture); break;
+                    case 41: TokensTable[ktokens][i, 1] = options.Threads.ToString(CultureInfo.InvariantCulture); break;
                     case 42: TokensTable[ktokens][i, 1] = surchargeMethod[options.SurchrgMthd]; break;
                 }
             }
@@ -522,9 +522,9 @@ namespace EvnoMex
                 int tmp = rg.rainInterval / 3600;
                 // Interval in seconds becomes H:M with hours padded and minutes not; 5400 seconds
                 // gives "01:30" and 900 gives "00:15".
-                TokensTable[ktokens][i, 2] = (tmp<10 ? "0" + tmp : tmp.ToString())
+                TokensTable[ktokens][i, 2] = (tmp<10 ? "0" + tmp : tmp.ToString(CultureInfo.InvariantCulture))
                     + ":" + ((rg.rainInterval - tmp * 3600) / 60);
-                TokensTable[ktokens][i, 3] = rg.snowFactor.ToString();
+                TokensTable[ktokens][i, 3] = rg.snowFactor.ToString(CultureInfo.InvariantCulture);
                 string val = "  ";
                 // Empty file names and station IDs are replaced by "*" placeholders so the
                 // space-separated fields keep their positions.

@@ -117,7 +117,7 @@ namespace EvnoMex
                 TokensTable[SUBs][i, 4] = aSub.fracImperv.ToString("F2", CultureInfo.InvariantCulture);
                 TokensTable[SUBs][i, 5] = aSub.width.ToString("F2", CultureInfo.InvariantCulture);
                 TokensTable[SUBs][i, 6] = aSub.slope.ToString("F1", CultureInfo.InvariantCulture);
-                TokensTable[SUBs][i, 7] = aSub.curbLength.ToString();
+                TokensTable[SUBs][i, 7] = aSub.curbLength.ToString(CultureInfo.InvariantCulture);
                 exportSubSnowID(i, dummyStr);
                 TokensTable[SUBs][i, 8] = dummyStr.ToString();
 
@@ -126,7 +126,7 @@ namespace EvnoMex
                 TokensTable[SUBAREAS][i, 2] = aSub.NPerv.ToString("F2", CultureInfo.InvariantCulture);
                 TokensTable[SUBAREAS][i, 3] = aSub.SImperv.ToString("F2", CultureInfo.InvariantCulture);
                 TokensTable[SUBAREAS][i, 4] = aSub.SPerv.ToString("F2", CultureInfo.InvariantCulture);
-                TokensTable[SUBAREAS][i, 5] = aSub.PctZero.ToString();
+                TokensTable[SUBAREAS][i, 5] = aSub.PctZero.ToString(CultureInfo.InvariantCulture);
                 // When all three route targets are 0, runoff goes to the outlet and the percent
                 // column stays empty.
                 if (aSub.routeTo1 == 0 && aSub.routeTo2 == 0 && aSub.RouteTo3 == 0)
@@ -137,12 +137,12 @@ namespace EvnoMex
                 else if (aSub.routeTo1 == 0 && aSub.routeTo2 == 0 && aSub.RouteTo3 != 0)
                 {
                     TokensTable[SUBAREAS][i, 6] = "IMPERVIOUS";
-                    TokensTable[SUBAREAS][i, 7] = ((aSub.fOutlet1 - aSub.fOutlet3) * 100).ToString();
+                    TokensTable[SUBAREAS][i, 7] = ((aSub.fOutlet1 - aSub.fOutlet3) * 100).ToString(CultureInfo.InvariantCulture);
                 }
                 else
                 {
                     TokensTable[SUBAREAS][i, 6] = "PERVIOUS";
-                    TokensTable[SUBAREAS][i, 7] = ((-1 * ((aSub.fOutlet1 - 1)) * 100)).ToString();
+                    TokensTable[SUBAREAS][i, 7] = ((-1 * ((aSub.fOutlet1 - 1)) * 100)).ToString(CultureInfo.InvariantCulture);
                 }
 
                 // These are the same method names as in the column-count test above. Changing one
@@ -150,20 +150,20 @@ namespace EvnoMex
                 if (TokensTable[OPTIONS][1, 1].Equals("HORTON") || TokensTable[OPTIONS][1, 1].Equals("MODIFIED_HORTON"))
                 {
                     TokensTable[INFILTRATION][i, 0] = aSub.ID;
-                    TokensTable[INFILTRATION][i, 1] = aSub.MaxRate.ToString();
-                    TokensTable[INFILTRATION][i, 2] = aSub.MinRate.ToString();
-                    TokensTable[INFILTRATION][i, 3] = aSub.decay.ToString();
+                    TokensTable[INFILTRATION][i, 1] = aSub.MaxRate.ToString(CultureInfo.InvariantCulture);
+                    TokensTable[INFILTRATION][i, 2] = aSub.MinRate.ToString(CultureInfo.InvariantCulture);
+                    TokensTable[INFILTRATION][i, 3] = aSub.decay.ToString(CultureInfo.InvariantCulture);
                     // dryTime is written as a magnitude, so a negative stored value comes out
                     // positive here. The curve-number branch writes it as stored.
-                    TokensTable[INFILTRATION][i, 4] = Math.Abs(aSub.dryTime).ToString();
-                    TokensTable[INFILTRATION][i, 5] = aSub.MaxInfil.ToString();                    
+                    TokensTable[INFILTRATION][i, 4] = Math.Abs(aSub.dryTime).ToString(CultureInfo.InvariantCulture);
+                    TokensTable[INFILTRATION][i, 5] = aSub.MaxInfil.ToString(CultureInfo.InvariantCulture);                    
                 }
                 else if (TokensTable[OPTIONS][1, 1].Equals("GREEN_AMPT") || TokensTable[OPTIONS][1, 1].Equals("MODIFIED_GREEN_AMPT"))
                 {
                     TokensTable[INFILTRATION][i, 0] = aSub.ID;
-                    TokensTable[INFILTRATION][i, 1] = aSub.Suction.ToString();
-                    TokensTable[INFILTRATION][i, 2] = aSub.Ksat.ToString();
-                    TokensTable[INFILTRATION][i, 3] = aSub.IMD.ToString();
+                    TokensTable[INFILTRATION][i, 1] = aSub.Suction.ToString(CultureInfo.InvariantCulture);
+                    TokensTable[INFILTRATION][i, 2] = aSub.Ksat.ToString(CultureInfo.InvariantCulture);
+                    TokensTable[INFILTRATION][i, 3] = aSub.IMD.ToString(CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -203,13 +203,13 @@ namespace EvnoMex
                 TokensTable[GROUNDWATER][counter, 0] = item.sub;
                 TokensTable[GROUNDWATER][counter, 1] = item.aquifer;
                 TokensTable[GROUNDWATER][counter, 2] = item.node;
-                TokensTable[GROUNDWATER][counter, 3] = item.surfElev.ToString();
-                TokensTable[GROUNDWATER][counter, 4] = item.LateralCoeff.ToString();
-                TokensTable[GROUNDWATER][counter, 5] = item.LateralExponent.ToString();
-                TokensTable[GROUNDWATER][counter, 6] = item.DeepCoeff.ToString();
-                TokensTable[GROUNDWATER][counter, 7] = item.DeepExponent.ToString();
-                TokensTable[GROUNDWATER][counter, 8] = item.DeepThreshold.ToString();
-                TokensTable[GROUNDWATER][counter, 9] = item.fixedDepth.ToString();
+                TokensTable[GROUNDWATER][counter, 3] = item.surfElev.ToString(CultureInfo.InvariantCulture);
+                TokensTable[GROUNDWATER][counter, 4] = item.LateralCoeff.ToString(CultureInfo.InvariantCulture);
+                TokensTable[GROUNDWATER][counter, 5] = item.LateralExponent.ToString(CultureInfo.InvariantCulture);
+                TokensTable[GROUNDWATER][counter, 6] = item.DeepCoeff.ToString(CultureInfo.InvariantCulture);
+                TokensTable[GROUNDWATER][counter, 7] = item.DeepExponent.ToString(CultureInfo.InvariantCulture);
+                TokensTable[GROUNDWATER][counter, 8] = item.DeepThreshold.ToString(CultureInfo.InvariantCulture);
+                TokensTable[GROUNDWATER][counter, 9] = item.fixedDepth.ToString(CultureInfo.InvariantCulture);
                 // -99999 marks an optional elevation or moisture value as absent, and it is
                 // written as an empty cell rather than a number.
                 TokensTable[GROUNDWATER][counter, 10] = (item.nodeElev == -99999) ? "" : item.nodeElev.ToString("F0", CultureInfo.InvariantCulture); //node invert elevation
@@ -237,8 +237,8 @@ namespace EvnoMex
             for (int i = 0; i < NPoly; i++)
             {
                 TokensTable[Polygons][i, 0] = Marshal.PtrToStringAnsi(IDPoly(i));
-                TokensTable[Polygons][i, 1] = xPoly(i).ToString();
-                TokensTable[Polygons][i, 2] = yPoly(i).ToString();
+                TokensTable[Polygons][i, 1] = xPoly(i).ToString(CultureInfo.InvariantCulture);
+                TokensTable[Polygons][i, 2] = yPoly(i).ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -267,10 +267,10 @@ namespace EvnoMex
             {
                 pull_Transect(ref aTrans, i);
 
-                pastOut.Add("NC " + aTrans.nleft.ToString().Substring(1) + "     " + aTrans.nright.ToString().Substring(1) + "     " + aTrans.nchannel.ToString().Substring(1));    // bypass the negative sign that is coming from format g15
+                pastOut.Add("NC " + aTrans.nleft.ToString(CultureInfo.InvariantCulture).Substring(1) + "     " + aTrans.nright.ToString(CultureInfo.InvariantCulture).Substring(1) + "     " + aTrans.nchannel.ToString(CultureInfo.InvariantCulture).Substring(1));    // bypass the negative sign that is coming from format g15
                 // The three 0.0 fields are written as fixed text between the bank stations and the
                 // x and y factors.
-                pastOut.Add("X1 " + aTrans.ID + "         " + aTrans.nstat + "        " + aTrans.xleftbank.ToString("0.00") + "   " + aTrans.xrightbank.ToString("0.00") + "   0.0   0.0   0.0   " + aTrans.xfactor.ToString("0.0") + "   " + aTrans.yfactor.ToString("0.0"));
+                pastOut.Add("X1 " + aTrans.ID + "         " + aTrans.nstat + "        " + aTrans.xleftbank.ToString("0.00", CultureInfo.InvariantCulture) + "   " + aTrans.xrightbank.ToString("0.00", CultureInfo.InvariantCulture) + "   0.0   0.0   0.0   " + aTrans.xfactor.ToString("0.0", CultureInfo.InvariantCulture) + "   " + aTrans.yfactor.ToString("0.0", CultureInfo.InvariantCulture));
 
                 values = "GR ";
                 for (int j = 0; j < aTrans.nstat; j++)
@@ -283,7 +283,7 @@ namespace EvnoMex
                         values = "GR ";
                     }
 
-                    values = values + transElevationStation(i, j, 0).ToString("0.00") + "    " + transElevationStation(i, j, 1).ToString("0.00") + "    ";
+                    values = values + transElevationStation(i, j, 0).ToString("0.00", CultureInfo.InvariantCulture) + "    " + transElevationStation(i, j, 1).ToString("0.00", CultureInfo.InvariantCulture) + "    ";
                 }
                 // The last, possibly partial GR line is added after the loop. A transect with no
                 // stations still adds a bare "GR" line.
@@ -454,11 +454,11 @@ namespace EvnoMex
                     // For an X strictly between 0 and 1, the leading character is dropped, so 0.5
                     // is written as ".5".
                     if (tab.X > 0 && tab.X < 1 && j < Curves_[i].nsteps)
-                        TokensTable[Curves][Counter, 2] = tab.X.ToString().Substring(1);
+                        TokensTable[Curves][Counter, 2] = tab.X.ToString(CultureInfo.InvariantCulture).Substring(1);
                     else
-                        TokensTable[Curves][Counter, 2] = tab.X.ToString();
+                        TokensTable[Curves][Counter, 2] = tab.X.ToString(CultureInfo.InvariantCulture);
 
-                    TokensTable[Curves][Counter, 3] = tab.Y.ToString();
+                    TokensTable[Curves][Counter, 3] = tab.Y.ToString(CultureInfo.InvariantCulture);
                     Counter++;
                 }
             }
@@ -526,7 +526,7 @@ namespace EvnoMex
                             // The difference from lastDate is in days and is turned into hours and
                             // minutes, H:MM. For example, 0.26042 days gives 6:15.
                             int minutes = (int)Math.Round((tab.X - dummyTS[i].lastDate) * 24 * 60);
-                            TokensTable[TS][Counter, 2] = minutes / 60 + ":" + (minutes % 60).ToString("00");
+                            TokensTable[TS][Counter, 2] = minutes / 60 + ":" + (minutes % 60).ToString("00", CultureInfo.InvariantCulture);
                         }
                         TokensTable[TS][Counter, 3] = tab.Y.ToString("F3", CultureInfo.InvariantCulture);
                     }
@@ -556,15 +556,15 @@ namespace EvnoMex
                 dummyStr = new System.Text.StringBuilder(1024);
 
                 TokensTable[Aqs][i, 0] = aAq.ID;
-                TokensTable[Aqs][i, 1] = aAq.porosity.ToString();
-                TokensTable[Aqs][i, 2] = aAq.wiltingPoint.ToString();
+                TokensTable[Aqs][i, 1] = aAq.porosity.ToString(CultureInfo.InvariantCulture);
+                TokensTable[Aqs][i, 2] = aAq.wiltingPoint.ToString(CultureInfo.InvariantCulture);
                 TokensTable[Aqs][i, 3] = aAq.fieldCapacity.ToString("F2", CultureInfo.InvariantCulture);
                 TokensTable[Aqs][i, 4] = aAq.conductivity.ToString("F1", CultureInfo.InvariantCulture);
                 TokensTable[Aqs][i, 5] = aAq.conductSlope.ToString("F1", CultureInfo.InvariantCulture);
                 TokensTable[Aqs][i, 6] = aAq.tensionSlope.ToString("F1", CultureInfo.InvariantCulture);
-                TokensTable[Aqs][i, 7] = aAq.upperEvapFrac.ToString();
+                TokensTable[Aqs][i, 7] = aAq.upperEvapFrac.ToString(CultureInfo.InvariantCulture);
                 TokensTable[Aqs][i, 8] = aAq.lowerEvapDepth.ToString("F1", CultureInfo.InvariantCulture);
-                TokensTable[Aqs][i, 9] = aAq.lowerLossCoeff.ToString();
+                TokensTable[Aqs][i, 9] = aAq.lowerLossCoeff.ToString(CultureInfo.InvariantCulture);
                 TokensTable[Aqs][i, 10] = aAq.bottomElev.ToString("F1", CultureInfo.InvariantCulture);
                 TokensTable[Aqs][i, 11] = aAq.waterTableElev.ToString("F1", CultureInfo.InvariantCulture);
                 TokensTable[Aqs][i, 12] = aAq.upperMoisture.ToString("F2", CultureInfo.InvariantCulture);
@@ -591,9 +591,9 @@ namespace EvnoMex
                 aLU.ID = "";
                 pull_LandUse(ref aLU, i);
                 TokensTable[LandUses][i, 0] = aLU.ID;
-                TokensTable[LandUses][i, 1] = aLU.sweepInt.ToString();
-                TokensTable[LandUses][i, 2] = aLU.sweepRem.ToString();
-                TokensTable[LandUses][i, 3] = aLU.lastSweep.ToString();
+                TokensTable[LandUses][i, 1] = aLU.sweepInt.ToString(CultureInfo.InvariantCulture);
+                TokensTable[LandUses][i, 2] = aLU.sweepRem.ToString(CultureInfo.InvariantCulture);
+                TokensTable[LandUses][i, 3] = aLU.lastSweep.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -620,9 +620,9 @@ namespace EvnoMex
                 TokensTable[BuildUps][i, 0] = aBu.LU;
                 TokensTable[BuildUps][i, 1] = aBu.Poll;
                 TokensTable[BuildUps][i, 2] = aBu.func;
-                TokensTable[BuildUps][i, 3] = aBu.Coeff1.ToString();
-                TokensTable[BuildUps][i, 4] = aBu.Coeff2.ToString();
-                TokensTable[BuildUps][i, 5] = aBu.Coeff3.ToString();
+                TokensTable[BuildUps][i, 3] = aBu.Coeff1.ToString(CultureInfo.InvariantCulture);
+                TokensTable[BuildUps][i, 4] = aBu.Coeff2.ToString(CultureInfo.InvariantCulture);
+                TokensTable[BuildUps][i, 5] = aBu.Coeff3.ToString(CultureInfo.InvariantCulture);
                 TokensTable[BuildUps][i, 6] = aBu.PerUn;
             }
         }
@@ -652,10 +652,10 @@ namespace EvnoMex
                 TokensTable[WashOffs][i, 0] = aWo.LU;
                 TokensTable[WashOffs][i, 1] = aWo.Poll;
                 TokensTable[WashOffs][i, 2] = aWo.func;
-                TokensTable[WashOffs][i, 3] = aWo.c1.ToString();
-                TokensTable[WashOffs][i, 4] = aWo.c2.ToString();
-                TokensTable[WashOffs][i, 5] = aWo.SweepRmv1.ToString();
-                TokensTable[WashOffs][i, 6] = aWo.BmpRmv1.ToString();
+                TokensTable[WashOffs][i, 3] = aWo.c1.ToString(CultureInfo.InvariantCulture);
+                TokensTable[WashOffs][i, 4] = aWo.c2.ToString(CultureInfo.InvariantCulture);
+                TokensTable[WashOffs][i, 5] = aWo.SweepRmv1.ToString(CultureInfo.InvariantCulture);
+                TokensTable[WashOffs][i, 6] = aWo.BmpRmv1.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -678,7 +678,7 @@ namespace EvnoMex
                 pull_Coverage(ref aCv, i);
                 TokensTable[Coverages][i, 0] = aCv.Subcatch;
                 TokensTable[Coverages][i, 1] = aCv.LandUse;
-                TokensTable[Coverages][i, 2] = aCv.pct.ToString();
+                TokensTable[Coverages][i, 2] = aCv.pct.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -700,7 +700,7 @@ namespace EvnoMex
                 pull_Loading(ref aLd, i);
                 TokensTable[Loadings][i, 0] = aLd.Subcatch;
                 TokensTable[Loadings][i, 1] = aLd.Pollut;
-                TokensTable[Loadings][i, 2] = aLd.Bu.ToString();
+                TokensTable[Loadings][i, 2] = aLd.Bu.ToString(CultureInfo.InvariantCulture);
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Text;
 using System.Runtime.InteropServices;
@@ -30,7 +31,7 @@ namespace EvnoMex
                 string patterns = "";
                 TokensTable[swmkwyIndex][x, 0] = tmpval.node;
                 TokensTable[swmkwyIndex][x, 1] = tmpval.pollut;
-                TokensTable[swmkwyIndex][x, 2] = tmpval.avg.ToString();
+                TokensTable[swmkwyIndex][x, 2] = tmpval.avg.ToString(CultureInfo.InvariantCulture);
                 // The first three pattern names are always quoted, so an unset one is written as
                 // "".
                 patterns = "\"" + tmpval.Pattern1 + "\" \"" + tmpval.Pattern2 + "\" \"" + tmpval.Pattern3 + "\"";
@@ -87,14 +88,14 @@ namespace EvnoMex
                             TokensTable[swmkIndex][tNum, 0] = unitHyd.ID;
                             TokensTable[swmkIndex][tNum, 1] = monthHold[r];
                             TokensTable[swmkIndex][tNum, 2] = fiveHolderStep[s];
-                            TokensTable[swmkIndex][tNum, 3] = r1.ToString();
-                            TokensTable[swmkIndex][tNum, 4] = pullUnitHydroValues(x, r, s, 1).ToString();
-                            TokensTable[swmkIndex][tNum, 5] = pullUnitHydroValues(x, r, s, 2).ToString();
+                            TokensTable[swmkIndex][tNum, 3] = r1.ToString(CultureInfo.InvariantCulture);
+                            TokensTable[swmkIndex][tNum, 4] = pullUnitHydroValues(x, r, s, 1).ToString(CultureInfo.InvariantCulture);
+                            TokensTable[swmkIndex][tNum, 5] = pullUnitHydroValues(x, r, s, 2).ToString(CultureInfo.InvariantCulture);
                             // An engine value of -1 for the last three parameters is written as
                             // "0".
-                            TokensTable[swmkIndex][tNum, 6] = r4 == -1 ? "0" : r4.ToString();
-                            TokensTable[swmkIndex][tNum, 7] = r5 == -1 ? "0" : r5.ToString();
-                            TokensTable[swmkIndex][tNum, 8] = r6 == -1 ? "0" : r6.ToString();
+                            TokensTable[swmkIndex][tNum, 6] = r4 == -1 ? "0" : r4.ToString(CultureInfo.InvariantCulture);
+                            TokensTable[swmkIndex][tNum, 7] = r5 == -1 ? "0" : r5.ToString(CultureInfo.InvariantCulture);
+                            TokensTable[swmkIndex][tNum, 8] = r6 == -1 ? "0" : r6.ToString(CultureInfo.InvariantCulture);
                             tNum++;
                         }
                     }
@@ -226,21 +227,21 @@ namespace EvnoMex
                 pull_Snowpack(ref snow, z);
                 TokensTable[swmkIndex][hold, 0] = snow.ID;
                 TokensTable[swmkIndex][hold, 1] = "PLOWABLE";
-                TokensTable[swmkIndex][hold, 2] = snow.Plowdhmin + "      " + snow.Plowdhmax + "      " + snow.Plowtbase + "       " + snow.Plowfwfrac + "       " + snow.Plowwsnow + "       " + snow.Plowfwnow + "       " + snow.snn;
+                TokensTable[swmkIndex][hold, 2] = snow.Plowdhmin.ToString(CultureInfo.InvariantCulture) + "      " + snow.Plowdhmax.ToString(CultureInfo.InvariantCulture) + "      " + snow.Plowtbase.ToString(CultureInfo.InvariantCulture) + "       " + snow.Plowfwfrac.ToString(CultureInfo.InvariantCulture) + "       " + snow.Plowwsnow.ToString(CultureInfo.InvariantCulture) + "       " + snow.Plowfwnow.ToString(CultureInfo.InvariantCulture) + "       " + snow.snn.ToString(CultureInfo.InvariantCulture);
                 hold++;
                 TokensTable[swmkIndex][hold, 0] = snow.ID;
                 TokensTable[swmkIndex][hold, 1] = "IMPERVIOUS";
-                TokensTable[swmkIndex][hold, 2] = snow.Impvdhmin + "      " + snow.Impvdhmax + "      " + snow.Impvtbase + "       " + snow.Impvfwfrac + "       " + snow.Impvwsnow + "       " + snow.Impvfwnow + "       " + snow.Impvsi;
+                TokensTable[swmkIndex][hold, 2] = snow.Impvdhmin.ToString(CultureInfo.InvariantCulture) + "      " + snow.Impvdhmax.ToString(CultureInfo.InvariantCulture) + "      " + snow.Impvtbase.ToString(CultureInfo.InvariantCulture) + "       " + snow.Impvfwfrac.ToString(CultureInfo.InvariantCulture) + "       " + snow.Impvwsnow.ToString(CultureInfo.InvariantCulture) + "       " + snow.Impvfwnow.ToString(CultureInfo.InvariantCulture) + "       " + snow.Impvsi.ToString(CultureInfo.InvariantCulture);
                 hold++;
                 TokensTable[swmkIndex][hold, 0] = snow.ID;
                 TokensTable[swmkIndex][hold, 1] = "PERVIOUS";
-                TokensTable[swmkIndex][hold, 2] = snow.Pervdhmin + "      " + snow.Pervdhmax + "      " + snow.Pervtbase + "       " + snow.Pervfwfrac + "       " + snow.Pervwsnow + "       " + snow.Pervfwnow + "       " + snow.Pervsi;
+                TokensTable[swmkIndex][hold, 2] = snow.Pervdhmin.ToString(CultureInfo.InvariantCulture) + "      " + snow.Pervdhmax.ToString(CultureInfo.InvariantCulture) + "      " + snow.Pervtbase.ToString(CultureInfo.InvariantCulture) + "       " + snow.Pervfwfrac.ToString(CultureInfo.InvariantCulture) + "       " + snow.Pervwsnow.ToString(CultureInfo.InvariantCulture) + "       " + snow.Pervfwnow.ToString(CultureInfo.InvariantCulture) + "       " + snow.Pervsi.ToString(CultureInfo.InvariantCulture);
                 hold++;
                 TokensTable[swmkIndex][hold, 0] = snow.ID;
                 TokensTable[swmkIndex][hold, 1] = "REMOVAL";
                 // The REMOVAL row ends with the subcatchment name that the parameters before it
                 // refer to.
-                TokensTable[swmkIndex][hold, 2] = snow.weplow + "        " + snow.sfrac0 + "        " + snow.sfrac1 + "        " + snow.sfrac2 + "        " + snow.sfrac3 + "        " + snow.sfrac4 + "        " + snow.subcatch;
+                TokensTable[swmkIndex][hold, 2] = snow.weplow.ToString(CultureInfo.InvariantCulture) + "        " + snow.sfrac0.ToString(CultureInfo.InvariantCulture) + "        " + snow.sfrac1.ToString(CultureInfo.InvariantCulture) + "        " + snow.sfrac2.ToString(CultureInfo.InvariantCulture) + "        " + snow.sfrac3.ToString(CultureInfo.InvariantCulture) + "        " + snow.sfrac4.ToString(CultureInfo.InvariantCulture) + "        " + snow.subcatch;
                 hold++;
             }
         }
@@ -307,7 +308,7 @@ namespace EvnoMex
                 {
                     TokensTable[swmkIndex][tNum, 0] = x.ID;
                     TokensTable[swmkIndex][tNum, 1] = "SURFACE";
-                    TokensTable[swmkIndex][tNum, 2] = x.surfThickness + "        " + x.surfVoidFrac + "        " + x.surfRoughness + "        " + x.surfSurfSlope + "        " + x.surfSideSlope;
+                    TokensTable[swmkIndex][tNum, 2] = x.surfThickness.ToString(CultureInfo.InvariantCulture) + "        " + x.surfVoidFrac.ToString(CultureInfo.InvariantCulture) + "        " + x.surfRoughness.ToString(CultureInfo.InvariantCulture) + "        " + x.surfSurfSlope.ToString(CultureInfo.InvariantCulture) + "        " + x.surfSideSlope.ToString(CultureInfo.InvariantCulture);
                     tNum += 1;
                 }
                 // SOIL appears for types 0, 1, 2 and 4.
@@ -315,7 +316,7 @@ namespace EvnoMex
                 {
                     TokensTable[swmkIndex][tNum, 0] = x.ID;
                     TokensTable[swmkIndex][tNum, 1] = "SOIL";
-                    TokensTable[swmkIndex][tNum, 2] = x.soilThickness + "        " + x.soilPorosity + "        " + x.soilFieldCap + "        " + x.soilWiltPoint + "        " + x.soilKSat + "        " + x.soilKSlope + "        " + x.soilSuction;
+                    TokensTable[swmkIndex][tNum, 2] = x.soilThickness.ToString(CultureInfo.InvariantCulture) + "        " + x.soilPorosity.ToString(CultureInfo.InvariantCulture) + "        " + x.soilFieldCap.ToString(CultureInfo.InvariantCulture) + "        " + x.soilWiltPoint.ToString(CultureInfo.InvariantCulture) + "        " + x.soilKSat.ToString(CultureInfo.InvariantCulture) + "        " + x.soilKSlope.ToString(CultureInfo.InvariantCulture) + "        " + x.soilSuction.ToString(CultureInfo.InvariantCulture);
                     tNum += 1;
                 }
                 // STORAGE appears for types 0, 1, 3, 4 and 5.
@@ -323,14 +324,14 @@ namespace EvnoMex
                 {
                     TokensTable[swmkIndex][tNum, 0] = x.ID;
                     TokensTable[swmkIndex][tNum, 1] = "STORAGE";
-                    TokensTable[swmkIndex][tNum, 2] = x.storageThickness + "        " + x.storageVoidFrac + "        " + x.storageKSat + "        " + x.storageClogFactor;
+                    TokensTable[swmkIndex][tNum, 2] = x.storageThickness.ToString(CultureInfo.InvariantCulture) + "        " + x.storageVoidFrac.ToString(CultureInfo.InvariantCulture) + "        " + x.storageKSat.ToString(CultureInfo.InvariantCulture) + "        " + x.storageClogFactor.ToString(CultureInfo.InvariantCulture);
                     tNum += 1;
                 }
                 if (x.type == 4)
                 {
                     TokensTable[swmkIndex][tNum, 0] = x.ID;
                     TokensTable[swmkIndex][tNum, 1] = "PAVEMENT";
-                    TokensTable[swmkIndex][tNum, 2] = x.pavementThickness + "        " + x.pavementVoidFrac + "        " + x.pavementImpervFrac + "        " + x.pavementKSat + "        " + x.pavementClogFactor;
+                    TokensTable[swmkIndex][tNum, 2] = x.pavementThickness.ToString(CultureInfo.InvariantCulture) + "        " + x.pavementVoidFrac.ToString(CultureInfo.InvariantCulture) + "        " + x.pavementImpervFrac.ToString(CultureInfo.InvariantCulture) + "        " + x.pavementKSat.ToString(CultureInfo.InvariantCulture) + "        " + x.pavementClogFactor.ToString(CultureInfo.InvariantCulture);
                     tNum += 1;
                 }
                 // DRAIN appears for types 0, 3, 4, 5 and 7.
@@ -338,7 +339,7 @@ namespace EvnoMex
                 {
                     TokensTable[swmkIndex][tNum, 0] = x.ID;
                     TokensTable[swmkIndex][tNum, 1] = "DRAIN";
-                    TokensTable[swmkIndex][tNum, 2] = x.drainCoeff + "        " + x.drainExpon + "        " + x.drainOffset + "        " + x.drainDelay;
+                    TokensTable[swmkIndex][tNum, 2] = x.drainCoeff.ToString(CultureInfo.InvariantCulture) + "        " + x.drainExpon.ToString(CultureInfo.InvariantCulture) + "        " + x.drainOffset.ToString(CultureInfo.InvariantCulture) + "        " + x.drainDelay.ToString(CultureInfo.InvariantCulture);
                     tNum += 1;
                 }
                 // Only type 2 has a DRAINMAT row. It follows SOIL, since type 2 has no storage or
@@ -347,7 +348,7 @@ namespace EvnoMex
                 {
                     TokensTable[swmkIndex][tNum, 0] = x.ID;
                     TokensTable[swmkIndex][tNum, 1] = "DRAINMAT";
-                    TokensTable[swmkIndex][tNum, 2] = x.drainMatThickness + "        " + x.drainMatVoidFrac + "        " + x.drainMatRoughness;
+                    TokensTable[swmkIndex][tNum, 2] = x.drainMatThickness.ToString(CultureInfo.InvariantCulture) + "        " + x.drainMatVoidFrac.ToString(CultureInfo.InvariantCulture) + "        " + x.drainMatRoughness.ToString(CultureInfo.InvariantCulture);
                     tNum += 1;
                 }
             }
@@ -371,17 +372,17 @@ namespace EvnoMex
                 pull_LIDUsage(ref tmpval, x);
                 TokensTable[swmkIndex][x, 0] = tmpval.subcatch;
                 TokensTable[swmkIndex][x, 1] = tmpval.LIDC;
-                TokensTable[swmkIndex][x, 2] = tmpval.num.ToString();
-                TokensTable[swmkIndex][x, 3] = tmpval.area.ToString();
-                TokensTable[swmkIndex][x, 4] = tmpval.width.ToString();
-                TokensTable[swmkIndex][x, 5] = tmpval.initSat.ToString();
-                TokensTable[swmkIndex][x, 6] = tmpval.fromImp.ToString();
-                TokensTable[swmkIndex][x, 7] = tmpval.toPerv.ToString();
+                TokensTable[swmkIndex][x, 2] = tmpval.num.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkIndex][x, 3] = tmpval.area.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkIndex][x, 4] = tmpval.width.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkIndex][x, 5] = tmpval.initSat.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkIndex][x, 6] = tmpval.fromImp.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkIndex][x, 7] = tmpval.toPerv.ToString(CultureInfo.InvariantCulture);
                 TokensTable[swmkIndex][x, 8] = tmpval.rptFile;
                 TokensTable[swmkIndex][x, 9] = tmpval.drainTo;
                 // fromPerv is read last and goes in the last column, after the report file and
                 // drain-to fields.
-                TokensTable[swmkIndex][x, 10] = tmpval.fromPerv.ToString();
+                TokensTable[swmkIndex][x, 10] = tmpval.fromPerv.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -585,7 +586,7 @@ namespace EvnoMex
                 // The file name is quoted so a path containing spaces stays one field.
                 TokensTable[swmkIndex][0, 1] = "\"" + back.fname + "\"";
                 TokensTable[swmkIndex][1, 0] = "DIMENSIONS";
-                TokensTable[swmkIndex][1, 1] = back.MinX + " " + back.MinY + " " + back.MaxX + " " + back.MaxY;
+                TokensTable[swmkIndex][1, 1] = back.MinX.ToString(CultureInfo.InvariantCulture) + " " + back.MinY.ToString(CultureInfo.InvariantCulture) + " " + back.MaxX.ToString(CultureInfo.InvariantCulture) + " " + back.MaxY.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -607,8 +608,8 @@ namespace EvnoMex
                 // do not come from the previous label.
                 lab.x = 0; lab.y = 0; lab.label = ""; lab.AnchorNode = ""; lab.Font = ""; lab.FontVal1 = 0; lab.FontVal2 = 0; lab.FontVal3 = 0;
                 pull_Label(ref lab, x);
-                TokensTable[swmkIndex][x, 0] = lab.x.ToString();
-                TokensTable[swmkIndex][x, 1] = lab.y.ToString();
+                TokensTable[swmkIndex][x, 0] = lab.x.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkIndex][x, 1] = lab.y.ToString(CultureInfo.InvariantCulture);
                 // The label text and font name are quoted because either may contain spaces. The
                 // anchor node is written bare.
                 TokensTable[swmkIndex][x, 2] = "\"" + lab.label + "\" " + lab.AnchorNode + " \"" + lab.Font + "\" " + lab.FontVal1 + " " + lab.FontVal2 + " " + lab.FontVal3;
@@ -633,8 +634,8 @@ namespace EvnoMex
                 sym.Raingage = ""; sym.x = 0; sym.y = 0;
                 pull_Symbol(ref sym, x);
                 TokensTable[swmkIndex][x, 0] = sym.Raingage;
-                TokensTable[swmkIndex][x, 1] = sym.x.ToString();
-                TokensTable[swmkIndex][x, 2] = sym.y.ToString();
+                TokensTable[swmkIndex][x, 1] = sym.x.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkIndex][x, 2] = sym.y.ToString(CultureInfo.InvariantCulture);
             }
         }
 

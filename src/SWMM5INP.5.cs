@@ -1032,30 +1032,30 @@ namespace EvnoMex
                         AddRows(kp, 5);
                         int kr = TokensRow[kp];
                         TokensTable[kp][kr, 0] = lsc[i];
-                        TokensTable[kp][kr, 1] = (x0 + lim).ToString("0.000");
-                        TokensTable[kp][kr, 2] = (y0 + lim).ToString("0.000");
+                        TokensTable[kp][kr, 1] = (x0 + lim).ToString("0.000", CultureInfo.InvariantCulture);
+                        TokensTable[kp][kr, 2] = (y0 + lim).ToString("0.000", CultureInfo.InvariantCulture);
                         TokensRow[kp]++;
                         kr = TokensRow[kp];
                         TokensTable[kp][kr, 0] = lsc[i];
-                        TokensTable[kp][kr, 1] = (x0 + lim).ToString("0.000");
-                        TokensTable[kp][kr, 2] = (y0 - lim).ToString("0.000");
+                        TokensTable[kp][kr, 1] = (x0 + lim).ToString("0.000", CultureInfo.InvariantCulture);
+                        TokensTable[kp][kr, 2] = (y0 - lim).ToString("0.000", CultureInfo.InvariantCulture);
                         TokensRow[kp]++;
                         kr = TokensRow[kp];
                         TokensTable[kp][kr, 0] = lsc[i];
-                        TokensTable[kp][kr, 1] = (x0 - lim).ToString("0.000");
-                        TokensTable[kp][kr, 2] = (y0 - lim).ToString("0.000");
+                        TokensTable[kp][kr, 1] = (x0 - lim).ToString("0.000", CultureInfo.InvariantCulture);
+                        TokensTable[kp][kr, 2] = (y0 - lim).ToString("0.000", CultureInfo.InvariantCulture);
                         TokensRow[kp]++;
                         kr = TokensRow[kp];
                         TokensTable[kp][kr, 0] = lsc[i];
-                        TokensTable[kp][kr, 1] = (x0 - lim).ToString("0.000");
-                        TokensTable[kp][kr, 2] = (y0 + lim).ToString("0.000");
+                        TokensTable[kp][kr, 1] = (x0 - lim).ToString("0.000", CultureInfo.InvariantCulture);
+                        TokensTable[kp][kr, 2] = (y0 + lim).ToString("0.000", CultureInfo.InvariantCulture);
                         TokensRow[kp]++;
                         kr = TokensRow[kp];
                         // The fifth vertex repeats the first so the outline is closed: (+,+),
                         // (+,-), (-,-), (-,+), (+,+).
                         TokensTable[kp][kr, 0] = lsc[i];
-                        TokensTable[kp][kr, 1] = (x0 + lim).ToString("0.000");
-                        TokensTable[kp][kr, 2] = (y0 + lim).ToString("0.000");
+                        TokensTable[kp][kr, 1] = (x0 + lim).ToString("0.000", CultureInfo.InvariantCulture);
+                        TokensTable[kp][kr, 2] = (y0 + lim).ToString("0.000", CultureInfo.InvariantCulture);
                         TokensRow[kp]++;
                         sMessage += " squared polygon added at outlet node " + sout + " with area = " + area.ToString("0.000") + " acres";
                     }

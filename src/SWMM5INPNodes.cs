@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -150,9 +151,9 @@ namespace EvnoMex
                         TokensTable[jToken][Jrow, 0] = node.ID;   
                         TokensTable[jToken][Jrow, 1] = node.invertElev.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
                         TokensTable[jToken][Jrow, 2] = node.fullDepth.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
-                        TokensTable[jToken][Jrow, 3] = node.initDepth.ToString();
-                        TokensTable[jToken][Jrow, 4] = node.surDepth.ToString();
-                        TokensTable[jToken][Jrow, 5] = node.pondedArea.ToString();
+                        TokensTable[jToken][Jrow, 3] = node.initDepth.ToString(CultureInfo.InvariantCulture);
+                        TokensTable[jToken][Jrow, 4] = node.surDepth.ToString(CultureInfo.InvariantCulture);
+                        TokensTable[jToken][Jrow, 5] = node.pondedArea.ToString(CultureInfo.InvariantCulture);
                                             
                         Jrow++;
 
@@ -211,12 +212,12 @@ namespace EvnoMex
                         }
 
                         TokensTable[oToken][Orow, 0] = node.ID;    
-                        TokensTable[oToken][Orow, 1] = node.invertElev.ToString();
+                        TokensTable[oToken][Orow, 1] = node.invertElev.ToString(CultureInfo.InvariantCulture);
                         TokensTable[oToken][Orow, 2] = nodeArray.OSType;
 
                         if (outfall.type == 2)
                         {
-                            TokensTable[oToken][Orow, 3] = outfall.fixedStage.ToString();
+                            TokensTable[oToken][Orow, 3] = outfall.fixedStage.ToString(CultureInfo.InvariantCulture);
                         }
                         else
                         {
@@ -260,13 +261,13 @@ namespace EvnoMex
                         }
 
                         TokensTable[sToken][Srow, 0] = node.ID;   // populate storage table
-                        TokensTable[sToken][Srow, 1] = node.invertElev.ToString();
-                        TokensTable[sToken][Srow, 2] = node.fullDepth.ToString();
-                        TokensTable[sToken][Srow, 3] = node.initDepth.ToString();
+                        TokensTable[sToken][Srow, 1] = node.invertElev.ToString(CultureInfo.InvariantCulture);
+                        TokensTable[sToken][Srow, 2] = node.fullDepth.ToString(CultureInfo.InvariantCulture);
+                        TokensTable[sToken][Srow, 3] = node.initDepth.ToString(CultureInfo.InvariantCulture);
                         TokensTable[sToken][Srow, 4] = nodeArray.SSType;
                         if (nodeArray.SSType.Equals("FUNCTIONAL"))
                         {
-                            TokensTable[sToken][Srow, 5] = storage.aCoeff.ToString();
+                            TokensTable[sToken][Srow, 5] = storage.aCoeff.ToString(CultureInfo.InvariantCulture);
                         }
                         else
                         {
@@ -275,10 +276,10 @@ namespace EvnoMex
                         // A functional storage writes aExpon and aConst in columns 6 and 7; a
                         // tabular one leaves them empty, as column 10, so the row keeps its
                         // 11-column layout.
-                        TokensTable[sToken][Srow, 6] = (storage.aCurve >= 0) ? "" : storage.aExpon.ToString();
-                        TokensTable[sToken][Srow, 7] = (storage.aCurve >= 0) ? "" : storage.aConst.ToString();
-                        TokensTable[sToken][Srow, 8] = node.pondedArea.ToString();
-                        TokensTable[sToken][Srow, 9] = storage.fEvap.ToString();
+                        TokensTable[sToken][Srow, 6] = (storage.aCurve >= 0) ? "" : storage.aExpon.ToString(CultureInfo.InvariantCulture);
+                        TokensTable[sToken][Srow, 7] = (storage.aCurve >= 0) ? "" : storage.aConst.ToString(CultureInfo.InvariantCulture);
+                        TokensTable[sToken][Srow, 8] = node.pondedArea.ToString(CultureInfo.InvariantCulture);
+                        TokensTable[sToken][Srow, 9] = storage.fEvap.ToString(CultureInfo.InvariantCulture);
                         TokensTable[sToken][Srow, 10] = "";
 
                         Srow++;
@@ -302,53 +303,53 @@ namespace EvnoMex
                                 nodeArray.DSType = "TABULAR";
                                 dividerType = nodeArray.stageName 
                                     + "                " 
-                                    + node.fullDepth 
+                                    + node.fullDepth.ToString(CultureInfo.InvariantCulture) 
                                     + "          " 
-                                    + node.initDepth 
+                                    + node.initDepth.ToString(CultureInfo.InvariantCulture) 
                                     + "          " 
-                                    + node.surDepth 
+                                    + node.surDepth.ToString(CultureInfo.InvariantCulture) 
                                     + "          " 
-                                    + node.pondedArea;
+                                    + node.pondedArea.ToString(CultureInfo.InvariantCulture);
                                 break;
 
                             case 1:   // overflow
                                 nodeArray.DSType = "OVERFLOW";
-                                dividerType = node.fullDepth 
+                                dividerType = node.fullDepth.ToString(CultureInfo.InvariantCulture) 
                                     + "         " 
-                                    + node.initDepth 
+                                    + node.initDepth.ToString(CultureInfo.InvariantCulture) 
                                     + "         "
-                                    + node.surDepth
+                                    + node.surDepth.ToString(CultureInfo.InvariantCulture)
                                     + "         " 
-                                    + node.pondedArea;
+                                    + node.pondedArea.ToString(CultureInfo.InvariantCulture);
 
                                 break;
 
                             case 2:   // cutoff
                                 nodeArray.DSType = "CUTOFF";
-                                dividerType = divider.qMin
+                                dividerType = divider.qMin.ToString(CultureInfo.InvariantCulture)
                                     + "          " 
-                                    + node.fullDepth
+                                    + node.fullDepth.ToString(CultureInfo.InvariantCulture)
                                     + "          " 
-                                    + node.initDepth
+                                    + node.initDepth.ToString(CultureInfo.InvariantCulture)
                                     + "          " 
-                                    + node.surDepth
+                                    + node.surDepth.ToString(CultureInfo.InvariantCulture)
                                     + "          " 
-                                    + node.pondedArea;
+                                    + node.pondedArea.ToString(CultureInfo.InvariantCulture);
                                 break;
 
                             case 3:   // weir
                                 nodeArray.DSType = "WEIR";
-                                dividerType = divider.qMin 
+                                dividerType = divider.qMin.ToString(CultureInfo.InvariantCulture) 
                                     + "          " 
-                                    + divider.dhMax
+                                    + divider.dhMax.ToString(CultureInfo.InvariantCulture)
                                     + "          "
-                                    + divider.cWeir
+                                    + divider.cWeir.ToString(CultureInfo.InvariantCulture)
                                     + "          " 
-                                    + node.fullDepth 
+                                    + node.fullDepth.ToString(CultureInfo.InvariantCulture) 
                                     + "          " 
-                                    + node.initDepth 
+                                    + node.initDepth.ToString(CultureInfo.InvariantCulture) 
                                     + "          " 
-                                    + node.surDepth 
+                                    + node.surDepth.ToString(CultureInfo.InvariantCulture) 
                                     + "          " 
                                     + node.pondedArea;
 
@@ -358,7 +359,7 @@ namespace EvnoMex
                         nodeArray.linkName = Marshal.PtrToStringAnsi(pullLinkID(divider.link));
 
                         TokensTable[dToken][Drow, 0] = node.ID;
-                        TokensTable[dToken][Drow, 1] = node.invertElev.ToString();
+                        TokensTable[dToken][Drow, 1] = node.invertElev.ToString(CultureInfo.InvariantCulture);
                         TokensTable[dToken][Drow, 2] = nodeArray.linkName;
                         TokensTable[dToken][Drow, 3] = nodeArray.DSType;
                         TokensTable[dToken][Drow, 4] = dividerType;
@@ -370,8 +371,8 @@ namespace EvnoMex
 
                 // populate node coordinates
                    TokensTable[cToken][n, 0] = node.ID;   // node ID
-                   TokensTable[cToken][n, 1] = nodeArray.x.ToString();
-                   TokensTable[cToken][n, 2] = nodeArray.y.ToString();
+                   TokensTable[cToken][n, 1] = nodeArray.x.ToString(CultureInfo.InvariantCulture);
+                   TokensTable[cToken][n, 2] = nodeArray.y.ToString(CultureInfo.InvariantCulture);
      
                 // if there is an inflow
                 if (node.inflow == 1)
@@ -403,12 +404,12 @@ namespace EvnoMex
                             break;
                     }
 
-                    inflowRow[4] = node.cF.ToString();
-                    inflowRow[5] = node.sF.ToString();
+                    inflowRow[4] = node.cF.ToString(CultureInfo.InvariantCulture);
+                    inflowRow[5] = node.sF.ToString(CultureInfo.InvariantCulture);
                     // findInflowBaseline gets the number of inflow rows added so far. The baseline
                     // is written only when it returns 1.
                     col = findInflowBaseline(inflow.Count);
-                    inflowRow[6] = (col == 1?node.baseline.ToString():"");
+                    inflowRow[6] = (col == 1?node.baseline.ToString(CultureInfo.InvariantCulture):"");
                     // A basepat of -1 means no baseline pattern, and column 7 stays null.
                     if (node.basepat != -1)
                     {
@@ -426,7 +427,7 @@ namespace EvnoMex
 
                     rainRow[0] = node.ID;
                     rainRow[1] = node.UH;
-                    rainRow[2] = node.sewerA.ToString();
+                    rainRow[2] = node.sewerA.ToString(CultureInfo.InvariantCulture);
 
                     // add to list
                     rain.Add(rainRow);
@@ -502,8 +503,8 @@ namespace EvnoMex
             for (int i = 0; i < numVtsTotal; i++)
             {
                 TokensTable[vToken][i, 0] = Marshal.PtrToStringAnsi(IDVertNode(i));    // node ID
-                TokensTable[vToken][i, 1] = xVertNode(i).ToString();
-                TokensTable[vToken][i, 2] = yVertNode(i).ToString();
+                TokensTable[vToken][i, 1] = xVertNode(i).ToString(CultureInfo.InvariantCulture);
+                TokensTable[vToken][i, 2] = yVertNode(i).ToString(CultureInfo.InvariantCulture);
             }
 
         }
@@ -654,7 +655,7 @@ namespace EvnoMex
                             TokensTable[cToken][Crow, 0] = link.ID;
                             TokensTable[cToken][Crow, 3] = conduit.length.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
                             TokensTable[cToken][Crow, 4] = conduit.roughness.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-                            TokensTable[cToken][Crow, 8] = link.qLimit.ToString();
+                            TokensTable[cToken][Crow, 8] = link.qLimit.ToString(CultureInfo.InvariantCulture);
 
                             // When node1 differs from the conduit's check name, the link is
                             // written reversed. The from and to nodes swap, the offsets swap, and
@@ -663,17 +664,17 @@ namespace EvnoMex
                             {
                                 TokensTable[cToken][Crow, 1] = link.node1;
                                 TokensTable[cToken][Crow, 2] = link.node2;
-                                TokensTable[cToken][Crow, 7] = link.q0.ToString();
+                                TokensTable[cToken][Crow, 7] = link.q0.ToString(CultureInfo.InvariantCulture);
                                 TokensTable[cToken][Crow, 5] = link.offset1.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
-                                TokensTable[cToken][Crow, 6] = link.offset2.ToString();
+                                TokensTable[cToken][Crow, 6] = link.offset2.ToString(CultureInfo.InvariantCulture);
                             }
                             else
                             {
                                 TokensTable[cToken][Crow, 1] = link.node2;
                                 TokensTable[cToken][Crow, 2] = link.node1;
-                                TokensTable[cToken][Crow, 7] = ((-1.0D) * link.q0).ToString();
+                                TokensTable[cToken][Crow, 7] = ((-1.0D) * link.q0).ToString(CultureInfo.InvariantCulture);
                                 TokensTable[cToken][Crow, 5] = link.offset2.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
-                                TokensTable[cToken][Crow, 6] = link.offset1.ToString();
+                                TokensTable[cToken][Crow, 6] = link.offset1.ToString(CultureInfo.InvariantCulture);
                             }
                   
                             Crow++;
@@ -705,8 +706,8 @@ namespace EvnoMex
                             {
                                 TokensTable[pToken][Prow, 4] = "ON";
                             }
-                            TokensTable[pToken][Prow, 5] = pump.yOn.ToString();
-                            TokensTable[pToken][Prow, 6] = pump.yOff.ToString();
+                            TokensTable[pToken][Prow, 5] = pump.yOn.ToString(CultureInfo.InvariantCulture);
+                            TokensTable[pToken][Prow, 6] = pump.yOff.ToString(CultureInfo.InvariantCulture);
                          
                             Prow++;
 
@@ -731,8 +732,8 @@ namespace EvnoMex
                             TokensTable[oToken][Orow, 1] = link.node1;
                             TokensTable[oToken][Orow, 2] = link.node2;
                             TokensTable[oToken][Orow, 3] = linkArray.Ortype;
-                            TokensTable[oToken][Orow, 4] = link.offset1.ToString();
-                            TokensTable[oToken][Orow, 5] = orifice.cDisch.ToString();
+                            TokensTable[oToken][Orow, 4] = link.offset1.ToString(CultureInfo.InvariantCulture);
+                            TokensTable[oToken][Orow, 5] = orifice.cDisch.ToString(CultureInfo.InvariantCulture);
                             if (link.hasFlapGate == 0)
                             {
                                 TokensTable[oToken][Orow, 6] = "NO";
@@ -741,7 +742,7 @@ namespace EvnoMex
                             {
                                 TokensTable[oToken][Orow, 6] = "YES";
                             }
-                            TokensTable[oToken][Orow, 7] = orifice.orate.ToString();
+                            TokensTable[oToken][Orow, 7] = orifice.orate.ToString(CultureInfo.InvariantCulture);
 
                             Orow++;
 
@@ -794,8 +795,8 @@ namespace EvnoMex
                             {
                                 TokensTable[wToken][Wrow, 6] = "YES";
                             }
-                            TokensTable[wToken][Wrow, 7] = weir.endCon.ToString();
-                            TokensTable[wToken][Wrow, 8] = weir.cDisch2.ToString();
+                            TokensTable[wToken][Wrow, 7] = weir.endCon.ToString(CultureInfo.InvariantCulture);
+                            TokensTable[wToken][Wrow, 8] = weir.cDisch2.ToString(CultureInfo.InvariantCulture);
                             if (weir.canSurcharge == 0)
                             {
                                 TokensTable[wToken][Wrow, 9] = "NO";
@@ -804,7 +805,7 @@ namespace EvnoMex
                             {
                                 TokensTable[wToken][Wrow, 9] = "YES";
                             }
-                            TokensTable[wToken][Wrow, 10] = weir.roadWidth.ToString();
+                            TokensTable[wToken][Wrow, 10] = weir.roadWidth.ToString(CultureInfo.InvariantCulture);
                             if (weir.roadSurface == 1D)
                             {
                                 TokensTable[wToken][Wrow, 11] = "PAVED";
@@ -866,7 +867,7 @@ namespace EvnoMex
                             TokensTable[lToken][Lrow, 0] = link.ID;
                             TokensTable[lToken][Lrow, 1] = link.node1;
                             TokensTable[lToken][Lrow, 2] = link.node2;
-                            TokensTable[lToken][Lrow, 3] = link.offset1.ToString();
+                            TokensTable[lToken][Lrow, 3] = link.offset1.ToString(CultureInfo.InvariantCulture);
                             TokensTable[lToken][Lrow, 4] = linkArray.Otype;
                             // A tabular outlet (with a qCurve) writes the curve ID in column 5 and
                             // leaves column 6 empty. A functional outlet (qCurve -1) falls to the
@@ -878,8 +879,8 @@ namespace EvnoMex
                             }
                             else
                             {
-                                TokensTable[lToken][Lrow, 5] = outlet.qCoeff.ToString();
-                                TokensTable[lToken][Lrow, 6] = outlet.qExpon.ToString();
+                                TokensTable[lToken][Lrow, 5] = outlet.qCoeff.ToString(CultureInfo.InvariantCulture);
+                                TokensTable[lToken][Lrow, 6] = outlet.qExpon.ToString(CultureInfo.InvariantCulture);
                             }
                             if (link.hasFlapGate == 0)
                             {
@@ -1067,7 +1068,7 @@ namespace EvnoMex
                     }
                     else
                     {
-                        TokensTable[xToken][Xrow, 2] = xsect.yFull.ToString("F3");
+                        TokensTable[xToken][Xrow, 2] = xsect.yFull.ToString("F3", CultureInfo.InvariantCulture);
                     }
 
                     // Dummy, circular, irregular and types 15 to 21 all write "0" for the second
@@ -1082,53 +1083,53 @@ namespace EvnoMex
                     }
                     else if (xsect.type == 24)
                     {
-                        TokensTable[xToken][Xrow, 3] = xsect.rBot.ToString();
+                        TokensTable[xToken][Xrow, 3] = xsect.rBot.ToString(CultureInfo.InvariantCulture);
                     }
                     else if ((xsect.type == 2) || (xsect.type == 5))
                     {
-                        TokensTable[xToken][Xrow, 3] = xsect.yBot.ToString();
+                        TokensTable[xToken][Xrow, 3] = xsect.yBot.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
-                        TokensTable[xToken][Xrow, 3] = xsect.wMax.ToString();
+                        TokensTable[xToken][Xrow, 3] = xsect.wMax.ToString(CultureInfo.InvariantCulture);
                     }
 
                     if (xsect.type == 8)
                     {
                         // Power sections store the reciprocal of sBot. An sBot of 0.5 gives 2, and
                         // an sBot of 0 gives infinity.
-                        TokensTable[xToken][Xrow, 4] = (1.0D / xsect.sBot).ToString();
+                        TokensTable[xToken][Xrow, 4] = (1.0D / xsect.sBot).ToString(CultureInfo.InvariantCulture);
                     }
                     else if ((xsect.type == 10) || (xsect.type == 11))
                     {
-                        TokensTable[xToken][Xrow, 4] = xsect.rBot.ToString();
+                        TokensTable[xToken][Xrow, 4] = xsect.rBot.ToString(CultureInfo.InvariantCulture);
                     }
                     else if (xsect.type == 9)
                     {
-                        TokensTable[xToken][Xrow, 4] = xsect.yBot.ToString();
+                        TokensTable[xToken][Xrow, 4] = xsect.yBot.ToString(CultureInfo.InvariantCulture);
                     }
                     else if (link.type == 4)
                     {
-                        TokensTable[xToken][Xrow, 4] = xsect.sBot.ToString();
+                        TokensTable[xToken][Xrow, 4] = xsect.sBot.ToString(CultureInfo.InvariantCulture);
                     }
                     else if (xsect.type == 12)
                     {
                         // Ellipse and arch shapes write a size index from findIndex in column 4,
                         // with selector 0 for horizontal ellipse, 1 for vertical ellipse and 2 for
                         // arch.
-                        TokensTable[xToken][Xrow, 4] = findIndex(k, 0).ToString();
+                        TokensTable[xToken][Xrow, 4] = findIndex(k, 0).ToString(CultureInfo.InvariantCulture);
                     }
                     else if (xsect.type == 13)
                     {
-                        TokensTable[xToken][Xrow, 4] = findIndex(k, 1).ToString();
+                        TokensTable[xToken][Xrow, 4] = findIndex(k, 1).ToString(CultureInfo.InvariantCulture);
                     }
                     else if (xsect.type == 14)
                     {
-                        TokensTable[xToken][Xrow, 4] = findIndex(k, 2).ToString();
+                        TokensTable[xToken][Xrow, 4] = findIndex(k, 2).ToString(CultureInfo.InvariantCulture);
                     }
                     else if (xsect.type == 5)
                     {
-                        TokensTable[xToken][Xrow, 4] = xsect.aBot.ToString();
+                        TokensTable[xToken][Xrow, 4] = xsect.aBot.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -1139,7 +1140,7 @@ namespace EvnoMex
                     {
                         // For trapezoidal sections, column 5 is written as 2 * sBot - aBot. With
                         // sBot = 3 and aBot = 1, it writes 5.
-                        TokensTable[xToken][Xrow, 5] = (2.0D * xsect.sBot - xsect.aBot).ToString();
+                        TokensTable[xToken][Xrow, 5] = (2.0D * xsect.sBot - xsect.aBot).ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -1148,7 +1149,7 @@ namespace EvnoMex
 
                     if (link.type == 0)
                     {
-                        TokensTable[xToken][Xrow, 6] = conduit.barrels.ToString();
+                        TokensTable[xToken][Xrow, 6] = conduit.barrels.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -1157,7 +1158,7 @@ namespace EvnoMex
 
                     if ((xsect.culvertCode != 0) && (link.type == 0))
                     {
-                        TokensTable[xToken][Xrow, 7] = xsect.culvertCode.ToString();
+                        TokensTable[xToken][Xrow, 7] = xsect.culvertCode.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -1178,10 +1179,9 @@ namespace EvnoMex
 
                     // Inlet and outlet loss coefficients between 0 and 1.0 drop their first
                     // character, so a value like 0.5 is written without its leading zero, while 0
-                    // and negative values are written whole. This holds only while ToString gives
-                    // a leading "0" under the current culture.
-                    string inlet = (link.cLossInlet>0 && link.cLossInlet<1.0)?link.cLossInlet.ToString().Substring(1):link.cLossInlet.ToString();
-                    string outlet2 = (link.cLossOutlet>0 && link.cLossOutlet<1.0)?link.cLossOutlet.ToString().Substring(1):link.cLossOutlet.ToString();
+                    // and negative values are written whole.
+                    string inlet = (link.cLossInlet>0 && link.cLossInlet<1.0)?link.cLossInlet.ToString(CultureInfo.InvariantCulture).Substring(1):link.cLossInlet.ToString(CultureInfo.InvariantCulture);
+                    string outlet2 = (link.cLossOutlet>0 && link.cLossOutlet<1.0)?link.cLossOutlet.ToString(CultureInfo.InvariantCulture).Substring(1):link.cLossOutlet.ToString(CultureInfo.InvariantCulture);
 
                     // conduit still holds whatever the last conduit pull left in it, so for pumps,
                     // orifices, weirs and outlets this comparison is made against a different
@@ -1198,11 +1198,11 @@ namespace EvnoMex
                         lossRow[1] = outlet2;
                         lossRow[2] = inlet;
                     }
-                    lossRow[3] = link.cLossAvg.ToString();
+                    lossRow[3] = link.cLossAvg.ToString(CultureInfo.InvariantCulture);
                     // Only a flap gate char equal to 1 gives "YES". A '0' char (48) or any other
                     // value gives "NO".
                     lossRow[4] = (link.hasFlapGate == 1)?"YES":"NO";
-                    lossRow[5] = link.seepRate.ToString();
+                    lossRow[5] = link.seepRate.ToString(CultureInfo.InvariantCulture);
 
                     // add to list
                     losses.Add(lossRow);

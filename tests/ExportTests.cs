@@ -34,18 +34,24 @@ namespace SWMM5toSHP.Tests
         public void ChosenModelIsExportedWithTheOffsets()
         {
             string folder = Model.Copy("net.inp");
+            // Vertices listed from the outlet end, with decimals, on a system that writes decimal commas.
+            File.WriteAllText(Path.Combine(folder, "net.inp"), File.ReadAllText(Path.Combine(folder, "net.inp")).Replace("[VERTICES]\n", "[VERTICES]\nC1 175.5 510\nC1 125.5 510\n"));
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             var form = new FormSWMM5toSHP(new string[0]);
             Model.Choose(form, "openFileDialog_InpFile", Path.Combine(folder, "net.inp"));
             Model.Call(form, "button_InpFile_Click", null, null);
             ((TextBox)Model.Field(form, "textBox_OffsetX")).Text = "1000";
             ((TextBox)Model.Field(form, "textBox_OffsetY")).Text = "-200.5";
             Model.Call(form, "button_CreateShape_Click", null, null);
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
 
             Assert.Equal("4/4 shape files created.", ((ToolStripStatusLabel)Model.Field(form, "toolStripStatusLabel1")).Text);
             var nodes = Model.Read(Path.Combine(folder, "net_Nodes.shp"));
             Assert.Equal(new Coordinate(1200, 299.5), Model.Named(nodes, "J2").Geometry.Coordinate);
             var link = Model.Named(Model.Read(Path.Combine(folder, "net_Links.shp")), "C3").Geometry;
             Assert.Equal(new[] { new Coordinate(1400, 199.5), new Coordinate(1450, 249.5), new Coordinate(1500, 299.5) }, link.Coordinates);
+            Assert.Equal(new[] { 1100, 1125.5, 1175.5, 1200 }, Model.Named(Model.Read(Path.Combine(folder, "net_Links.shp")), "C1").Geometry.Coordinates.Select(c => c.X));
             var polygon = Model.Named(Model.Read(Path.Combine(folder, "net_SubCatchments.shp")), "S1").Geometry;
             Assert.Contains(new Coordinate(1150, 449.5), polygon.Coordinates);
             form.Dispose();

@@ -36,7 +36,7 @@ namespace SWMM5toSHP.Tests
             return typeof(FormSWMM5toSHP).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        /// <summary>Chooses <paramref name="path"/> in the form's file dialog once it shows, as a user types it and clicks Open.</summary>
+        /// <summary>Chooses <paramref name="path"/> in the form's file dialog once it shows, as a user types it and clicks Open; a null path clicks Cancel.</summary>
         public static void Choose(object form, string dialog, string path)
         {
             var fileDialog = (FileDialog)Field(form, dialog);
@@ -46,8 +46,8 @@ namespace SWMM5toSHP.Tests
                 var name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog);
                 if (name == null || !name.Visible) return;
                 Application.Idle -= idle;
-                name.Text = path;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog)).PerformClick();
+                name.Text = path ?? "";
+                ((Button)typeof(FileDialog).GetField(path == null ? "cancelButton" : "openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog)).PerformClick();
             };
             Application.Idle += idle;
         }

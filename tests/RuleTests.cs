@@ -81,6 +81,9 @@ namespace SWMM5toSHP.Tests
             string folder = Model.Copy("net.inp");
             File.WriteAllText(Path.Combine(folder, "notes.inp"), "just some text\n");
             var form = new FormSWMM5toSHP(new string[0]);
+            // A cancelled dialog leaves later edits to the user again.
+            Choose(form, "button_InpFile_Click", null);
+            Assert.False((bool)Model.Field(form, "_okChanging"));
             Choose(form, "button_InpFile_Click", Path.Combine(folder, "notes.inp"));
             Assert.Equal("File not recognized as a SWMM5 file.", Status(form));
 

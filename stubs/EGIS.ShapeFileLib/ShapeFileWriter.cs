@@ -61,13 +61,12 @@ namespace EGIS.ShapeFileLib
         }
 
         /// <summary>
-        /// Adds one record whose shape is made of the given points (a point file takes the first
-        /// point). The callers pass a running record number as the middle argument; records are
-        /// numbered in the order they are added, so it is not used.
+        /// Adds one record whose shape is made of the first pointCount points (a point file takes
+        /// the first point). A count larger than the array throws.
         /// </summary>
-        public void AddRecord(PointD[] points, int recordNumber, string[] fieldData)
+        public void AddRecord(PointD[] points, int pointCount, string[] fieldData)
         {
-            AddRecord(new ReadOnlyCollection<PointD[]>(new[] { points }), fieldData);
+            AddRecord(new ReadOnlyCollection<PointD[]>(new[] { new ArraySegment<PointD>(points, 0, pointCount).ToArray() }), fieldData);
         }
 
         /// <summary>
