@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Collections.ObjectModel;
 using System.Globalization;
-using EvnoMex.EvnoMex_SWMM5;
 using EvnoMex;
 using EGIS.ShapeFileLib;
 

@@ -9,7 +9,6 @@
  * combo list starts with an empty entry at index 0 meaning "no field".
  */
 using System;
-using EvnoMex_SWMM5;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;

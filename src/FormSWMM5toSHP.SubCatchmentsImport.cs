@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using EGIS.ShapeFileLib;
 using System.Globalization;
-using EvnoMex_SWMM5;
 using System.Linq;
 
 

@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using EGIS.ShapeFileLib;
-using EvnoMex_SWMM5;
 using System.Globalization;
 using System.IO;
 using EvnoMex;
