@@ -373,11 +373,6 @@ namespace EvnoMex
             updateComboBox_Path(_currentRegistration.FilePath[5], -1);
             comboBox_SWMMversion_Imp.SelectedIndex = 0;
 
-            // Version of executable
-            System.Reflection.Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
-            System.Diagnostics.FileVersionInfo fvi = System.Diagnostics.FileVersionInfo.GetVersionInfo(asm.Location);
-            string sError = fvi.FileVersion;
-
             // Joins the arguments with spaces for the error message; for example, the arguments a
             // and b give " a b", which is trimmed when shown.
             string sargs = "";
