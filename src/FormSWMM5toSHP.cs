@@ -380,7 +380,7 @@ namespace EvnoMex
 
             if (args.Length > 0)
             {
-                bool shpExists = false;
+                bool inpExists = false;
                 string sFilePath = "";
                 // One argument must be an existing file; its folder and name are split so they
                 // fill the path combo and name box separately.
@@ -388,17 +388,17 @@ namespace EvnoMex
                 {
                     sFilePath = Path.GetDirectoryName(args[0]);
                     textBox_InpName.Text = Path.GetFileName(args[0]);
-                    shpExists = true;
+                    inpExists = true;
                 }
                 else if (args.Length == 2 && File.Exists(Path.Combine(args[0], args[1])))
                 {
                     sFilePath = args[0];
                     textBox_InpName.Text = args[1];
-                    shpExists = true;
+                    inpExists = true;
                 }
                 // A valid command line enables the model option, selects the folder in the .inp
                 // combo (op 0) and runs the same export as the Create Shape button.
-                if (shpExists)
+                if (inpExists)
                 {
                     checkBox_SWMM.Enabled = true;
                     checkBox_SWMM_CheckedChanged(null, null);
