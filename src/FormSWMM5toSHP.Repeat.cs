@@ -490,8 +490,8 @@ namespace EvnoMex
                 this.textBox_InpName.Text = Path.GetFileName(openFileDialog_InpFile.FileName);
                 string auxPath = Path.GetDirectoryName(openFileDialog_InpFile.FileName);
                 _currentRegistration.FilePath[1] = auxPath;
-                // op 0 makes the input box select the folder just chosen, which line 482 then
-                // combines with the file name.
+                // op 0 makes the input box select the folder just chosen, which the check at the
+                // end then combines with the file name.
                 updateComboBox_Path(auxPath, 0);
                 // The log is opened in the input file's folder under the input file's name, so
                 // each input file gets its own log.
@@ -518,8 +518,8 @@ namespace EvnoMex
                     }
                     else
                     {
-                        // Clearing the name makes line 482 check a bare folder, which disables the
-                        // export button.
+                        // Clearing the name makes the check at the end test a bare folder, which
+                        // disables the export button.
                         textBox_InpName.Text = "";
                         Msg = "SWMM5 version in file not recognized.";
                         _logfile.WriteLine(Msg);
