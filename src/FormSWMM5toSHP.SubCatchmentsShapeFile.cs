@@ -113,42 +113,42 @@ namespace EvnoMex
             _fields[4].FieldName = "Outlet"; _fields[4].FieldType = DbfFieldType.Character; _fields[4].FieldLength = inp.TokensColWidthR[ksSubCatchments][2];
             // Numeric fields are at least 20 wide with 7 decimals, so a parsed column only 6
             // characters wide still gets a 20-character field.
-            _fields[5].FieldName = "TotalArea"; _fields[5].FieldType = DbfFieldType.Number; _fields[5].FieldLength = Math.Max(inp.TokensColWidthR[ksSubCatchments][3], 20); _fields[5].DecimalCount = 7;
-            _fields[6].FieldName = "PcntImperv"; _fields[6].FieldType = DbfFieldType.Number; _fields[6].FieldLength = Math.Max(inp.TokensColWidthR[ksSubCatchments][4], 20); _fields[6].DecimalCount = 7;
-            _fields[7].FieldName = "Width"; _fields[7].FieldType = DbfFieldType.Number; _fields[7].FieldLength = Math.Max(inp.TokensColWidthR[ksSubCatchments][5], 20); _fields[7].DecimalCount = 7;
-            _fields[8].FieldName = "PcntSlope"; _fields[8].FieldType = DbfFieldType.Number; _fields[8].FieldLength = Math.Max(inp.TokensColWidthR[ksSubCatchments][6], 20); _fields[8].DecimalCount = 7;
-            _fields[9].FieldName = "CurbLength"; _fields[9].FieldType = DbfFieldType.Number; _fields[9].FieldLength = Math.Max(inp.TokensColWidthR[ksSubCatchments][7], 20); _fields[9].DecimalCount = 7;
+            _fields[5].FieldName = "TotalArea"; _fields[5].FieldType = DbfFieldType.Number; _fields[5].FieldLength = Math.Max(inp.TokensColWidthR[ksSubCatchments][3], _nNumLength); _fields[5].DecimalCount = _nNumDecimals;
+            _fields[6].FieldName = "PcntImperv"; _fields[6].FieldType = DbfFieldType.Number; _fields[6].FieldLength = Math.Max(inp.TokensColWidthR[ksSubCatchments][4], _nNumLength); _fields[6].DecimalCount = _nNumDecimals;
+            _fields[7].FieldName = "Width"; _fields[7].FieldType = DbfFieldType.Number; _fields[7].FieldLength = Math.Max(inp.TokensColWidthR[ksSubCatchments][5], _nNumLength); _fields[7].DecimalCount = _nNumDecimals;
+            _fields[8].FieldName = "PcntSlope"; _fields[8].FieldType = DbfFieldType.Number; _fields[8].FieldLength = Math.Max(inp.TokensColWidthR[ksSubCatchments][6], _nNumLength); _fields[8].DecimalCount = _nNumDecimals;
+            _fields[9].FieldName = "CurbLength"; _fields[9].FieldType = DbfFieldType.Number; _fields[9].FieldLength = Math.Max(inp.TokensColWidthR[ksSubCatchments][7], _nNumLength); _fields[9].DecimalCount = _nNumDecimals;
             // SnowPack takes slot _nMaxFreeS here, and its value is written to sr[_nMaxFreeS]
             // below, so descriptor and value stay at the same position.
             _fields[_nMaxFreeS].FieldName = "SnowPack"; _fields[_nMaxFreeS].FieldType = DbfFieldType.Character; _fields[_nMaxFreeS].FieldLength = inp.TokensColWidthR[ksSubCatchments][8];
-            _fields[11].FieldName = "N_Imperv"; _fields[11].FieldType = DbfFieldType.Number; _fields[11].FieldLength = Math.Max(inp.TokensColWidthR[ksSubAreas][1], 20); _fields[11].DecimalCount = 7;
-            _fields[12].FieldName = "N_Perv"; _fields[12].FieldType = DbfFieldType.Number; _fields[12].FieldLength = Math.Max(inp.TokensColWidthR[ksSubAreas][2], 20); _fields[12].DecimalCount = 7;
-            _fields[13].FieldName = "S_Imperv"; _fields[13].FieldType = DbfFieldType.Number; _fields[13].FieldLength = Math.Max(inp.TokensColWidthR[ksSubAreas][3], 20); _fields[13].DecimalCount = 7;
-            _fields[14].FieldName = "S_Perv"; _fields[14].FieldType = DbfFieldType.Number; _fields[14].FieldLength = Math.Max(inp.TokensColWidthR[ksSubAreas][4], 20); _fields[14].DecimalCount = 7;
+            _fields[11].FieldName = "N_Imperv"; _fields[11].FieldType = DbfFieldType.Number; _fields[11].FieldLength = Math.Max(inp.TokensColWidthR[ksSubAreas][1], _nNumLength); _fields[11].DecimalCount = _nNumDecimals;
+            _fields[12].FieldName = "N_Perv"; _fields[12].FieldType = DbfFieldType.Number; _fields[12].FieldLength = Math.Max(inp.TokensColWidthR[ksSubAreas][2], _nNumLength); _fields[12].DecimalCount = _nNumDecimals;
+            _fields[13].FieldName = "S_Imperv"; _fields[13].FieldType = DbfFieldType.Number; _fields[13].FieldLength = Math.Max(inp.TokensColWidthR[ksSubAreas][3], _nNumLength); _fields[13].DecimalCount = _nNumDecimals;
+            _fields[14].FieldName = "S_Perv"; _fields[14].FieldType = DbfFieldType.Number; _fields[14].FieldLength = Math.Max(inp.TokensColWidthR[ksSubAreas][4], _nNumLength); _fields[14].DecimalCount = _nNumDecimals;
             _fields[15].FieldName = "PctZero"; _fields[15].FieldType = DbfFieldType.Character; _fields[15].FieldLength = inp.TokensColWidthR[ksSubAreas][5];
             _fields[16].FieldName = "RouteTo"; _fields[16].FieldType = DbfFieldType.Character; _fields[16].FieldLength = inp.TokensColWidthR[ksSubAreas][6];
-            _fields[17].FieldName = "PctRouted"; _fields[17].FieldType = DbfFieldType.Number; _fields[17].FieldLength = Math.Max(inp.TokensColWidthR[ksSubAreas][7], 20); _fields[17].DecimalCount = 7;
+            _fields[17].FieldName = "PctRouted"; _fields[17].FieldType = DbfFieldType.Number; _fields[17].FieldLength = Math.Max(inp.TokensColWidthR[ksSubAreas][7], _nNumLength); _fields[17].DecimalCount = _nNumDecimals;
             // Infiltration fields start at slot 18. Column j (from 1) of an [INFILTRATION] row
             // goes to field 17 + j, in the same order as the values copied into sr below.
             if (iInf == 1)
             {
-                _fields[18].FieldName = "HoMaxRat"; _fields[18].FieldType = DbfFieldType.Number; _fields[18].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][1], 20); _fields[18].DecimalCount = 7;
-                _fields[19].FieldName = "HoMinRat"; _fields[19].FieldType = DbfFieldType.Number; _fields[19].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][2], 20); _fields[19].DecimalCount = 7;
-                _fields[20].FieldName = "HoDecay"; _fields[20].FieldType = DbfFieldType.Number; _fields[20].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][3], 20); _fields[20].DecimalCount = 7;
-                _fields[21].FieldName = "HoDryTim"; _fields[21].FieldType = DbfFieldType.Number; _fields[21].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][4], 20); _fields[21].DecimalCount = 7;
-                _fields[22].FieldName = "HoMaxInf"; _fields[22].FieldType = DbfFieldType.Number; _fields[22].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][5], 20); _fields[22].DecimalCount = 7;
+                _fields[18].FieldName = "HoMaxRat"; _fields[18].FieldType = DbfFieldType.Number; _fields[18].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][1], _nNumLength); _fields[18].DecimalCount = _nNumDecimals;
+                _fields[19].FieldName = "HoMinRat"; _fields[19].FieldType = DbfFieldType.Number; _fields[19].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][2], _nNumLength); _fields[19].DecimalCount = _nNumDecimals;
+                _fields[20].FieldName = "HoDecay"; _fields[20].FieldType = DbfFieldType.Number; _fields[20].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][3], _nNumLength); _fields[20].DecimalCount = _nNumDecimals;
+                _fields[21].FieldName = "HoDryTim"; _fields[21].FieldType = DbfFieldType.Number; _fields[21].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][4], _nNumLength); _fields[21].DecimalCount = _nNumDecimals;
+                _fields[22].FieldName = "HoMaxInf"; _fields[22].FieldType = DbfFieldType.Number; _fields[22].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][5], _nNumLength); _fields[22].DecimalCount = _nNumDecimals;
             }
             else if (iInf == 2)
             {
-                _fields[18].FieldName = "GASuction"; _fields[18].FieldType = DbfFieldType.Number; _fields[18].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][1], 20); _fields[18].DecimalCount = 7;
-                _fields[19].FieldName = "GAHydCon"; _fields[19].FieldType = DbfFieldType.Number; _fields[19].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][2], 20); _fields[19].DecimalCount = 7;
-                _fields[20].FieldName = "GAIMDmax"; _fields[20].FieldType = DbfFieldType.Number; _fields[20].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][3], 20); _fields[20].DecimalCount = 7;
+                _fields[18].FieldName = "GASuction"; _fields[18].FieldType = DbfFieldType.Number; _fields[18].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][1], _nNumLength); _fields[18].DecimalCount = _nNumDecimals;
+                _fields[19].FieldName = "GAHydCon"; _fields[19].FieldType = DbfFieldType.Number; _fields[19].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][2], _nNumLength); _fields[19].DecimalCount = _nNumDecimals;
+                _fields[20].FieldName = "GAIMDmax"; _fields[20].FieldType = DbfFieldType.Number; _fields[20].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][3], _nNumLength); _fields[20].DecimalCount = _nNumDecimals;
             }
             else if (iInf == 3)
             {
-                _fields[18].FieldName = "CNCurNum"; _fields[18].FieldType = DbfFieldType.Number; _fields[18].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][1], 20); _fields[18].DecimalCount = 7;
-                _fields[19].FieldName = "CNHydCon"; _fields[19].FieldType = DbfFieldType.Number; _fields[19].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][2], 20); _fields[19].DecimalCount = 7;
-                _fields[20].FieldName = "CNDryTim"; _fields[20].FieldType = DbfFieldType.Number; _fields[20].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][3], 20); _fields[20].DecimalCount = 7;
+                _fields[18].FieldName = "CNCurNum"; _fields[18].FieldType = DbfFieldType.Number; _fields[18].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][1], _nNumLength); _fields[18].DecimalCount = _nNumDecimals;
+                _fields[19].FieldName = "CNHydCon"; _fields[19].FieldType = DbfFieldType.Number; _fields[19].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][2], _nNumLength); _fields[19].DecimalCount = _nNumDecimals;
+                _fields[20].FieldName = "CNDryTim"; _fields[20].FieldType = DbfFieldType.Number; _fields[20].FieldLength = Math.Max(inp.TokensColWidthR[ksInfiltration][3], _nNumLength); _fields[20].DecimalCount = _nNumDecimals;
             }
             // ifd is the first slot after the infiltration fields: 18 + 5 = 23 for Horton, 18 + 3
             // = 21 otherwise.
@@ -158,34 +158,34 @@ namespace EvnoMex
             if (okH1i)
             {
                 //index of the associated array TokensH1 all ready identified (iH1) together with the flag okH1i
-                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][0]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = 20; _fields[ifd].DecimalCount = 7;
+                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][0]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = _nNumLength; _fields[ifd].DecimalCount = _nNumDecimals;
                 dvi[0] = ifd;
                 ifd++;
-                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][1]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = 20; _fields[ifd].DecimalCount = 7;
+                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][1]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = _nNumLength; _fields[ifd].DecimalCount = _nNumDecimals;
                 dvi[1] = ifd;
                 ifd++;
-                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][2]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = 20; _fields[ifd].DecimalCount = 7;
+                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][2]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = _nNumLength; _fields[ifd].DecimalCount = _nNumDecimals;
                 dvi[2] = ifd;
                 ifd++;
-                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][3]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = 20; _fields[ifd].DecimalCount = 7;
+                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][3]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = _nNumLength; _fields[ifd].DecimalCount = _nNumDecimals;
                 dvi[3] = ifd;
                 ifd++;
-                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][4]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = 20; _fields[ifd].DecimalCount = 7;
+                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][4]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = _nNumLength; _fields[ifd].DecimalCount = _nNumDecimals;
                 dvi[4] = ifd;
                 ifd++;
-                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][5]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = 20; _fields[ifd].DecimalCount = 7;
+                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][5]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = _nNumLength; _fields[ifd].DecimalCount = _nNumDecimals;
                 dvi[5] = ifd;
                 ifd++;
-                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][6]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = 20; _fields[ifd].DecimalCount = 7;
+                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][6]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = _nNumLength; _fields[ifd].DecimalCount = _nNumDecimals;
                 dvi[6] = ifd;
                 ifd++;
-                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][7]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = 20; _fields[ifd].DecimalCount = 7;
+                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][7]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = _nNumLength; _fields[ifd].DecimalCount = _nNumDecimals;
                 dvi[7] = ifd;
                 ifd++;
-                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][8]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = 20; _fields[ifd].DecimalCount = 7;
+                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][8]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = _nNumLength; _fields[ifd].DecimalCount = _nNumDecimals;
                 dvi[8] = ifd;
                 ifd++;
-                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][9]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = 20; _fields[ifd].DecimalCount = 7;
+                _fields[ifd].FieldName = rpt.TokensDefaultValues[iH1][9]; _fields[ifd].FieldType = DbfFieldType.Number; _fields[ifd].FieldLength = _nNumLength; _fields[ifd].DecimalCount = _nNumDecimals;
                 dvi[9] = ifd;
                 ifd++;
             }
