@@ -547,11 +547,11 @@ using System.IO;
             int iInfiltOption = 0;
             // Get info on INF file
             string fPath = comboBox_InpPath.Items[comboBox_InpPath.SelectedIndex].ToString();
-            string sFileName;
-            string _Version = inpFile.GuessVersion(fPath, textBox_InpName.Text, out sFileName);
+            string sWarnings;
+            inpFile.GuessVersion(fPath, textBox_InpName.Text, out sWarnings);
             inpFile.sPath = comboBox_InpPath.Items[comboBox_InpPath.SelectedIndex].ToString();
             inpFile.sFileName = textBox_InpName.Text;
-            bool ok = inpFile.Read();
+            inpFile.Read();
             int ntI = inpFile.get_ktokens("[OPTIONS]");
             // Get infiltration option
             if (ntI > -1)

@@ -422,10 +422,10 @@ namespace EvnoMex
             // Expects a path selected in comboBox_InpPath; a SelectedIndex of -1 makes the Items
             // indexer throw ArgumentOutOfRangeException.
             string sInpPath = comboBox_InpPath.Items[comboBox_InpPath.SelectedIndex].ToString();
-            string sDate = inpFile.GuessVersion(sInpPath, textBox_InpName.Text, out string versionNumber);
+            inpFile.GuessVersion(sInpPath, textBox_InpName.Text, out string sWarnings);
             inpFile.sPath = comboBox_InpPath.Items[comboBox_InpPath.SelectedIndex].ToString();
             inpFile.sFileName = textBox_InpName.Text;
-            bool okREAD = inpFile.Read();
+            inpFile.Read();
             int kOption = inpFile.get_ktokens("[OPTIONS]");
             if (kOption > -1)
             {
