@@ -73,7 +73,7 @@ using System.IO;
             }
 
             // *** Fields for a Polygon Shape file
-            ShapeType nSHP_POLYGON = ((ShapeType)(ShapeType.Polygon));
+            ShapeType nSHP_POLYGON = ShapeType.Polygon;
             // There are 18 fixed fields (indices 0 to 17), followed by nFreeS infiltration fields
             // and then, optionally, 8 report fields. Example: Green-Ampt with a report gives
             // 18+3+8 = 29.
@@ -807,7 +807,7 @@ using System.IO;
             // Check Shape type in a file
             ShapeFile _shapeFile = new ShapeFile(Path.Combine(path, name));
             // now we can check the shape type...if it matches
-            ok = (((Enum)_shapeFile.ShapeType).CompareTo(shapeType) == 0);
+            ok = (_shapeFile.ShapeType.CompareTo(shapeType) == 0);
             _shapeFile.Close();
             return ok;
         }
