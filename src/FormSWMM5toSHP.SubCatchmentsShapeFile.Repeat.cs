@@ -51,33 +51,33 @@ using System.IO;
 
             // Infiltration Option and Fields
             int iInfiltOption = 1;
-            int nFreeS = 0;
+            int nInfiltFields = 0;
             int jInfilt = inp.get_krow1(ntO, 0, "INFILTRATION");
             // A missing INFILTRATION option is treated as Horton, and the modified variants map to
-            // their base method. Any other value leaves Horton's option 1 with nFreeS 0, so the
+            // their base method. Any other value leaves Horton's option 1 with nInfiltFields 0, so the
             // code below writes Horton fields past the end of the array.
             if (jInfilt == -1 || inp.TokensTable[ntO][jInfilt, 1].Equals("HORTON", StringComparison.OrdinalIgnoreCase) || inp.TokensTable[ntO][jInfilt, 1].Equals("MODIFIED_HORTON", StringComparison.OrdinalIgnoreCase))
             {
                 iInfiltOption = 1;
-                nFreeS = 5;
+                nInfiltFields = 5;
             }
             else if (inp.TokensTable[ntO][jInfilt, 1].Equals("GREEN_AMPT", StringComparison.OrdinalIgnoreCase) || inp.TokensTable[ntO][jInfilt, 1].Equals("MODIFIED_GREEN_AMPT", StringComparison.OrdinalIgnoreCase))
             {
                 iInfiltOption = 2;
-                nFreeS = 3;
+                nInfiltFields = 3;
             }
             else if (inp.TokensTable[ntO][jInfilt, 1].Equals("CURVE_NUMBER", StringComparison.OrdinalIgnoreCase))
             {
                 iInfiltOption = 3;
-                nFreeS = 3;
+                nInfiltFields = 3;
             }
 
             // *** Fields for a Polygon Shape file
             ShapeType nSHP_POLYGON = ShapeType.Polygon;
-            // There are 18 fixed fields (indices 0 to 17), followed by nFreeS infiltration fields
+            // There are 18 fixed fields (indices 0 to 17), followed by nInfiltFields infiltration fields
             // and then, optionally, 8 report fields. Example: Green-Ampt with a report gives
             // 18+3+8 = 29.
-            int nFields = 18+nFreeS;
+            int nFields = 18+nInfiltFields;
             if (okRPT)
             {
                 // The runoff summary is found by its exact heading text. If the report lacks that
@@ -192,7 +192,7 @@ using System.IO;
                 fields[20].FieldLength = inp.TokensColWidthR[ntI][3];
             }
             // This is the first index after the infiltration fields: 18+5 = 23 for Horton, 18+3 =
-            // 21 otherwise. It must agree with nFreeS.
+            // 21 otherwise. It must agree with nInfiltFields.
             int iLastField = 0;
             if (iInfiltOption == 1)
                 iLastField = 23;
@@ -261,48 +261,48 @@ using System.IO;
             {
                 // Count Polygons
                 int numberOfPolygons = 0;
-                string temporary = "";
+                string polygonName = "";
                 for (int j0 = 0; j0 < inp.TokensRow[ntP]; j0++)
                 {
                     // Consecutive rows with the same label (compared without case) form one
                     // polygon; a label that reappears after another counts as a new polygon.
                     // Example: labels A,A,B,B,B,A give 3 polygons.
-                    if (!inp.TokensTable[ntP][j0, 0].Equals(temporary, StringComparison.OrdinalIgnoreCase))
+                    if (!inp.TokensTable[ntP][j0, 0].Equals(polygonName, StringComparison.OrdinalIgnoreCase))
                     {
                         numberOfPolygons += 1;
-                        temporary = inp.TokensTable[ntP][j0, 0];
+                        polygonName = inp.TokensTable[ntP][j0, 0];
                     }
                 }
 
                 // Create array with number of points in each Polygon
                 int[] numberOfPoints = new int[numberOfPolygons];
-                temporary = "";
+                polygonName = "";
                 // pC starts at -1 so the first label change opens polygon 0 without storing a
                 // count for a polygon that does not exist yet.
                 int pC = -1;
-                int numberOfPointsMax = 0;
+                int pointCount = 0;
                 // This pass must group rows exactly as the counting pass above does, or
                 // numberOfPoints and the row offsets drift out of step. Example: labels A,A,B,B,B
                 // give counts {2,3}.
                 for (int j0 = 0; j0 < inp.TokensRow[ntP]; j0++)
                 {
-                    if (!inp.TokensTable[ntP][j0, 0].Equals(temporary, StringComparison.OrdinalIgnoreCase))
+                    if (!inp.TokensTable[ntP][j0, 0].Equals(polygonName, StringComparison.OrdinalIgnoreCase))
                     {
                         if (pC > -1)
                         {
-                            numberOfPoints[pC] = numberOfPointsMax;
+                            numberOfPoints[pC] = pointCount;
                         }
-                        numberOfPointsMax = 0;
+                        pointCount = 0;
                         pC += 1;
-                        temporary = inp.TokensTable[ntP][j0, 0];
+                        polygonName = inp.TokensTable[ntP][j0, 0];
                     }
-                    numberOfPointsMax += 1;
+                    pointCount += 1;
                 }
                 // The last polygon has no label change after it, so its point count is stored
                 // here. If the table has no rows, pC stays -1 and nothing is stored.
-                if (pC > -1 && numberOfPointsMax > 0)
+                if (pC > -1 && pointCount > 0)
                 {
-                    numberOfPoints[pC] = numberOfPointsMax;
+                    numberOfPoints[pC] = pointCount;
                 }
 
                 // Add Polygons:
@@ -332,7 +332,7 @@ using System.IO;
                         // Polygon points
                         int j = 0;
                         PointD[] coords = new PointD[numberOfPoints[pC]];
-                        numberOfPointsMax = 0;
+                        pointCount = 0;
                         int j0 = rP;
                         for (; j0 < (rP + numberOfPoints[pC]); j0++)
                         {
@@ -341,7 +341,7 @@ using System.IO;
                             {
                                 // offsetX and offsetY are added to every vertex, so the shape file
                                 // is shifted by the same amount as the input coordinates.
-                                coords[numberOfPointsMax].X = x + offsetX;
+                                coords[pointCount].X = x + offsetX;
                             }
                             else
                             {
@@ -357,7 +357,7 @@ using System.IO;
                             }
                             if (double.TryParse(inp.TokensTable[ntP][j0, 2], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
                             {
-                                coords[numberOfPointsMax].Y = y + offsetY;
+                                coords[pointCount].Y = y + offsetY;
                             }
                             else
                             {
@@ -368,12 +368,12 @@ using System.IO;
                                     writer.Close();
                                 return ok;
                             }
-                            numberOfPointsMax += 1;
+                            pointCount += 1;
                         }
 
                         // ID
-                        temporary = inp.TokensTable[ntP][rP, 0];
-                        rowValue[0] = temporary;
+                        polygonName = inp.TokensTable[ntP][rP, 0];
+                        rowValue[0] = polygonName;
                         rP += numberOfPoints[pC];
 
                         // Tag and Description
@@ -382,7 +382,7 @@ using System.IO;
                             rowValue[1] = inp.TokensTable[ntT][j, 2];
 
                         // Raingage, Outlet, TotalArea, PcntImperv, Width, PcntSlope, CurbLength, SnowPack, N_Imperv etc.
-                        j = inp.get_krow1(ntS, 0, temporary);
+                        j = inp.get_krow1(ntS, 0, polygonName);
                         if (j > -1)
                         {
                             rowValue[3] = inp.TokensTable[ntS][j, 1];
@@ -414,42 +414,42 @@ using System.IO;
                                 }
                             }
                         }
-                        int j00 = inp.get_krow1(ntG, 0, temporary);
-                        if (j00 > -1)
+                        int jSubAreas = inp.get_krow1(ntG, 0, polygonName);
+                        if (jSubAreas > -1)
                         {
-                            rowValue[11] = inp.TokensTable[ntG][j00, 1];
-                            rowValue[12] = inp.TokensTable[ntG][j00, 2];
-                            rowValue[13] = inp.TokensTable[ntG][j00, 3];
-                            rowValue[14] = inp.TokensTable[ntG][j00, 4];
-                            rowValue[15] = inp.TokensTable[ntG][j00, 5];
-                            rowValue[16] = inp.TokensTable[ntG][j00, 6];
-                            rowValue[17] = inp.TokensTable[ntG][j00, 7];
+                            rowValue[11] = inp.TokensTable[ntG][jSubAreas, 1];
+                            rowValue[12] = inp.TokensTable[ntG][jSubAreas, 2];
+                            rowValue[13] = inp.TokensTable[ntG][jSubAreas, 3];
+                            rowValue[14] = inp.TokensTable[ntG][jSubAreas, 4];
+                            rowValue[15] = inp.TokensTable[ntG][jSubAreas, 5];
+                            rowValue[16] = inp.TokensTable[ntG][jSubAreas, 6];
+                            rowValue[17] = inp.TokensTable[ntG][jSubAreas, 7];
                         }
-                        int j000 = inp.get_krow1(ntI, 0, temporary);
-                        if (j000 > -1)
+                        int jInfiltration = inp.get_krow1(ntI, 0, polygonName);
+                        if (jInfiltration > -1)
                         {
                             // Which [INFILTRATION] columns are copied depends on the option read
                             // from [OPTIONS], and must match the field layout built above: 5
                             // columns for Horton and 3 for Green-Ampt or Curve Number.
                             if (iInfiltOption == 1)
                             {
-                                rowValue[18] = inp.TokensTable[ntI][j000, 1];
-                                rowValue[19] = inp.TokensTable[ntI][j000, 2];
-                                rowValue[20] = inp.TokensTable[ntI][j000, 3];
-                                rowValue[21] = inp.TokensTable[ntI][j000, 4];
-                                rowValue[22] = inp.TokensTable[ntI][j000, 5];
+                                rowValue[18] = inp.TokensTable[ntI][jInfiltration, 1];
+                                rowValue[19] = inp.TokensTable[ntI][jInfiltration, 2];
+                                rowValue[20] = inp.TokensTable[ntI][jInfiltration, 3];
+                                rowValue[21] = inp.TokensTable[ntI][jInfiltration, 4];
+                                rowValue[22] = inp.TokensTable[ntI][jInfiltration, 5];
                             }
                             else if (iInfiltOption == 2)
                             {
-                                rowValue[18] = inp.TokensTable[ntI][j000, 1];
-                                rowValue[19] = inp.TokensTable[ntI][j000, 2];
-                                rowValue[20] = inp.TokensTable[ntI][j000, 3];
+                                rowValue[18] = inp.TokensTable[ntI][jInfiltration, 1];
+                                rowValue[19] = inp.TokensTable[ntI][jInfiltration, 2];
+                                rowValue[20] = inp.TokensTable[ntI][jInfiltration, 3];
                             }
                             else if (iInfiltOption == 3)
                             {
-                                rowValue[18] = inp.TokensTable[ntI][j000, 1];
-                                rowValue[19] = inp.TokensTable[ntI][j000, 2];
-                                rowValue[20] = inp.TokensTable[ntI][j000, 3];
+                                rowValue[18] = inp.TokensTable[ntI][jInfiltration, 1];
+                                rowValue[19] = inp.TokensTable[ntI][jInfiltration, 2];
+                                rowValue[20] = inp.TokensTable[ntI][jInfiltration, 3];
                             }
                         }
 
