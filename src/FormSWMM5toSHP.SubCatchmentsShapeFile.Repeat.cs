@@ -552,18 +552,18 @@ using System.IO;
             inpFile.sPath = comboBox_InpPath.Items[comboBox_InpPath.SelectedIndex].ToString();
             inpFile.sFileName = textBox_InpName.Text;
             inpFile.Read();
-            int ntI = inpFile.get_ktokens("[OPTIONS]");
+            int ntO = inpFile.get_ktokens("[OPTIONS]");
             // Get infiltration option
-            if (ntI > -1)
+            if (ntO > -1)
             {
-                int j = inpFile.get_krow1(ntI, 0, "INFILTRATION");
+                int j = inpFile.get_krow1(ntO, 0, "INFILTRATION");
                 if (j > -1)
                 {
-                    if (inpFile.TokensTable[ntI][j, 1].Equals("HORTON", StringComparison.OrdinalIgnoreCase))
+                    if (inpFile.TokensTable[ntO][j, 1].Equals("HORTON", StringComparison.OrdinalIgnoreCase))
                         iInfiltOption = 1;
-                    else if (inpFile.TokensTable[ntI][j, 1].Equals("GREEN_AMPT", StringComparison.OrdinalIgnoreCase))
+                    else if (inpFile.TokensTable[ntO][j, 1].Equals("GREEN_AMPT", StringComparison.OrdinalIgnoreCase))
                         iInfiltOption = 2;
-                    else if (inpFile.TokensTable[ntI][j, 1].Equals("CURVE_NUMBER", StringComparison.OrdinalIgnoreCase))
+                    else if (inpFile.TokensTable[ntO][j, 1].Equals("CURVE_NUMBER", StringComparison.OrdinalIgnoreCase))
                         iInfiltOption = 3;
                 }
             }
