@@ -672,7 +672,7 @@ namespace EvnoMex
             int k = inp.get_ktokens("[OPTIONS]");
             // The combo box index is zero-based, so 1 is Horton, 2 is Green-Ampt and 3 is Curve
             // Number.
-            int nodal = comboBox_InfiltOption.SelectedIndex + 1; // HORTON = 1, GREEN-AMPT=2, CURVE_NUMBER=3
+            int nSel = comboBox_InfiltOption.SelectedIndex + 1; // HORTON = 1, GREEN-AMPT=2, CURVE_NUMBER=3
 
             // -1 means [OPTIONS] has no INFILTRATION row yet.
             int nkrow = inp.get_krow1(k, 0, "INFILTRATION");
@@ -689,17 +689,17 @@ namespace EvnoMex
 
             // Values other than 1 to 3 leave column 1 unchanged, and the log then shows whatever
             // value the row already held.
-            if (nodal == 1)
+            if (nSel == 1)
             {
                 //Set HORTON
                 inp.TokensTable[k][nkrow, 1] = "HORTON";
             }
-            else if (nodal == 2)
+            else if (nSel == 2)
             {
                 //Set GREEN_AMPT
                 inp.TokensTable[k][nkrow, 1] = "GREEN_AMPT";
             }
-            else if (nodal == 3)
+            else if (nSel == 3)
             {
                 //Set CURVE_NUMBER
                 inp.TokensTable[k][nkrow, 1] = "CURVE_NUMBER";
