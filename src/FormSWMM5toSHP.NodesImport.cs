@@ -69,7 +69,7 @@ namespace EvnoMex
             //Do Tasks
             toolStripProgressBar1.Value = 0;
             toolStripStatusLabel1.Text = "";
-            string ssbe = "";
+            string sReadMessage = "";
 
             SWMM5INP inp = new SWMM5INP(comboBox_SWMMversion_Imp.SelectedItem.ToString());
             if (checkBox_SWMM.Checked) 
@@ -84,7 +84,7 @@ namespace EvnoMex
                 inp.TokensTable   = inpFile.TokensTable;
                 inp.TokensTableDesc = inpFile.TokensTableDesc;
 
-                ssbe += "SWMM5 file " + inp.sFileName + " read.";
+                sReadMessage += "SWMM5 file " + inp.sFileName + " read.";
 
                 // An "r" goes before the extension, so net.inp becomes netr.inp and the first
                 // write target is not the loaded file's own name.
@@ -137,7 +137,7 @@ namespace EvnoMex
                 //create log
                 _logfile.Open(inp.sPath, inp.sFileName, "Log file created by SWMM5toSHP.exe");
                 // The read message from the extend branch becomes the first log line after the header.
-                if (ssbe.Length > 0) _logfile.WriteLine(ssbe);
+                if (sReadMessage.Length > 0) _logfile.WriteLine(sReadMessage);
          
                 // Set to the opposite extremes so the first node coordinate sets all four bounds.
                 _xMin = double.MaxValue;
@@ -264,14 +264,14 @@ namespace EvnoMex
 
 			// The first letters J, O, D and S are matched against the type column, so this order
 			// must match ksec.
-			string[] sid = { "JUNCTION", "OUTFALL", "DIVIDER", "STORAGE" }; //ID s to preffix maps 
+			string[] sTypes = { "JUNCTION", "OUTFALL", "DIVIDER", "STORAGE" }; //ID s to preffix maps 
 
             int kCoord = inp.get_ktokens("[COORDINATES]");
-            int kmap = inp.get_ktokens("[TAGS]");
+            int kTags = inp.get_ktokens("[TAGS]");
 
             //Reads the dbf file
-            ShapeFile c5 = new ShapeFile(Path.Combine(comboBox_ShpNodesPath.Items[comboBox_ShpNodesPath.SelectedIndex].ToString(), textBox_ShpNodesName.Text));
-            int nrecords = c5.RecordCount;
+            ShapeFile sfile = new ShapeFile(Path.Combine(comboBox_ShpNodesPath.Items[comboBox_ShpNodesPath.SelectedIndex].ToString(), textBox_ShpNodesName.Text));
+            int nrecords = sfile.RecordCount;
             // Without full functionality only the first 20 records are read, and a notice is shown
             // at the end.
             if (!_currentRegistration.OkFullFunctionality && nrecords > 20) 
@@ -283,12 +283,12 @@ namespace EvnoMex
             // Every attribute column is loaded once. Mapping combos address columns by
             // SelectedIndex minus one, because entry 0 means unmapped. Only the imported records
             // are trimmed and simplified.
-            int nCols = c5.GetAttributeFieldNames().Length;
+            int nCols = sfile.GetAttributeFieldNames().Length;
             string[][] AttVal = new string[nCols][];
 
             for (int x = 0; x < nCols; x++) 
 			{
-                AttVal[x] = c5.GetRecords(x);
+                AttVal[x] = sfile.GetRecords(x);
                 for (int y = 0; y < nrecords; y++)
                     AttVal[x][y] = Math0D.SimplifyStringAsNumber(AttVal[x][y].Trim());
             }
@@ -308,20 +308,20 @@ namespace EvnoMex
             // rises once per record.
             inp.TokensRow[kCoord] = 0;
             inp.AddRows(kCoord, nrecords);
-            inp.AddRows(kmap, nrecords);
+            inp.AddRows(kTags, nrecords);
             // Non-Node tags start flagged true. Existing Node tags start false and become true
             // only when their node id is imported again.
-            bool[] tmpcopy = new bool[inp.TokensRow[kmap] + nrecords];
-            for (int n = 0; n < inp.TokensRow[kmap]; n++)
-                tmpcopy[n] = !inp.TokensTable[kmap][n, 0].Equals("Node", StringComparison.OrdinalIgnoreCase);
+            bool[] bcopyTags = new bool[inp.TokensRow[kTags] + nrecords];
+            for (int n = 0; n < inp.TokensRow[kTags]; n++)
+                bcopyTags[n] = !inp.TokensTable[kTags][n, 0].Equals("Node", StringComparison.OrdinalIgnoreCase);
             // Next free tag row, used for Node tags this import creates.
-            int ni = inp.TokensRow[kmap];
+            int ni = inp.TokensRow[kTags];
 
             String sid0;
             for (int n = 0; n < nrecords; n++) 
 			{
                 //add coord
-                ReadOnlyCollection<PointD[]> newPtsq = WithoutOffsets(c5.GetShapeDataD(n));
+                ReadOnlyCollection<PointD[]> newPtsq = WithoutOffsets(sfile.GetShapeDataD(n));
                 // Only the first point of the first part is used, since each record is one node
                 // location, written with three decimals.
                 inp.TokensTable[kCoord][n, 1] = newPtsq.First()[0].X.ToString("0.000", CultureInfo.InvariantCulture);
@@ -366,7 +366,7 @@ namespace EvnoMex
                         string ss = AttVal[nc][n].Trim().Substring(0, 1);
                         int j = it;
                         it = 0;
-                        while (it < ksec.Length  && !ss.Equals(sid[it].Substring(0, 1), StringComparison.OrdinalIgnoreCase)) 
+                        while (it < ksec.Length  && !ss.Equals(sTypes[it].Substring(0, 1), StringComparison.OrdinalIgnoreCase)) 
 							it++;
                         if (it == ksec.Length) 
 							it = j;
@@ -386,9 +386,9 @@ namespace EvnoMex
                 bcopy[it][krow] = true;
 
                 //Nodetag add
-                int n2 = inp.get_krow2(kmap, 0, "Node", 1, sid0);
+                int n2 = inp.get_krow2(kTags, 0, "Node", 1, sid0);
                 if (n2 > -1)
-                    tmpcopy[n2] = true;
+                    bcopyTags[n2] = true;
                 if (comboBox_N32.SelectedIndex > 0) 
 				{
                     int nc = comboBox_N32.SelectedIndex - 1;
@@ -398,14 +398,14 @@ namespace EvnoMex
 						{
 							n2 = ni;
 							ni++;
-							tmpcopy[n2] = true;
+							bcopyTags[n2] = true;
 						}
 
 						// Column 0 "Node" and column 1 the id are what get_krow2 matches on for
 						// later lookups.
-						inp.TokensTable[kmap][n2, 0] = "Node";
-						inp.TokensTable[kmap][n2, 1] = sid0;
-						inp.TokensTable[kmap][n2, 2] = AttVal[nc][n];
+						inp.TokensTable[kTags][n2, 0] = "Node";
+						inp.TokensTable[kTags][n2, 1] = sid0;
+						inp.TokensTable[kTags][n2, 2] = AttVal[nc][n];
 					}
                 }
 
@@ -558,10 +558,10 @@ namespace EvnoMex
                 inp.DeleteRows(ksec[n], bcopy[n]);
             }
             // Same for tags: ni covers the old tag rows plus every tag appended in the loop.
-            inp.TokensRow[kmap] = ni;
-            inp.DeleteRows(kmap, tmpcopy);
+            inp.TokensRow[kTags] = ni;
+            inp.DeleteRows(kTags, bcopyTags);
 
-            c5.Close();
+            sfile.Close();
             // In trial mode nrecords is the capped count, so the log and status show at most 20.
             _logfile.WriteLine("Shape file " + textBox_ShpNodesName.Text + " with  " + nrecords.ToString("0") + " nodes was imported successfully.");
             toolStripStatusLabel1.Text = nrecords.ToString("0") + " nodes imported";
