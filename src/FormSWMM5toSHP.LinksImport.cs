@@ -173,8 +173,8 @@ namespace EvnoMex
                     if (tablesS[nLabel][c].Length > 0 && tablesS[nLabel2][c].Length > 0)
                     {
                         //Node in vertices may be inverted, so we check it for inverting the order
-                        double nodincox = 0.0, nodincoy = 0.0, nodincnx = 0.0, nodincny = 0.0;
-                        bool foundnodin = false;
+                        double nodefromx = 0.0, nodefromy = 0.0, nodetox = 0.0, nodetoy = 0.0;
+                        bool foundnodefrom = false;
                         // The mapped from-node name is written to the link row and then looked up
                         // in COORDINATES to find where that node already lies.
                         inp.TokensTable[tables[type]][row, 1] = tablesS[nLabel][c];
@@ -182,9 +182,9 @@ namespace EvnoMex
                         {
                             if (inp.TokensTable[coord][i, 0].Equals(tablesS[nLabel][c]))
                             {
-                                foundnodin = true;
-                                nodincox = Convert.ToDouble(inp.TokensTable[coord][i, 1], CultureInfo.InvariantCulture);
-                                nodincoy = Convert.ToDouble(inp.TokensTable[coord][i, 2], CultureInfo.InvariantCulture);
+                                foundnodefrom = true;
+                                nodefromx = Convert.ToDouble(inp.TokensTable[coord][i, 1], CultureInfo.InvariantCulture);
+                                nodefromy = Convert.ToDouble(inp.TokensTable[coord][i, 2], CultureInfo.InvariantCulture);
                                 break;
                             }
                         }
@@ -195,12 +195,12 @@ namespace EvnoMex
                         {
                             if (inp.TokensTable[coord][i, 0].Equals(tablesS[nLabel2][c]))
                             {
-                                nodincnx = Convert.ToDouble(inp.TokensTable[coord][i, 1], CultureInfo.InvariantCulture);
-                                nodincny = Convert.ToDouble(inp.TokensTable[coord][i, 2], CultureInfo.InvariantCulture);
+                                nodetox = Convert.ToDouble(inp.TokensTable[coord][i, 1], CultureInfo.InvariantCulture);
+                                nodetoy = Convert.ToDouble(inp.TokensTable[coord][i, 2], CultureInfo.InvariantCulture);
                                 break;
                             }
                         }
-                        if (foundnodin)
+                        if (foundnodefrom)
                         {
                             // The second point and the second-to-last point are each measured
                             // against both end nodes. For example, with the from-node at (0,0),
@@ -208,10 +208,10 @@ namespace EvnoMex
                             // d1+d3 = 2 and d2+d4 = 18, so the digitised order is kept. A line
                             // drawn the other way gives the opposite result and is stored
                             // reversed.
-                            double d1 = Math0D.Distance(nodincox, nodincoy, lineparts.First()[1].X, lineparts.First()[1].Y);
-                            double d2 = Math0D.Distance(nodincnx, nodincny, lineparts.First()[1].X, lineparts.First()[1].Y);
-                            double d3 = Math0D.Distance(nodincnx, nodincny, lineparts.First()[n - 1].X, lineparts.First()[n - 1].Y);
-                            double d4 = Math0D.Distance(nodincox, nodincoy, lineparts.First()[n - 1].X, lineparts.First()[n - 1].Y);
+                            double d1 = Math0D.Distance(nodefromx, nodefromy, lineparts.First()[1].X, lineparts.First()[1].Y);
+                            double d2 = Math0D.Distance(nodetox, nodetoy, lineparts.First()[1].X, lineparts.First()[1].Y);
+                            double d3 = Math0D.Distance(nodetox, nodetoy, lineparts.First()[n - 1].X, lineparts.First()[n - 1].Y);
+                            double d4 = Math0D.Distance(nodefromx, nodefromy, lineparts.First()[n - 1].X, lineparts.First()[n - 1].Y);
                             if (d1 + d3 < d2 + d4)
                             {
                                 for (int i = 1; i < n; i++)
