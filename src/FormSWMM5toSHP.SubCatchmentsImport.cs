@@ -47,8 +47,7 @@ namespace EvnoMex
             // infiltration columns 4 and 5 further down.
             int infiltOption = comboBox_InfiltOption.SelectedIndex + 1;
 
-            string shpPath = Path.Combine(comboBox_ShpSubCPath.Items[comboBox_ShpSubCPath.SelectedIndex].ToString(), textBox_ShpSubCName.Text);
-            ShapeFile shpFileS = new ShapeFile(shpPath);
+            ShapeFile shpFileS = new ShapeFile(Path.Combine(comboBox_ShpSubCPath.Items[comboBox_ShpSubCPath.SelectedIndex].ToString(), textBox_ShpSubCName.Text));
 
             int nS = shpFileS.RecordCount;
 
