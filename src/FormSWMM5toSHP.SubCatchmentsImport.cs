@@ -126,16 +126,16 @@ namespace EvnoMex
                 inp.TokensTable[kS][k, 0] = id;
                 okKS[k] = true;
 
-                int indexA = 0;
+                int indexLargest = 0;
                 // A multi-part shape keeps only its part with the most vertices, the first such
                 // part on a tie; every vertex of that part is queued for [Polygons].
-                for (int j = 1; j < pol.Count; j++) if (pol[j].Length > pol[indexA].Length) indexA = j;
+                for (int j = 1; j < pol.Count; j++) if (pol[j].Length > pol[indexLargest].Length) indexLargest = j;
                 if (pol.Count > 1) _logfile.WriteLine("  Warning: In polygon index=" + i + ", number of separated polygons = " + pol.Count + " => Only the one with highest number of vertices will be imported.");
-                for (int w = 0; w < pol[indexA].Length; w++)
+                for (int w = 0; w < pol[indexLargest].Length; w++)
                 {
                     idsP.Add(id);
-                    xsP.Add(pol[indexA][w].X);
-                    ysP.Add(pol[indexA][w].Y);
+                    xsP.Add(pol[indexLargest][w].X);
+                    ysP.Add(pol[indexLargest][w].Y);
                 }
 
                 // An existing tag row for this subcatchment is kept even when the mapped tag value
@@ -406,17 +406,17 @@ namespace EvnoMex
             }
             // Builds a pattern of one zero before the point and nMaxDecimals zeros after it, e.g.
             // 3 gives "0.000"; zero or negative counts give "0" with no decimals.
-            string dSTRING = "0";
+            string sFormat = "0";
             if (nMaxDecimals > 0)
             {
-                dSTRING += ".";
-                for (int j = 0; j < nMaxDecimals; j++) dSTRING += "0";
+                sFormat += ".";
+                for (int j = 0; j < nMaxDecimals; j++) sFormat += "0";
             }
             else
             {
                 nMaxDecimals = 0;
             }
-            string s1 = value.ToString(dSTRING, CultureInfo.InvariantCulture);
+            string s1 = value.ToString(sFormat, CultureInfo.InvariantCulture);
             if (nMaxDecimals > 0 && okTrimZeros)
             {
                 // Trailing zeros are removed while the result still differs from the input, and a
