@@ -595,17 +595,17 @@ public partial class FormSWMM5toSHP : Form
                     nodesString = Math1D.Copy(nodesString, 0, nNodes-1);
                 }
                 // Each distinct node name yields one coordinate row and one junction row.
-                var tempString = Math1D.DeleteRepeated(nodesString);
+                var uniqueNodeNames = Math1D.DeleteRepeated(nodesString);
 
                 inp.TokensRow[kCoordinates] = 0;
-                inp.AddRows(kCoordinates, tempString.Length);
-                inp.TokensRow[kCoordinates] = tempString.Length;
+                inp.AddRows(kCoordinates, uniqueNodeNames.Length);
+                inp.TokensRow[kCoordinates] = uniqueNodeNames.Length;
                 // Any existing junction rows are replaced. Every node name found becomes a
                 // junction.
                 inp.TokensRow[kJunctions] = 0;
-                inp.AddRows(kJunctions, tempString.Length);
-                inp.TokensRow[kJunctions] = tempString.Length;
-                for (var n = 0; n < tempString.Length; n++)
+                inp.AddRows(kJunctions, uniqueNodeNames.Length);
+                inp.TokensRow[kJunctions] = uniqueNodeNames.Length;
+                for (var n = 0; n < uniqueNodeNames.Length; n++)
                 {
                     var x = 0.0d;
                     var y = 0.0d;
@@ -615,7 +615,7 @@ public partial class FormSWMM5toSHP : Form
                     // ignores case.
                     for (var n1 = 0; n1 < nodesString.Length; n1++)
                     {
-                        if (tempString[n].Equals(nodesString[n1], StringComparison.OrdinalIgnoreCase))
+                        if (uniqueNodeNames[n].Equals(nodesString[n1], StringComparison.OrdinalIgnoreCase))
                         {
                             x += xCoord[n1];
                             y += yCoord[n1];
@@ -624,10 +624,10 @@ public partial class FormSWMM5toSHP : Form
                     }
                     x /= nn;
                     y /= nn;
-                    inp.TokensTable[kCoordinates][n, 0] = tempString[n];
+                    inp.TokensTable[kCoordinates][n, 0] = uniqueNodeNames[n];
                     inp.TokensTable[kCoordinates][n, 1] = x.ToString("0.000", CultureInfo.InvariantCulture);
                     inp.TokensTable[kCoordinates][n, 2] = y.ToString("0.000", CultureInfo.InvariantCulture);
-                    inp.TokensTable[kJunctions][n, 0] = tempString[n];
+                    inp.TokensTable[kJunctions][n, 0] = uniqueNodeNames[n];
                     if (_xMin > x) _xMin = x; else if (_xMax < x) _xMax = x;
                     if (_yMin > y) _yMin = y; else if (_yMax < y) _yMax = y;
                 }
