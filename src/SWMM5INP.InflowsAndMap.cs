@@ -76,7 +76,7 @@ namespace EvnoMex
                 {
                     for (int s = 0; s < 3; s++)
                     {
-                        double r1, r2, r3, r4, r5, r6;
+                        double r1, r4, r5, r6;
                         r1 = pullUnitHydroValues(x, r, s, 0);
                         // A negative first parameter marks a month and response pair that is not
                         // defined, so no row is written for it.
