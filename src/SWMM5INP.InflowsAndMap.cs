@@ -57,7 +57,7 @@ namespace EvnoMex
             TokensTableDesc[swmkIndex] = new string[nUH][];
             int tNum = 0;
             string[] monthHold = { "All", "Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sep", "Oct", "Nov", "Dec" };
-            string[] fiveHolderStep = { "Short", "Medium", "Long" };
+            string[] responseNames = { "Short", "Medium", "Long" };
             UnitHydNames unitHyd = new UnitHydNames { ID = "", raingage = "" };
             for (int x = 0; x < nUnitHyds; x++)
             {
@@ -87,7 +87,7 @@ namespace EvnoMex
                             r6 = pullUnitHydroValues(x, r, s, 5);
                             TokensTable[swmkIndex][tNum, 0] = unitHyd.ID;
                             TokensTable[swmkIndex][tNum, 1] = monthHold[r];
-                            TokensTable[swmkIndex][tNum, 2] = fiveHolderStep[s];
+                            TokensTable[swmkIndex][tNum, 2] = responseNames[s];
                             TokensTable[swmkIndex][tNum, 3] = r1.ToString(CultureInfo.InvariantCulture);
                             TokensTable[swmkIndex][tNum, 4] = pullUnitHydroValues(x, r, s, 1).ToString(CultureInfo.InvariantCulture);
                             TokensTable[swmkIndex][tNum, 5] = pullUnitHydroValues(x, r, s, 2).ToString(CultureInfo.InvariantCulture);
@@ -108,7 +108,7 @@ namespace EvnoMex
         /// </summary>
         private void pullPattern()
         {
-            int patterns = NumPattern();
+            int nPatterns = NumPattern();
             int swmkIndex = get_ktokens("[PATTERNS]");
             // Patterns are gathered in a first pass because the row count depends on each
             // pattern's type, and the table must be sized before any row is filled.
@@ -119,7 +119,7 @@ namespace EvnoMex
             List<Pattern> pContainer = new List<Pattern>();
             List<double[]> dContainer = new List<double[]>();
             string[] patTypes = { "MONTHLY", "DAILY", "HOURLY", "WEEKEND" };
-            for (int x = 0; x < patterns; x++)
+            for (int x = 0; x < nPatterns; x++)
             {
                 pull_Pattern(ref patt, x);
                 // A fresh 24-slot array is made for each pattern because the list keeps a
