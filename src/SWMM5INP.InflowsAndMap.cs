@@ -16,7 +16,7 @@ namespace EvnoMex
         {
             int ndwf = NumDWF();
             int swmkwyIndex = get_ktokens("[DWF]");
-            DWF tmpval = new DWF { node = "", pollut = "", avg = 0, Pattern1 = "", Pattern2 = "", Pattern3 = "", Pattern4 = "" };
+            DWF dwf = new DWF { node = "", pollut = "", avg = 0, Pattern1 = "", Pattern2 = "", Pattern3 = "", Pattern4 = "" };
             TokensTable[swmkwyIndex] = new string[ndwf, 4];
             TokensRow[swmkwyIndex] = ndwf;
             TokensCol[swmkwyIndex] = 4;
@@ -25,18 +25,18 @@ namespace EvnoMex
             {
                 // The patterns are cleared before each pull so that a node with fewer patterns
                 // does not inherit the previous node's pattern names.
-                tmpval.Pattern1 = ""; tmpval.Pattern2 = ""; tmpval.Pattern3 = ""; tmpval.Pattern4 = "";
-                pull_DWF(ref tmpval, x);
+                dwf.Pattern1 = ""; dwf.Pattern2 = ""; dwf.Pattern3 = ""; dwf.Pattern4 = "";
+                pull_DWF(ref dwf, x);
 
                 string patterns = "";
-                TokensTable[swmkwyIndex][x, 0] = tmpval.node;
-                TokensTable[swmkwyIndex][x, 1] = tmpval.pollut;
-                TokensTable[swmkwyIndex][x, 2] = tmpval.avg.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkwyIndex][x, 0] = dwf.node;
+                TokensTable[swmkwyIndex][x, 1] = dwf.pollut;
+                TokensTable[swmkwyIndex][x, 2] = dwf.avg.ToString(CultureInfo.InvariantCulture);
                 // The first three pattern names are always quoted, so an unset one is written as
                 // "".
-                patterns = "\"" + tmpval.Pattern1 + "\" \"" + tmpval.Pattern2 + "\" \"" + tmpval.Pattern3 + "\"";
+                patterns = "\"" + dwf.Pattern1 + "\" \"" + dwf.Pattern2 + "\" \"" + dwf.Pattern3 + "\"";
                 // A fourth pattern is added only when it is present.
-                if (!tmpval.Pattern4.Equals("")) patterns = patterns + " \"" + tmpval.Pattern4 + "\"";
+                if (!dwf.Pattern4.Equals("")) patterns = patterns + " \"" + dwf.Pattern4 + "\"";
                 TokensTable[swmkwyIndex][x, 3] = patterns;
             }
         }
@@ -253,19 +253,19 @@ namespace EvnoMex
         {
             int LIDnum = NumLIDControl();
             int swmkIndex = get_ktokens("[LID_CONTROLS]");
-            LID_Control tmpval = new LID_Control { ID = "", type = 0, surfThickness = 0, surfVoidFrac = 0, surfRoughness = 0, surfSurfSlope = 0, surfSideSlope = 0, soilThickness = 0, soilPorosity = 0, soilFieldCap = 0, soilWiltPoint = 0, soilKSat = 0, soilKSlope = 0, soilSuction = 0, storageThickness = 0, storageVoidFrac = 0, storageKSat = 0, storageClogFactor = 0, pavementThickness = 0, pavementVoidFrac = 0, pavementImpervFrac = 0, pavementKSat = 0, pavementClogFactor = 0, drainCoeff = 0, drainExpon = 0, drainOffset = 0, drainDelay = 0, drainMatThickness = 0, drainMatVoidFrac = 0, drainMatRoughness = 0 };
+            LID_Control lidControl = new LID_Control { ID = "", type = 0, surfThickness = 0, surfVoidFrac = 0, surfRoughness = 0, surfSurfSlope = 0, surfSideSlope = 0, soilThickness = 0, soilPorosity = 0, soilFieldCap = 0, soilWiltPoint = 0, soilKSat = 0, soilKSlope = 0, soilSuction = 0, storageThickness = 0, storageVoidFrac = 0, storageKSat = 0, storageClogFactor = 0, pavementThickness = 0, pavementVoidFrac = 0, pavementImpervFrac = 0, pavementKSat = 0, pavementClogFactor = 0, drainCoeff = 0, drainExpon = 0, drainOffset = 0, drainDelay = 0, drainMatThickness = 0, drainMatVoidFrac = 0, drainMatRoughness = 0 };
             List<LID_Control> preC = new List<LID_Control>();
             string[] lidTypes = { "BC", "RG", "GR", "IT", "PP", "RB", "VS", "RD" };
             int nLIC = 0;
             for (int m = 0; m < LIDnum; m++)
             {
-                pull_LIDControl(ref tmpval, m);
+                pull_LIDControl(ref lidControl, m);
                 // Rows per type are one header row plus one row per layer written below. Type 0
                 // gives 5: header, SURFACE, SOIL, STORAGE, DRAIN. Type 4 gives 6 by adding
                 // PAVEMENT. Type 5 gives 3 with no SURFACE. Type 6 gives 2. These counts must
                 // match the layer conditions in the second loop, or rows go unfilled or overrun
                 // the table.
-                switch (tmpval.type)
+                switch (lidControl.type)
                 {
                     case 0:
                         nLIC += 5;
@@ -288,7 +288,7 @@ namespace EvnoMex
                 }
                 // LID_Control is added as the engine filled it. The second loop reads each entry
                 // back by type.
-                preC.Add(tmpval);
+                preC.Add(lidControl);
             }
             TokensTable[swmkIndex] = new string[nLIC, 3];
             TokensRow[swmkIndex] = nLIC;
@@ -362,27 +362,27 @@ namespace EvnoMex
         {
             int LIDnum = NumLIDUsage();
             int swmkIndex = get_ktokens("[LID_USAGE]");
-            LID_Usage tmpval = new LID_Usage { subcatch = "", LIDC = "", rptFile = "", drainTo = "" };
+            LID_Usage lidUsage = new LID_Usage { subcatch = "", LIDC = "", rptFile = "", drainTo = "" };
             TokensTable[swmkIndex] = new string[LIDnum, 11];
             TokensRow[swmkIndex] = LIDnum;
             TokensCol[swmkIndex] = 11;
             TokensTableDesc[swmkIndex] = new string[LIDnum][];
             for (int x = 0; x < LIDnum; x++)
             {
-                pull_LIDUsage(ref tmpval, x);
-                TokensTable[swmkIndex][x, 0] = tmpval.subcatch;
-                TokensTable[swmkIndex][x, 1] = tmpval.LIDC;
-                TokensTable[swmkIndex][x, 2] = tmpval.num.ToString(CultureInfo.InvariantCulture);
-                TokensTable[swmkIndex][x, 3] = tmpval.area.ToString(CultureInfo.InvariantCulture);
-                TokensTable[swmkIndex][x, 4] = tmpval.width.ToString(CultureInfo.InvariantCulture);
-                TokensTable[swmkIndex][x, 5] = tmpval.initSat.ToString(CultureInfo.InvariantCulture);
-                TokensTable[swmkIndex][x, 6] = tmpval.fromImp.ToString(CultureInfo.InvariantCulture);
-                TokensTable[swmkIndex][x, 7] = tmpval.toPerv.ToString(CultureInfo.InvariantCulture);
-                TokensTable[swmkIndex][x, 8] = tmpval.rptFile;
-                TokensTable[swmkIndex][x, 9] = tmpval.drainTo;
+                pull_LIDUsage(ref lidUsage, x);
+                TokensTable[swmkIndex][x, 0] = lidUsage.subcatch;
+                TokensTable[swmkIndex][x, 1] = lidUsage.LIDC;
+                TokensTable[swmkIndex][x, 2] = lidUsage.num.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkIndex][x, 3] = lidUsage.area.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkIndex][x, 4] = lidUsage.width.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkIndex][x, 5] = lidUsage.initSat.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkIndex][x, 6] = lidUsage.fromImp.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkIndex][x, 7] = lidUsage.toPerv.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkIndex][x, 8] = lidUsage.rptFile;
+                TokensTable[swmkIndex][x, 9] = lidUsage.drainTo;
                 // fromPerv is read last and goes in the last column, after the report file and
                 // drain-to fields.
-                TokensTable[swmkIndex][x, 10] = tmpval.fromPerv.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkIndex][x, 10] = lidUsage.fromPerv.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -723,13 +723,13 @@ namespace EvnoMex
             TokensRow[swmkIndex] = nCont;
             TokensCol[swmkIndex] = 1;
             TokensTableDesc[swmkIndex] = new string[nCont][];
-            Controls tmpval = new Controls { RuleLine = "" };
+            Controls control = new Controls { RuleLine = "" };
             // Each control rule line becomes one row, with only column 0 filled.
             for (int x = 0; x < nCont; x++)
             {
-                tmpval.RuleLine = "";
-                pull_Control(ref tmpval, x);
-                TokensTable[swmkIndex][x, 0] = tmpval.RuleLine;
+                control.RuleLine = "";
+                pull_Control(ref control, x);
+                TokensTable[swmkIndex][x, 0] = control.RuleLine;
             }
         }
 
@@ -745,16 +745,16 @@ namespace EvnoMex
             {
                 // Section and index are reset before each pull so that a pull which sets neither
                 // leaves them at -1.
-                Description tmpVal = new Description { section = -1, index = -1 };
+                Description description = new Description { section = -1, index = -1 };
                 StringBuilder xDes;
                 for (int x = 0; x < nDescripts; x++)
                 {
-                    tmpVal.section = -1;
-                    tmpVal.index = -1;
+                    description.section = -1;
+                    description.index = -1;
                     // The buffer capacity of 10240 characters is the room offered to
                     // exportDescriptionText for one object's whole description.
                     xDes = new StringBuilder(10240);
-                    pull_Description(ref tmpVal, x);
+                    pull_Description(ref description, x);
                     exportDescriptionText(x, xDes);
                     string holder = xDes.ToString();
                     string xHolder = holder;
@@ -772,8 +772,8 @@ namespace EvnoMex
                     // The engine's section code is not the Tokens index, so it is remapped first.
                     // The description array for that section must already have been sized by its
                     // pull method, so descriptions are pulled after all section tables.
-                    tmpVal.section = sectionSwap(tmpVal.section);
-                    TokensTableDesc[tmpVal.section][tmpVal.index] = nwDes;
+                    description.section = sectionSwap(description.section);
+                    TokensTableDesc[description.section][description.index] = nwDes;
                 }
             }
         }
