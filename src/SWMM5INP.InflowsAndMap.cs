@@ -15,12 +15,12 @@ namespace EvnoMex
         private void pullDWF()
         {
             int ndwf = NumDWF();
-            int swmkwyIndex = get_ktokens("[DWF]");
+            int swmkIndex = get_ktokens("[DWF]");
             DWF dwf = new DWF { node = "", pollut = "", avg = 0, Pattern1 = "", Pattern2 = "", Pattern3 = "", Pattern4 = "" };
-            TokensTable[swmkwyIndex] = new string[ndwf, 4];
-            TokensRow[swmkwyIndex] = ndwf;
-            TokensCol[swmkwyIndex] = 4;
-            TokensTableDesc[swmkwyIndex] = new string[ndwf][];
+            TokensTable[swmkIndex] = new string[ndwf, 4];
+            TokensRow[swmkIndex] = ndwf;
+            TokensCol[swmkIndex] = 4;
+            TokensTableDesc[swmkIndex] = new string[ndwf][];
             for (int x = 0; x < ndwf; x++)
             {
                 // The patterns are cleared before each pull so that a node with fewer patterns
@@ -29,15 +29,15 @@ namespace EvnoMex
                 pull_DWF(ref dwf, x);
 
                 string patterns = "";
-                TokensTable[swmkwyIndex][x, 0] = dwf.node;
-                TokensTable[swmkwyIndex][x, 1] = dwf.pollut;
-                TokensTable[swmkwyIndex][x, 2] = dwf.avg.ToString(CultureInfo.InvariantCulture);
+                TokensTable[swmkIndex][x, 0] = dwf.node;
+                TokensTable[swmkIndex][x, 1] = dwf.pollut;
+                TokensTable[swmkIndex][x, 2] = dwf.avg.ToString(CultureInfo.InvariantCulture);
                 // The first three pattern names are always quoted, so an unset one is written as
                 // "".
                 patterns = "\"" + dwf.Pattern1 + "\" \"" + dwf.Pattern2 + "\" \"" + dwf.Pattern3 + "\"";
                 // A fourth pattern is added only when it is present.
                 if (!dwf.Pattern4.Equals("")) patterns = patterns + " \"" + dwf.Pattern4 + "\"";
-                TokensTable[swmkwyIndex][x, 3] = patterns;
+                TokensTable[swmkIndex][x, 3] = patterns;
             }
         }
 
@@ -254,7 +254,7 @@ namespace EvnoMex
             int LIDnum = NumLIDControl();
             int swmkIndex = get_ktokens("[LID_CONTROLS]");
             LID_Control lidControl = new LID_Control { ID = "", type = 0, surfThickness = 0, surfVoidFrac = 0, surfRoughness = 0, surfSurfSlope = 0, surfSideSlope = 0, soilThickness = 0, soilPorosity = 0, soilFieldCap = 0, soilWiltPoint = 0, soilKSat = 0, soilKSlope = 0, soilSuction = 0, storageThickness = 0, storageVoidFrac = 0, storageKSat = 0, storageClogFactor = 0, pavementThickness = 0, pavementVoidFrac = 0, pavementImpervFrac = 0, pavementKSat = 0, pavementClogFactor = 0, drainCoeff = 0, drainExpon = 0, drainOffset = 0, drainDelay = 0, drainMatThickness = 0, drainMatVoidFrac = 0, drainMatRoughness = 0 };
-            List<LID_Control> preC = new List<LID_Control>();
+            List<LID_Control> lidControls = new List<LID_Control>();
             string[] lidTypes = { "BC", "RG", "GR", "IT", "PP", "RB", "VS", "RD" };
             int nLIC = 0;
             for (int m = 0; m < LIDnum; m++)
@@ -288,14 +288,14 @@ namespace EvnoMex
                 }
                 // LID_Control is added as the engine filled it. The second loop reads each entry
                 // back by type.
-                preC.Add(lidControl);
+                lidControls.Add(lidControl);
             }
             TokensTable[swmkIndex] = new string[nLIC, 3];
             TokensRow[swmkIndex] = nLIC;
             TokensCol[swmkIndex] = 3;
             TokensTableDesc[swmkIndex] = new string[nLIC][];
             int tNum = 0;
-            foreach (LID_Control x in preC)
+            foreach (LID_Control x in lidControls)
             {
                 TokensTable[swmkIndex][tNum, 0] = x.ID;
                 // The header row holds only the ID and the type code from lidTypes, indexed by
@@ -352,7 +352,7 @@ namespace EvnoMex
                     tNum += 1;
                 }
             }
-            preC = null;
+            lidControls = null;
         }
 
         /// <summary>
