@@ -756,8 +756,7 @@ namespace EvnoMex
                     xDes = new StringBuilder(10240);
                     pull_Description(ref description, x);
                     exportDescriptionText(x, xDes);
-                    string holder = xDes.ToString();
-                    string xHolder = holder;
+                    string xHolder = xDes.ToString();
                     List<string> xDesArray = new List<string>();
                     // Split the description into one string per line on "\n", dropping the newline
                     // itself. A remainder of a single "\n" ends the loop, so a trailing blank line
