@@ -27,7 +27,7 @@ namespace EvnoMex
             // The INFILTRATION column count depends on the infiltration method: 6 for the Horton
             // variants and 4 for all others. It must stay in step with the branch inside the loop,
             // which writes columns 0..5 only for the Horton variants.
-            int function = (TokensTable[OPTIONS][1, 1].Equals("HORTON") || TokensTable[OPTIONS][1, 1].Equals("MODIFIED_HORTON")) ? 6 : 4;
+            int nInfilCols = (TokensTable[OPTIONS][1, 1].Equals("HORTON") || TokensTable[OPTIONS][1, 1].Equals("MODIFIED_HORTON")) ? 6 : 4;
             // Rebuilt on every call, so adjustment rows from an earlier load do not carry over.
             subAdjust = new List<string[]>();
 
@@ -42,9 +42,9 @@ namespace EvnoMex
             TokensCol[SUBAREAS] = 8;
             TokensTableDesc[SUBAREAS] = new string[NSubcatch][];
 
-            TokensTable[INFILTRATION] = new string[NSubcatch, function];
+            TokensTable[INFILTRATION] = new string[NSubcatch, nInfilCols];
             TokensRow[INFILTRATION] = NSubcatch;
-            TokensCol[INFILTRATION] = function;
+            TokensCol[INFILTRATION] = nInfilCols;
             TokensTableDesc[INFILTRATION] = new string[NSubcatch][];
 
             Subcatch aSub = new Subcatch();
@@ -99,7 +99,7 @@ namespace EvnoMex
             aAquifer.waterTableElev = 0;
             aAquifer.upperMoisture =  0;
 
-            System.Text.StringBuilder dummyStr;
+            System.Text.StringBuilder snowIDText;
             // assign values for each row
             for (int i = 0; i < NSubcatch; i++)
             {
@@ -108,7 +108,7 @@ namespace EvnoMex
                 pull_Subcatch(ref aSub, i);
                 // A fresh 1024-character buffer is used for each row, so the snow ID text of one
                 // subcatchment does not run into the next.
-                dummyStr = new System.Text.StringBuilder(1024);
+                snowIDText = new System.Text.StringBuilder(1024);
 
                 TokensTable[SUBs][i, 0] = aSub.ID;
                 TokensTable[SUBs][i, 1] = aSub.gage;
@@ -118,8 +118,8 @@ namespace EvnoMex
                 TokensTable[SUBs][i, 5] = aSub.width.ToString("F2", CultureInfo.InvariantCulture);
                 TokensTable[SUBs][i, 6] = aSub.slope.ToString("F1", CultureInfo.InvariantCulture);
                 TokensTable[SUBs][i, 7] = aSub.curbLength.ToString(CultureInfo.InvariantCulture);
-                exportSubSnowID(i, dummyStr);
-                TokensTable[SUBs][i, 8] = dummyStr.ToString();
+                exportSubSnowID(i, snowIDText);
+                TokensTable[SUBs][i, 8] = snowIDText.ToString();
 
                 TokensTable[SUBAREAS][i, 0] = aSub.ID;
                 TokensTable[SUBAREAS][i, 1] = aSub.NImperv.ToString("F2", CultureInfo.InvariantCulture);
@@ -549,11 +549,11 @@ namespace EvnoMex
             TokensRow[Aqs] = NAqs;
             TokensCol[Aqs] = 14;
             TokensTableDesc[Aqs] = new string[NAqs][];
-            System.Text.StringBuilder dummyStr;
+            System.Text.StringBuilder evapPatText;
             for (int i = 0; i < NAqs; i++)
             {
                 pull_Aquifer(ref aAq, i);
-                dummyStr = new System.Text.StringBuilder(1024);
+                evapPatText = new System.Text.StringBuilder(1024);
 
                 TokensTable[Aqs][i, 0] = aAq.ID;
                 TokensTable[Aqs][i, 1] = aAq.porosity.ToString(CultureInfo.InvariantCulture);
@@ -568,8 +568,8 @@ namespace EvnoMex
                 TokensTable[Aqs][i, 10] = aAq.bottomElev.ToString("F1", CultureInfo.InvariantCulture);
                 TokensTable[Aqs][i, 11] = aAq.waterTableElev.ToString("F1", CultureInfo.InvariantCulture);
                 TokensTable[Aqs][i, 12] = aAq.upperMoisture.ToString("F2", CultureInfo.InvariantCulture);
-                exportEvapPat(i, dummyStr);
-                TokensTable[Aqs][i, 13] = dummyStr.ToString();
+                exportEvapPat(i, evapPatText);
+                TokensTable[Aqs][i, 13] = evapPatText.ToString();
             }
         }
 
