@@ -417,19 +417,19 @@ namespace EvnoMex
 
             string[] curveType = { "Storage", "Diversion", "Tidal", "Rating", "Controls", "Shape", "Weir", "Pump1", "Pump2", "Pump3", "Pump4" };
             Curve aCurve = new Curve();
-            Curve[] Curves_;
+            Curve[] curveHeaders;
             aCurve.ID = "";
             aCurve.type = 0;
             aCurve.nsteps = 0;
             int nRows = 0;
 
-            Curves_ = new Curve[NCurve];
+            curveHeaders = new Curve[NCurve];
             for (int i = 0; i < NCurve; i++)
             {
                 pull_Curve(ref aCurve, i);
                 // A copy of aCurve is kept per index, so each curve's ID, type and nsteps are
                 // available in the second pass.
-                Curves_[i] = aCurve;
+                curveHeaders[i] = aCurve;
                 nRows += aCurve.nsteps;
             }
 
@@ -443,17 +443,17 @@ namespace EvnoMex
             int Counter = 0;
             for(int i = 0; i < NCurve; i++)
             { 
-                for (int j = 0; j < Curves_[i].nsteps; j++)
+                for (int j = 0; j < curveHeaders[i].nsteps; j++)
                 {
-                    TokensTable[Curves][Counter, 0] = Curves_[i].ID;
+                    TokensTable[Curves][Counter, 0] = curveHeaders[i].ID;
                     // The curve type name appears only on the first point of each curve. Later
                     // rows leave it empty.
-                    TokensTable[Curves][Counter, 1] = j == 0 ? curveType[Curves_[i].type] : "";
+                    TokensTable[Curves][Counter, 1] = j == 0 ? curveType[curveHeaders[i].type] : "";
                     pull_TableData(ref tab, i, j, -1, 0);
 
                     // For an X strictly between 0 and 1, the leading character is dropped, so 0.5
                     // is written as ".5".
-                    if (tab.X > 0 && tab.X < 1 && j < Curves_[i].nsteps)
+                    if (tab.X > 0 && tab.X < 1 && j < curveHeaders[i].nsteps)
                         TokensTable[Curves][Counter, 2] = tab.X.ToString(CultureInfo.InvariantCulture).Substring(1);
                     else
                         TokensTable[Curves][Counter, 2] = tab.X.ToString(CultureInfo.InvariantCulture);
@@ -479,12 +479,12 @@ namespace EvnoMex
             aTS.nsteps = 0;
 
             // how many lines
-            TimeSeries[] dummyTS = new TimeSeries[NTS];
+            TimeSeries[] seriesHeaders = new TimeSeries[NTS];
             int nRows = 0;
             for (int i = 0; i < NTS; i++)
             {
                 pull_TS(ref aTS, i);
-                dummyTS[i] = aTS;
+                seriesHeaders[i] = aTS;
                 nRows += aTS.nsteps;
             }
 
@@ -498,15 +498,15 @@ namespace EvnoMex
             int Counter = 0;
             for (int i = 0; i < NTS; i++)
             {
-                for (int j = 0; j < dummyTS[i].nsteps; j++)
+                for (int j = 0; j < seriesHeaders[i].nsteps; j++)
                 {
-                    TokensTable[TS][Counter, 0] = dummyTS[i].ID;
+                    TokensTable[TS][Counter, 0] = seriesHeaders[i].ID;
                     // A series with a file name writes FILE and the name on each of its step rows,
                     // and no values are pulled.
-                    if (!dummyTS[i].filename.Equals(""))
+                    if (!seriesHeaders[i].filename.Equals(""))
                     {
                         TokensTable[TS][Counter, 1] = "FILE";
-                        TokensTable[TS][Counter, 2] = dummyTS[i].filename;
+                        TokensTable[TS][Counter, 2] = seriesHeaders[i].filename;
                     }
                     else
                     {
@@ -525,7 +525,7 @@ namespace EvnoMex
                             TokensTable[TS][Counter, 1] = "";
                             // The difference from lastDate is in days and is turned into hours and
                             // minutes, H:MM. For example, 0.26042 days gives 6:15.
-                            int minutes = (int)Math.Round((tab.X - dummyTS[i].lastDate) * 24 * 60);
+                            int minutes = (int)Math.Round((tab.X - seriesHeaders[i].lastDate) * 24 * 60);
                             TokensTable[TS][Counter, 2] = minutes / 60 + ":" + (minutes % 60).ToString("00", CultureInfo.InvariantCulture);
                         }
                         TokensTable[TS][Counter, 3] = tab.Y.ToString("F3", CultureInfo.InvariantCulture);
