@@ -981,8 +981,7 @@ namespace EvnoMex
             {
                 string sname = TokensTable[kc_sub][i, 0];
                 // A catchment counts as missing only if it has no polygon vertex rows at all.
-                int kolds = count_rows(kp, 0, sname);
-                if (kolds == 0)
+                if (count_rows(kp, 0, sname) == 0)
                 {
                     lskoordn[ncount] = TokensTable[kc_sub][i, 0];
                     ncount++;
