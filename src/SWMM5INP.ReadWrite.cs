@@ -1184,8 +1184,8 @@ namespace EvnoMex
             int kt;
             // If the node names are equal, the references in subcatchments and links already
             // point to the right name, so only the repeated table rows need removing.
-            bool okReportedDeleted = sNodeNameDuplicated.Equals(sNodeNameOk, StringComparison.OrdinalIgnoreCase);
-            if (!okReportedDeleted)
+            bool okSameName = sNodeNameDuplicated.Equals(sNodeNameOk, StringComparison.OrdinalIgnoreCase);
+            if (!okSameName)
             {
                 // replace in subcatchments
                 kt = get_ktokens("[SUBCATCHMENTS]");
@@ -1231,12 +1231,12 @@ namespace EvnoMex
                     ncount++;
                     // When both names are equal, the first matching row is kept so the node itself
                     // survives and only its later repeats are removed.
-                    if (ncount == 1 && okReportedDeleted) lkeep[i] = true; //keep first instance to report deletion
+                    if (ncount == 1 && okSameName) lkeep[i] = true; //keep first instance to report deletion
                 }
             }
             // Rows are deleted only if something beyond the kept first instance matched. With
             // equal names a single match means there is nothing to remove.
-            if (ncount > (okReportedDeleted ? 1 : 0)) DeleteRows(kt, lkeep);
+            if (ncount > (okSameName ? 1 : 0)) DeleteRows(kt, lkeep);
             kt = get_ktokens("[COORDINATES]");
             lkeep = new bool[TokensRow[kt]];
             ncount = 0;
@@ -1246,12 +1246,12 @@ namespace EvnoMex
                 if (lkeep[i] == false)
                 {
                     ncount++;
-                    if (ncount == 1 && okReportedDeleted) lkeep[i] = true; //keep first instance to report deletion
+                    if (ncount == 1 && okSameName) lkeep[i] = true; //keep first instance to report deletion
                 }
             }
             // The coordinate rows follow the same keep-first rule as the junction rows, so the
             // node table and the coordinate table stay in step.
-            if (ncount > (okReportedDeleted ? 1 : 0)) DeleteRows(kt, lkeep);
+            if (ncount > (okSameName ? 1 : 0)) DeleteRows(kt, lkeep);
             return msg;
         }
     }
