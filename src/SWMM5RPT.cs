@@ -65,7 +65,6 @@ namespace EvnoMex
             // Encoding.Default is used unless a byte order mark is found, because the last
             // argument turns on BOM detection.
             StreamReader oStreamer = new StreamReader(sPathFile, System.Text.Encoding.Default, true);
-            int nLines = 0;
             int nh1headers = 0;
 
             //Look through the file until you find the appropriate number of H1 headers
@@ -73,7 +72,6 @@ namespace EvnoMex
             {
                 string sLine = oStreamer.ReadLine().Trim();
 
-                nLines++;
                 // check to see if the line is just empty
                 if (sLine.Length == 0) { continue; }
                 //ignore version note
@@ -121,7 +119,7 @@ namespace EvnoMex
                 // underline and the line after it.
                 sLine = oStreamer.ReadLine();
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 ErrorMsg = "Format Not recognized as a Report File";
                 oStreamer.Close();
@@ -378,7 +376,7 @@ namespace EvnoMex
 
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     // Any exception while reading a table, such as a ReadLine that returns null at
                     // end of file, replaces ErrorMsg. It also returns before the Tokens arrays are
