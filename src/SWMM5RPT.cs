@@ -332,8 +332,7 @@ namespace EvnoMex
                                             else
                                             {
                                                 // assign to tokens
-                                                String token = sLine.Substring(0, tokenCw);
-                                                tokens[tokenIndex] = token;
+                                                tokens[tokenIndex] = sLine.Substring(0, tokenCw);
                                                 // # update sLine
                                                 sLine = sLine.Substring(tokenCw).TrimStart(new char[] { });
                                             }
@@ -341,8 +340,7 @@ namespace EvnoMex
                                         //If its not for these it just runs through it normally
                                         else
                                         {
-                                            String token = sLine.Substring(0, tokenCw);
-                                            tokens[tokenIndex] = token;
+                                            tokens[tokenIndex] = sLine.Substring(0, tokenCw);
                                             // # update sLine
                                             sLine = sLine.Substring(tokenCw).TrimStart(new char[] { });
                                         }
@@ -350,8 +348,7 @@ namespace EvnoMex
                                     // if not link flow summary table, just run as usual
                                     else
                                     {
-                                        String token = sLine.Substring(0, tokenCw);
-                                        tokens[tokenIndex] = token;
+                                        tokens[tokenIndex] = sLine.Substring(0, tokenCw);
                                         // # update sLine
                                         sLine = sLine.Substring(tokenCw).TrimStart(new char[] { });
                                     }
