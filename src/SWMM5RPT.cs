@@ -334,7 +334,7 @@ namespace EvnoMex
                                                 // assign to tokens
                                                 tokens[tokenIndex] = sLine.Substring(0, tokenCw);
                                                 // # update sLine
-                                                sLine = sLine.Substring(tokenCw).TrimStart(new char[] { });
+                                                sLine = sLine.Substring(tokenCw).TrimStart();
                                             }
                                         }
                                         //If its not for these it just runs through it normally
@@ -342,7 +342,7 @@ namespace EvnoMex
                                         {
                                             tokens[tokenIndex] = sLine.Substring(0, tokenCw);
                                             // # update sLine
-                                            sLine = sLine.Substring(tokenCw).TrimStart(new char[] { });
+                                            sLine = sLine.Substring(tokenCw).TrimStart();
                                         }
                                     }
                                     // if not link flow summary table, just run as usual
@@ -350,7 +350,7 @@ namespace EvnoMex
                                     {
                                         tokens[tokenIndex] = sLine.Substring(0, tokenCw);
                                         // # update sLine
-                                        sLine = sLine.Substring(tokenCw).TrimStart(new char[] { });
+                                        sLine = sLine.Substring(tokenCw).TrimStart();
                                     }
 
                                     tokenIndex++;
