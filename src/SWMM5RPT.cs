@@ -230,18 +230,18 @@ namespace EvnoMex
                         //Start of parsing the tables using the headers below
 
                         int tokenIndex = 0;
-                        bool foundHeader = false;
+                        bool headerRuleMissing = false;
                         int tryheader = 0;
                         List<string[]> firstvalues = new List<string[]>();
                         // This skips at most four lines while looking for a dashed rule. If none
-                        // is found by then, foundHeader is set, the table body is not read, and an
+                        // is found by then, headerRuleMissing is set, the table body is not read, and an
                         // empty row list is added for this table.
                         while (!sLine.Contains("-----------"))
                         {
                             if (tryheader > 3)
                             {
                                 sLine = "-----------";
-                                foundHeader = true;
+                                headerRuleMissing = true;
                             }
                             else
                             {
@@ -253,7 +253,7 @@ namespace EvnoMex
 
                         // A second dashed rule closes the column captions. The rows begin on the
                         // line after it.
-                        if (!foundHeader)
+                        if (!headerRuleMissing)
                         {
                             sLine = oStreamer.ReadLine();
                             while (!sLine.Contains("-----------"))
