@@ -128,7 +128,7 @@ namespace EvnoMex
             // Start looking through the rest of the file after the first table has been read.
             sLine = "";
             bool previousroutingstep = false;
-            int[] previoustokens = new int[0];
+            int[] columnCodes = new int[0];
             // Parsing stops at the "Analysis begun on" line that follows the tables, or at end of
             // file.
             while (!oStreamer.EndOfStream && !sLine.Contains("Analysis begun on"))
@@ -156,7 +156,7 @@ namespace EvnoMex
                                 case ("Subcatchment Runoff Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
-                                    previoustokens = new int[11] { 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 0 };
+                                    columnCodes = new int[11] { 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 0 };
                                     // Each name list describes one table's values and is added to
                                     // firsttokens alongside the table title. The int array gives
                                     // one parse code per column: 0 for text, 1 for a number with
@@ -166,66 +166,66 @@ namespace EvnoMex
                                 case ("Node Depth Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
-                                    previoustokens = new int[7] { 0, 0, 1, 1, 1, 2, 1 };
+                                    columnCodes = new int[7] { 0, 0, 1, 1, 1, 2, 1 };
                                     firsttokens.Add(new string[6] { "Rpt_Type", "AveDepth", "MaxDepth", "MaxHGL", "TimeMaxOcc", "ReportMaxD" });
                                     break;
                                 case ("Node Inflow Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
-                                    previoustokens = new int[8] { 0, 0, 1, 1, 2, 0, 0, 0 };
+                                    columnCodes = new int[8] { 0, 0, 1, 1, 2, 0, 0, 0 };
                                     firsttokens.Add(new string[6] { "MaxLatInfl", "MaxTotInfl", "TimeMaxOcc", "LatInflowV", "TotInflowV", "FlowBalErr" });
                                     break;
                                 case ("Node Surcharge Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
-                                    previoustokens = new int[5] { 0, 0, 1, 0, 0 };
+                                    columnCodes = new int[5] { 0, 0, 1, 0, 0 };
                                     firsttokens.Add(new string[3] { "Hrs_Srchrg", "MaxHtAbvCr", "MinDepth" });
                                     break;
                                 case ("Node Flooding Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
-                                    previoustokens = new int[6] { 0, 1, 1, 2, 0, 0 };
+                                    columnCodes = new int[6] { 0, 1, 1, 2, 0, 0 };
                                     firsttokens.Add(new string[5] { "Hrs_flood", "MaxRate", "TimeMaxOcc", "TotFlood_V", "MaxPondDep" });
                                     break;
                                 case ("Storage Volume Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
-                                    previoustokens = new int[9] { 0, 0, 0, 0, 0, 0, 0, 2, 1 };
+                                    columnCodes = new int[9] { 0, 0, 0, 0, 0, 0, 0, 2, 1 };
                                     firsttokens.Add(new string[8] { "Ave_Vol", "AvePt_Full", "EvapPtLoss", "ExflPtLoss", "Max_Vol", "MaxPctFull", "TimeMaxOcc", "MaxOutflow" });
                                     break;
                                 case ("Outfall Loading Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
-                                    previoustokens = new int[5] { 0, 1, 1, 1, 0 };
+                                    columnCodes = new int[5] { 0, 1, 1, 1, 0 };
                                     firsttokens.Add(new string[4] { "FlowFqPct", "AveFlow", "MaxFlow", "TotalVol" });
                                     break;
                                 case ("Link Flow Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
-                                    previoustokens = new int[7] { 0, 0, 1, 2, 1, 1, 1 };
+                                    columnCodes = new int[7] { 0, 0, 1, 2, 1, 1, 1 };
                                     firsttokens.Add(new string[6] { "Rpt_Type", "MaxAbsFlow", "TimeMaxOcc", "MaxAbsVelo", "MaxFullFlo", "MaxFullDep" });
                                     break;
                                 case ("Flow Classification Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
-                                    previoustokens = new int[11] { 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
+                                    columnCodes = new int[11] { 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
                                     firsttokens.Add(new string[10] { "Adj_Act_Ln", "Dry", "Up_Dry", "Down_Dry", "Sub_Crit", "Sup_Crit", "Up_Crit", "Down_Crit", "Norm_Ltd", "Inlet_Ctrl" });
                                     break;
                                 case ("Conduit Surcharge Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
-                                    previoustokens = new int[6] { 0, 1, 1, 1, 1, 1 };
+                                    columnCodes = new int[6] { 0, 1, 1, 1, 1, 1 };
                                     firsttokens.Add(new string[5] { "HrFullBoth", "HrFullUpst", "HrFullDnSt", "HrAbFullFl", "HrsCapLtd" });
                                     break;
                                 default:
-                                    previoustokens = new int[0];
+                                    columnCodes = new int[0];
                                     firsttokens.Add(new string[0]);
                                     break;
 
                             }
                             // adds looked for headers to lookheaders and their column types to collumnwidths.
                             lookheaders.Add(sLine);
-                            collumnwidths.Add(previoustokens);
+                            collumnwidths.Add(columnCodes);
                         }
                         //Start of parsing the tables using the headers below
 
@@ -260,7 +260,7 @@ namespace EvnoMex
                                 sLine = oStreamer.ReadLine();
 
 
-                            int tokenIndexmax = previoustokens.Length;
+                            int tokenIndexmax = columnCodes.Length;
                             string[] tokens = new String[tokenIndexmax];
                             // Substring(2) drops the two-character indent on each data row. A row
                             // shorter than two characters, such as an empty line, becomes "".
@@ -277,7 +277,7 @@ namespace EvnoMex
                                     // individual containers for each type of column
                                     int tokenCw=0;
 
-                                    switch (previoustokens[tokenIndex])
+                                    switch (columnCodes[tokenIndex])
                                     {
                                         //This assigned multiple characters
                                         case 0:
