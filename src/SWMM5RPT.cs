@@ -93,7 +93,7 @@ namespace EvnoMex
         {
             List<string> lookheaders = new List<string>();
             List<int[]> collumnwidths = new List<int[]>();
-            List<string[]> firsttokens = new List<string[]>();
+            List<string[]> fieldNames = new List<string[]>();
             List<string[][]> tabledescriptors = new List<string[][]>();
 
             string sPathFile = Path.Combine(sPath, sFileName);
@@ -158,68 +158,68 @@ namespace EvnoMex
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
                                     columnCodes = new int[11] { 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 0 };
                                     // Each name list describes one table's values and is added to
-                                    // firsttokens alongside the table title. The int array gives
+                                    // fieldNames alongside the table title. The int array gives
                                     // one parse code per column: 0 for text, 1 for a number with
                                     // two decimals, and 2 for a time.
-                                    firsttokens.Add(new string[10] { "Tot_Precip", "Tot_Runon", "Total_Evap", "Tot_Infil", "ImpRunoff", "PervRunoff", "TotRunoff", "TotRunoffL", "PeakRunoff", "RunoffCoef" });
+                                    fieldNames.Add(new string[10] { "Tot_Precip", "Tot_Runon", "Total_Evap", "Tot_Infil", "ImpRunoff", "PervRunoff", "TotRunoff", "TotRunoffL", "PeakRunoff", "RunoffCoef" });
                                     break;
                                 case ("Node Depth Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
                                     columnCodes = new int[7] { 0, 0, 1, 1, 1, 2, 1 };
-                                    firsttokens.Add(new string[6] { "Rpt_Type", "AveDepth", "MaxDepth", "MaxHGL", "TimeMaxOcc", "ReportMaxD" });
+                                    fieldNames.Add(new string[6] { "Rpt_Type", "AveDepth", "MaxDepth", "MaxHGL", "TimeMaxOcc", "ReportMaxD" });
                                     break;
                                 case ("Node Inflow Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
                                     columnCodes = new int[8] { 0, 0, 1, 1, 2, 0, 0, 0 };
-                                    firsttokens.Add(new string[6] { "MaxLatInfl", "MaxTotInfl", "TimeMaxOcc", "LatInflowV", "TotInflowV", "FlowBalErr" });
+                                    fieldNames.Add(new string[6] { "MaxLatInfl", "MaxTotInfl", "TimeMaxOcc", "LatInflowV", "TotInflowV", "FlowBalErr" });
                                     break;
                                 case ("Node Surcharge Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
                                     columnCodes = new int[5] { 0, 0, 1, 0, 0 };
-                                    firsttokens.Add(new string[3] { "Hrs_Srchrg", "MaxHtAbvCr", "MinDepth" });
+                                    fieldNames.Add(new string[3] { "Hrs_Srchrg", "MaxHtAbvCr", "MinDepth" });
                                     break;
                                 case ("Node Flooding Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
                                     columnCodes = new int[6] { 0, 1, 1, 2, 0, 0 };
-                                    firsttokens.Add(new string[5] { "Hrs_flood", "MaxRate", "TimeMaxOcc", "TotFlood_V", "MaxPondDep" });
+                                    fieldNames.Add(new string[5] { "Hrs_flood", "MaxRate", "TimeMaxOcc", "TotFlood_V", "MaxPondDep" });
                                     break;
                                 case ("Storage Volume Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
                                     columnCodes = new int[9] { 0, 0, 0, 0, 0, 0, 0, 2, 1 };
-                                    firsttokens.Add(new string[8] { "Ave_Vol", "AvePt_Full", "EvapPtLoss", "ExflPtLoss", "Max_Vol", "MaxPctFull", "TimeMaxOcc", "MaxOutflow" });
+                                    fieldNames.Add(new string[8] { "Ave_Vol", "AvePt_Full", "EvapPtLoss", "ExflPtLoss", "Max_Vol", "MaxPctFull", "TimeMaxOcc", "MaxOutflow" });
                                     break;
                                 case ("Outfall Loading Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
                                     columnCodes = new int[5] { 0, 1, 1, 1, 0 };
-                                    firsttokens.Add(new string[4] { "FlowFqPct", "AveFlow", "MaxFlow", "TotalVol" });
+                                    fieldNames.Add(new string[4] { "FlowFqPct", "AveFlow", "MaxFlow", "TotalVol" });
                                     break;
                                 case ("Link Flow Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
                                     columnCodes = new int[7] { 0, 0, 1, 2, 1, 1, 1 };
-                                    firsttokens.Add(new string[6] { "Rpt_Type", "MaxAbsFlow", "TimeMaxOcc", "MaxAbsVelo", "MaxFullFlo", "MaxFullDep" });
+                                    fieldNames.Add(new string[6] { "Rpt_Type", "MaxAbsFlow", "TimeMaxOcc", "MaxAbsVelo", "MaxFullFlo", "MaxFullDep" });
                                     break;
                                 case ("Flow Classification Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
                                     columnCodes = new int[11] { 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
-                                    firsttokens.Add(new string[10] { "Adj_Act_Ln", "Dry", "Up_Dry", "Down_Dry", "Sub_Crit", "Sup_Crit", "Up_Crit", "Down_Crit", "Norm_Ltd", "Inlet_Ctrl" });
+                                    fieldNames.Add(new string[10] { "Adj_Act_Ln", "Dry", "Up_Dry", "Down_Dry", "Sub_Crit", "Sup_Crit", "Up_Crit", "Down_Crit", "Norm_Ltd", "Inlet_Ctrl" });
                                     break;
                                 case ("Conduit Surcharge Summary"):
                                     //this means it will assign the column's parsed to 
                                     // whether it should assign multiple characters to it, integers, or decimal characters. 
                                     columnCodes = new int[6] { 0, 1, 1, 1, 1, 1 };
-                                    firsttokens.Add(new string[5] { "HrFullBoth", "HrFullUpst", "HrFullDnSt", "HrAbFullFl", "HrsCapLtd" });
+                                    fieldNames.Add(new string[5] { "HrFullBoth", "HrFullUpst", "HrFullDnSt", "HrAbFullFl", "HrsCapLtd" });
                                     break;
                                 default:
                                     columnCodes = new int[0];
-                                    firsttokens.Add(new string[0]);
+                                    fieldNames.Add(new string[0]);
                                     break;
 
                             }
@@ -307,7 +307,7 @@ namespace EvnoMex
                                     //'#.##'. It does this exclusively for the "weir", "dummy",
                                     // and "orifice" types of links.
                                     // look for link flow summary table
-                                    if (lookheaders.IndexOf("Link Flow Summary") == firsttokens.Count - 1)
+                                    if (lookheaders.IndexOf("Link Flow Summary") == fieldNames.Count - 1)
                                     {
                                         // indexs  [4] = MaxFullFlo,  [5] = MaxFullDep, [1] = link Type: conduit/pump/orifice/weir/txelmt/dummy
                                         if (((tokenIndex == 4) || (tokenIndex == 5)) ||
@@ -389,7 +389,7 @@ namespace EvnoMex
             // The four arrays are published only after the whole file has been read.
             TokensH1 = lookheaders.ToArray();
             TokensColWidth = collumnwidths.ToArray();
-            TokensDefaultValues = firsttokens.ToArray();
+            TokensDefaultValues = fieldNames.ToArray();
             TokensTableDesc = tabledescriptors.ToArray();
         }
     }
