@@ -232,7 +232,7 @@ namespace EvnoMex
                         int tokenIndex = 0;
                         bool headerRuleMissing = false;
                         int tryheader = 0;
-                        List<string[]> firstvalues = new List<string[]>();
+                        List<string[]> tableRows = new List<string[]>();
                         // This skips at most four lines while looking for a dashed rule. If none
                         // is found by then, headerRuleMissing is set, the table body is not read, and an
                         // empty row list is added for this table.
@@ -358,7 +358,7 @@ namespace EvnoMex
                                 // Each row gets its own array, because tokens is replaced after it
                                 // is stored. Reusing the array would make every stored row point
                                 // to the same values.
-                                firstvalues.Add(tokens);
+                                tableRows.Add(tokens);
 
                                 // refresh token detection variables, get next line
                                 tokenIndex = 0;
@@ -369,7 +369,7 @@ namespace EvnoMex
                         }
                         // One entry is added per asterisk row, even for an unmatched title. This
                         // keeps TokensTableDesc aligned by index with TokensH1 and TokensColWidth.
-                        tabledescriptors.Add(firstvalues.ToArray());
+                        tabledescriptors.Add(tableRows.ToArray());
 
                     }
                 }
