@@ -142,20 +142,20 @@ namespace EvnoMex
          field[6].FieldType = DbfFieldType.Number;
          // Numeric columns use the table's column width but at least 20 characters, with 7
          // decimals. For example, a source width of 8 becomes 20.
-         field[6].FieldLength = new int[] { inp.TokensColWidthR[nLinks[0]][3], 20 }.Max();
-         field[6].DecimalCount = 7;
+         field[6].FieldLength = new int[] { inp.TokensColWidthR[nLinks[0]][3], _nNumLength }.Max();
+         field[6].DecimalCount = _nNumDecimals;
          field[7].FieldName = "ManningN";
          field[7].FieldType = DbfFieldType.Number;
-         field[7].FieldLength = new int[] { inp.TokensColWidthR[nLinks[0]][4], 20 }.Max();
-         field[7].DecimalCount = 7;
+         field[7].FieldLength = new int[] { inp.TokensColWidthR[nLinks[0]][4], _nNumLength }.Max();
+         field[7].DecimalCount = _nNumDecimals;
          field[8].FieldName = "InletOffs";
          field[8].FieldType = DbfFieldType.Number;
-         field[8].FieldLength = new int[] { inp.TokensColWidthR[nLinks[0]][5], 20 }.Max();
-         field[8].DecimalCount = 7;
+         field[8].FieldLength = new int[] { inp.TokensColWidthR[nLinks[0]][5], _nNumLength }.Max();
+         field[8].DecimalCount = _nNumDecimals;
          field[9].FieldName = "OutletOffs";
          field[9].FieldType = DbfFieldType.Number;
-         field[9].FieldLength = new int[] { inp.TokensColWidthR[nLinks[0]][6], 20 }.Max();
-         field[9].DecimalCount = 7;
+         field[9].FieldLength = new int[] { inp.TokensColWidthR[nLinks[0]][6], _nNumLength }.Max();
+         field[9].DecimalCount = _nNumDecimals;
          // This slot is indexed by _nMaxFreeS, and the per-link loop writes the InitFlow value to
          // the same index.
          field[_nMaxFreeS].FieldName = "InitFlow";
@@ -164,8 +164,8 @@ namespace EvnoMex
          field[_nMaxFreeS].DecimalCount = 7;
          field[11].FieldName = "MaxFlow";
          field[11].FieldType = DbfFieldType.Number;
-         field[11].FieldLength = new int[] { inp.TokensColWidthR[nLinks[0]][8], 20 }.Max();
-         field[11].DecimalCount = 7;
+         field[11].FieldLength = new int[] { inp.TokensColWidthR[nLinks[0]][8], _nNumLength }.Max();
+         field[11].DecimalCount = _nNumDecimals;
          field[12].FieldName = "Shape";
          field[12].FieldType = DbfFieldType.Character;
          field[12].FieldLength = inp.TokensColWidthR[nXsect][1];
@@ -174,43 +174,43 @@ namespace EvnoMex
          field[13].FieldLength = inp.TokensColWidthR[nXsect][2];
          field[14].FieldName = "Geom2";
          field[14].FieldType = DbfFieldType.Number;
-         field[14].FieldLength = new int[] { inp.TokensColWidthR[nXsect][3], 20 }.Max();
-         field[14].DecimalCount = 7;
+         field[14].FieldLength = new int[] { inp.TokensColWidthR[nXsect][3], _nNumLength }.Max();
+         field[14].DecimalCount = _nNumDecimals;
          field[15].FieldName = "Geom3";
          field[15].FieldType = DbfFieldType.Number;
-         field[15].FieldLength = new int[] { inp.TokensColWidthR[nXsect][4], 20 }.Max();
-         field[15].DecimalCount = 7;
+         field[15].FieldLength = new int[] { inp.TokensColWidthR[nXsect][4], _nNumLength }.Max();
+         field[15].DecimalCount = _nNumDecimals;
          field[16].FieldName = "Geom4";
          field[16].FieldType = DbfFieldType.Number;
-         field[16].FieldLength = new int[] { inp.TokensColWidthR[nXsect][5], 20 }.Max();
-         field[16].DecimalCount = 7;
+         field[16].FieldLength = new int[] { inp.TokensColWidthR[nXsect][5], _nNumLength }.Max();
+         field[16].DecimalCount = _nNumDecimals;
          field[17].FieldName = "Barrels";
          field[17].FieldType = DbfFieldType.Number;
-         field[17].FieldLength = new int[] { inp.TokensColWidthR[nXsect][6], 20 }.Max();
-         field[17].DecimalCount = 7;
+         field[17].FieldLength = new int[] { inp.TokensColWidthR[nXsect][6], _nNumLength }.Max();
+         field[17].DecimalCount = _nNumDecimals;
          field[18].FieldName = "Type";
          field[18].FieldType = DbfFieldType.Character;
          // Type holds the pump curve, the orifice or weir type (column 3) or the outlet type (column 4).
          field[18].FieldLength = new int[] { inp.TokensColWidthR[nLinks[1]][3], inp.TokensColWidthR[nLinks[2]][3], inp.TokensColWidthR[nLinks[3]][3], inp.TokensColWidthR[nLinks[4]][4] }.Max();
          field[19].FieldName = "Kentry";
          field[19].FieldType = DbfFieldType.Number;
-         field[19].FieldLength = 20;
-         field[19].DecimalCount = 7;
+         field[19].FieldLength = _nNumLength;
+         field[19].DecimalCount = _nNumDecimals;
          field[20].FieldName = "Kexit";
          field[20].FieldType = DbfFieldType.Number;
-         field[20].FieldLength = 20;
-         field[20].DecimalCount = 7;
+         field[20].FieldLength = _nNumLength;
+         field[20].DecimalCount = _nNumDecimals;
          field[21].FieldName = "Kavg";
          field[21].FieldType = DbfFieldType.Number;
-         field[21].FieldLength = 20;
-         field[21].DecimalCount = 7;
+         field[21].FieldLength = _nNumLength;
+         field[21].DecimalCount = _nNumDecimals;
          field[22].FieldName = "Flap Gate";
          field[22].FieldType = DbfFieldType.Character;
          field[22].FieldLength = 3;
          field[23].FieldName = "Seepage";
          field[23].FieldType = DbfFieldType.Number;
-         field[23].FieldLength = 20;
-         field[23].DecimalCount = 7;
+         field[23].FieldLength = _nNumLength;
+         field[23].DecimalCount = _nNumDecimals;
          // f counts the next free field position. Report columns are appended in this order: flow,
          // then flow classification, then surcharge. Each position is stored in its index array.
          int f = 24;
@@ -226,8 +226,8 @@ namespace EvnoMex
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_Flow][1];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_Flow[1] = f;
             f++;
 
@@ -239,22 +239,22 @@ namespace EvnoMex
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_Flow][3];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_Flow[3] = f;
             f++;
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_Flow][4];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_Flow[4] = f;
             f++;
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_Flow][5];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_Flow[5] = f;
             f++;
          }
@@ -262,71 +262,71 @@ namespace EvnoMex
          {
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_FlowClass][0];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_FlowClass[0] = f;
             f++;
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_FlowClass][1];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_FlowClass[1] = f;
             f++;
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_FlowClass][2];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_FlowClass[2] = f;
             f++;
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_FlowClass][3];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_FlowClass[3] = f;
             f++;
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_FlowClass][4];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_FlowClass[4] = f;
             f++;
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_FlowClass][5];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_FlowClass[5] = f;
             f++;
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_FlowClass][6];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_FlowClass[6] = f;
             f++;
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_FlowClass][7];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_FlowClass[7] = f;
             f++;
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_FlowClass][8];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_FlowClass[8] = f;
             f++;
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_FlowClass][9];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_FlowClass[9] = f;
             f++;
          }
@@ -334,36 +334,36 @@ namespace EvnoMex
          {
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_ConduitSurcharge][0];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_ConduitSurcharge[0] = f;
             f++;
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_ConduitSurcharge][1];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_ConduitSurcharge[1] = f;
             f++;
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_ConduitSurcharge][2];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_ConduitSurcharge[2] = f;
             f++;
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_ConduitSurcharge][3];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_ConduitSurcharge[3] = f;
             f++;
 
             field[f].FieldName = rpt.TokensDefaultValues[i1_RPT_ConduitSurcharge][4];
             field[f].FieldType = DbfFieldType.Number;
-            field[f].FieldLength = 20;
-            field[f].DecimalCount = 7;
+            field[f].FieldLength = _nNumLength;
+            field[f].DecimalCount = _nNumDecimals;
             indRPT_ConduitSurcharge[4] = f;
             f++;
          }
@@ -378,21 +378,21 @@ namespace EvnoMex
          field2[0].FieldLength = 50;
          field2[1].FieldName = "X";
          field2[1].FieldType = DbfFieldType.Number;
-         field2[1].FieldLength = 20;
-         field2[1].DecimalCount = 7;
+         field2[1].FieldLength = _nNumLength;
+         field2[1].DecimalCount = _nNumDecimals;
 
          field2[2].FieldName = "Z";
          field2[2].FieldType = DbfFieldType.Number;
-         field2[2].FieldLength = 20;
-         field2[2].DecimalCount = 7;
+         field2[2].FieldLength = _nNumLength;
+         field2[2].DecimalCount = _nNumDecimals;
          field2[3].FieldName = "Z_Zmin";
          field2[3].FieldType = DbfFieldType.Number;
-         field2[3].FieldLength = 20;
-         field2[3].DecimalCount = 7;
+         field2[3].FieldLength = _nNumLength;
+         field2[3].DecimalCount = _nNumDecimals;
          field2[4].FieldName = "Zmax_Z";
          field2[4].FieldType = DbfFieldType.Number;
-         field2[4].FieldLength = 20;
-         field2[4].DecimalCount = 7;
+         field2[4].FieldLength = _nNumLength;
+         field2[4].DecimalCount = _nNumDecimals;
 
          //Create shapefile and open for writing.
          ShapeFileWriter writer = ShapeFileWriter.CreateWriter(inp.sPath, sRootShp, shapeType, field);
