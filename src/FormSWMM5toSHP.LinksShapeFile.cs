@@ -408,9 +408,9 @@ namespace EvnoMex
          {
             // f1 is one attribute row, reused for every link, with one string per field in schema
             // order. cnt counts written links, cnt2 counts links that produced transect points,
-            // and k is the running record number across all transect points.
+            // and cntPoints is the running record number across all transect points.
             string[] f1 = new string[nFields];
-            int cnt = 0, cnt2 = 0, k = 0;
+            int cnt = 0, cnt2 = 0, cntPoints = 0;
             try
             {
 
@@ -792,9 +792,9 @@ namespace EvnoMex
                                           prec[2] = inp.profilePointsElev[kT][kL].ToString();
                                           prec[3] = (inp.profilePointsElev[kT][kL] - inp.profilePointsElev[kT].Min()).ToString();
                                           prec[4] = (inp.profilePointsElev[kT].Max() - inp.profilePointsElev[kT][kL]).ToString();
-                                          // k counts the transect points across all links.
+                                          // cntPoints counts the transect points across all links.
                                           writer_transects.AddRecord(ppt, ppt.Length, prec);
-                                          k++;
+                                          cntPoints++;
                                        }
                                     }
                                     else
@@ -822,7 +822,7 @@ namespace EvnoMex
                toolStripStatusLabel1.Text = "Shape file created with " + cnt.ToString("0") + " links.";
                if (nTransect > 0)
                {
-                  _logfile.WriteLine("  Shape file " + sRootShp2 + ".shp also created with " + cnt2.ToString("0") + "/" + nTransect.ToString("0") + " transects with a total of "+k.ToString("0")+" points.");
+                  _logfile.WriteLine("  Shape file " + sRootShp2 + ".shp also created with " + cnt2.ToString("0") + "/" + nTransect.ToString("0") + " transects with a total of "+cntPoints.ToString("0")+" points.");
                   // A transect is flagged when no written link used it, or when more than one link
                   // used it.
                   for (int kT = 0; kT < nTransect; kT++) if (iUsedTransect[kT] == 0) _logfile.WriteLine("    Warning: Transect " + inp.profileName[kT] + " defined in model, but not used by any link.");
