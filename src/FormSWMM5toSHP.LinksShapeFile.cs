@@ -734,13 +734,13 @@ namespace EvnoMex
                                        PointL dir = default(PointL);
                                        PointL org = ppts.GetPointFromPerimeter(peri / 2, ref pnt, ref dir);
                                        int nPoints = inp.profilePointsN[kT];
-                                       float botm1 = inp.profilePointsElev[kT].Min();
-                                       float higt1 = inp.profilePointsElev[kT].Max();
+                                       float elevMin = inp.profilePointsElev[kT].Min();
+                                       float elevMax = inp.profilePointsElev[kT].Max();
                                        // The cutoff is set 10% of the profile's height range above
                                        // its lowest point, and is kept at 0.1 or more. Example:
                                        // elevations from 2 to 12 give a cutoff of 3.
-                                       float botm2 = botm1 + 0.1f * (higt1 - botm1);
-                                       if (botm2 < 0.1) botm2 = 0.1f;
+                                       float elevCutoff = elevMin + 0.1f * (elevMax - elevMin);
+                                       if (elevCutoff < 0.1) elevCutoff = 0.1f;
                                        float lowStation = inp.profilePointsSta[kT][0];
                                        kL = 0;
                                        // Walks from the left end while points are above the
@@ -749,11 +749,11 @@ namespace EvnoMex
                                        // bank drops to the cutoff; otherwise it is the current
                                        // station. Example: stations 0 and 10 at elevations 12 and
                                        // 2 with a cutoff of 3 give a station of 9.
-                                       while (kL < nPoints && inp.profilePointsElev[kT][kL] > botm2)
+                                       while (kL < nPoints && inp.profilePointsElev[kT][kL] > elevCutoff)
                                        {
-                                          if (kL < nPoints - 1 && inp.profilePointsElev[kT][kL + 1] <= botm2)
+                                          if (kL < nPoints - 1 && inp.profilePointsElev[kT][kL + 1] <= elevCutoff)
                                           {
-                                             lowStation = (inp.profilePointsSta[kT][kL + 1] - inp.profilePointsSta[kT][kL]) * (botm2 - inp.profilePointsElev[kT][kL]) / (inp.profilePointsElev[kT][kL + 1] - inp.profilePointsElev[kT][kL]) + inp.profilePointsSta[kT][kL];
+                                             lowStation = (inp.profilePointsSta[kT][kL + 1] - inp.profilePointsSta[kT][kL]) * (elevCutoff - inp.profilePointsElev[kT][kL]) / (inp.profilePointsElev[kT][kL + 1] - inp.profilePointsElev[kT][kL]) + inp.profilePointsSta[kT][kL];
                                           }
                                           else lowStation = inp.profilePointsSta[kT][kL];
                                           kL++;
@@ -762,11 +762,11 @@ namespace EvnoMex
                                        // point backward, giving highStation.
                                        float highStation = inp.profilePointsSta[kT][nPoints - 1];
                                        kL = nPoints - 1;
-                                       while (kL >= 0 && inp.profilePointsElev[kT][kL] > botm2)
+                                       while (kL >= 0 && inp.profilePointsElev[kT][kL] > elevCutoff)
                                        {
-                                          if (kL > 0 && inp.profilePointsElev[kT][kL - 1] <= botm2)
+                                          if (kL > 0 && inp.profilePointsElev[kT][kL - 1] <= elevCutoff)
                                           {
-                                             highStation = (inp.profilePointsSta[kT][kL - 1] - inp.profilePointsSta[kT][kL]) * (botm2 - inp.profilePointsElev[kT][kL]) / (inp.profilePointsElev[kT][kL - 1] - inp.profilePointsElev[kT][kL]) + inp.profilePointsSta[kT][kL];
+                                             highStation = (inp.profilePointsSta[kT][kL - 1] - inp.profilePointsSta[kT][kL]) * (elevCutoff - inp.profilePointsElev[kT][kL]) / (inp.profilePointsElev[kT][kL - 1] - inp.profilePointsElev[kT][kL]) + inp.profilePointsSta[kT][kL];
                                           }
                                           else highStation = inp.profilePointsSta[kT][kL];
                                           kL--;
