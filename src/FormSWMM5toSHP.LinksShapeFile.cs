@@ -441,7 +441,7 @@ namespace EvnoMex
 
                               // The point array holds the inlet node, then the vertices, then the
                               // outlet node. For example, two vertices give 4 points.
-                              int nArray = 0 + 2 + krow1M.Length;
+                              int nArray = 2 + krow1M.Length;
                               PointD[] pts = new PointD[nArray];
                               double x, y;
                               if (double.TryParse(inp.TokensTable[nCoords][krow1, 1], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && double.TryParse(inp.TokensTable[nCoords][krow1, 2], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
