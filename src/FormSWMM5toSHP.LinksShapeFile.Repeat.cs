@@ -355,11 +355,11 @@ namespace EvnoMex
                                             // than the last one. Example: start (0,0), vertices
                                             // (1,0) and (9,0): 1 < 81, so true.
                                             bool p1_closest_to_v1 = Math.Pow(points[0].X - points[1].X, 2.0) + Math.Pow(points[0].Y - points[1].Y, 2.0) < Math.Pow(points[0].X - points[nPoints - 2].X, 2.0) + Math.Pow(points[0].Y - points[nPoints - 2].Y, 2.0);
-                                            bool p2_closest_to_v1 = Math.Pow(points[nPoints - 1].X - points[nPoints - 2].X, 2.0) + Math.Pow(points[nPoints - 1].Y - points[nPoints - 2].Y, 2.0) < Math.Pow(points[nPoints - 1].X - points[1].X, 2.0) + Math.Pow(points[nPoints - 1].Y - points[1].Y, 2.0);
+                                            bool p2_closest_to_vn = Math.Pow(points[nPoints - 1].X - points[nPoints - 2].X, 2.0) + Math.Pow(points[nPoints - 1].Y - points[nPoints - 2].Y, 2.0) < Math.Pow(points[nPoints - 1].X - points[1].X, 2.0) + Math.Pow(points[nPoints - 1].Y - points[1].Y, 2.0);
                                             // Vertices are reversed only when both ends disagree
                                             // with the stored order. Ambiguous cases keep the file
                                             // order.
-                                            if (!p1_closest_to_v1 && !p2_closest_to_v1)
+                                            if (!p1_closest_to_v1 && !p2_closest_to_vn)
                                             {
                                                 for (int b = 0; b < VERTICES_of_Arc_j.Length; b++) // reverse the order of vertices. Start point and end point are OK.
                                                 {
