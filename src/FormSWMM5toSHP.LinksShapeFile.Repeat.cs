@@ -422,15 +422,15 @@ namespace EvnoMex
                                         }
 
                                         // from [XSECTIONS]
-                                        int krow__XSECTIONS_Conduit_j = inp.get_krow1(krow__XSECTIONS, 0, inp.TokensTable[k][j, 0]);
-                                        if (krow__XSECTIONS_Conduit_j > -1)
+                                        int krow__XSECTIONS_Link_j = inp.get_krow1(krow__XSECTIONS, 0, inp.TokensTable[k][j, 0]);
+                                        if (krow__XSECTIONS_Link_j > -1)
                                         {
-                                            aFields_k[12] = inp.TokensTable[krow__XSECTIONS][krow__XSECTIONS_Conduit_j, 1];
-                                            aFields_k[13] = inp.TokensTable[krow__XSECTIONS][krow__XSECTIONS_Conduit_j, 2];
-                                            aFields_k[14] = inp.TokensTable[krow__XSECTIONS][krow__XSECTIONS_Conduit_j, 3];
-                                            aFields_k[15] = inp.TokensTable[krow__XSECTIONS][krow__XSECTIONS_Conduit_j, 4];
-                                            aFields_k[16] = inp.TokensTable[krow__XSECTIONS][krow__XSECTIONS_Conduit_j, 5];
-                                            aFields_k[17] = inp.TokensTable[krow__XSECTIONS][krow__XSECTIONS_Conduit_j, 6];
+                                            aFields_k[12] = inp.TokensTable[krow__XSECTIONS][krow__XSECTIONS_Link_j, 1];
+                                            aFields_k[13] = inp.TokensTable[krow__XSECTIONS][krow__XSECTIONS_Link_j, 2];
+                                            aFields_k[14] = inp.TokensTable[krow__XSECTIONS][krow__XSECTIONS_Link_j, 3];
+                                            aFields_k[15] = inp.TokensTable[krow__XSECTIONS][krow__XSECTIONS_Link_j, 4];
+                                            aFields_k[16] = inp.TokensTable[krow__XSECTIONS][krow__XSECTIONS_Link_j, 5];
+                                            aFields_k[17] = inp.TokensTable[krow__XSECTIONS][krow__XSECTIONS_Link_j, 6];
                                         }
 
                                         // from [PUMPS]
