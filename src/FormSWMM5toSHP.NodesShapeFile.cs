@@ -136,27 +136,27 @@ namespace EvnoMex{
             dbfFieldDesc[4].FieldType = DbfFieldType.Numeric;  
             // Numeric widths are at least 20 characters with 7 decimals, so a short input column
             // still yields a field wide enough for the formatted number.
-            dbfFieldDesc[4].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions??-1][1],20);
-            dbfFieldDesc[4].DecimalCount = 7;
+            dbfFieldDesc[4].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions??-1][1],_nNumLength);
+            dbfFieldDesc[4].DecimalCount = _nNumDecimals;
             dbfFieldDesc[5].FieldName = "MaxDepth";
             dbfFieldDesc[5].FieldType = DbfFieldType.Numeric;
-            dbfFieldDesc[5].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions??-1][2],20);  
-            dbfFieldDesc[5].DecimalCount = 7;
+            dbfFieldDesc[5].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions??-1][2],_nNumLength);  
+            dbfFieldDesc[5].DecimalCount = _nNumDecimals;
             dbfFieldDesc[6].FieldName = "InitDepth";
             dbfFieldDesc[6].FieldType = DbfFieldType.Numeric;
-            dbfFieldDesc[6].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions??-1][3],20); 
-            dbfFieldDesc[6].DecimalCount = 7;
+            dbfFieldDesc[6].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions??-1][3],_nNumLength); 
+            dbfFieldDesc[6].DecimalCount = _nNumDecimals;
             dbfFieldDesc[7].FieldName = "SurchDepth";
             dbfFieldDesc[7].FieldType = DbfFieldType.Numeric;  
-            dbfFieldDesc[7].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions??-1][4],20);
-            dbfFieldDesc[7].DecimalCount = 7;
+            dbfFieldDesc[7].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions??-1][4],_nNumLength);
+            dbfFieldDesc[7].DecimalCount = _nNumDecimals;
             dbfFieldDesc[8].FieldName = "PondedArea";
             dbfFieldDesc[8].FieldType = DbfFieldType.Numeric;
             // PondedArea is shared by junction ponded area (column 5) and storage column 7, so its
             // width covers both tables.
             dbfFieldDesc[8].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions??-1][5],
-                Math.Max(inp.TokensColWidthR[nTokenstorage??-1][7],20));
-            dbfFieldDesc[8].DecimalCount = 7;
+                Math.Max(inp.TokensColWidthR[nTokenstorage??-1][7],_nNumLength));
+            dbfFieldDesc[8].DecimalCount = _nNumDecimals;
             dbfFieldDesc[9].FieldName = "OuDiStType";
             dbfFieldDesc[9].FieldType = DbfFieldType.Character;
             // One shared column holds the outfall type, divider type or storage shape, whichever
@@ -182,8 +182,8 @@ namespace EvnoMex{
             dbfFieldDesc[14].FieldLength = inp.TokensColWidthR[nTokenstorage??-1][6];
             dbfFieldDesc[15].FieldName = "EvapFract";
             dbfFieldDesc[15].FieldType = DbfFieldType.Numeric;
-            dbfFieldDesc[15].FieldLength = Math.Max(inp.TokensColWidthR[nTokenstorage??-1][9],20);
-            dbfFieldDesc[15].DecimalCount = 7;
+            dbfFieldDesc[15].FieldLength = Math.Max(inp.TokensColWidthR[nTokenstorage??-1][9],_nNumLength);
+            dbfFieldDesc[15].DecimalCount = _nNumDecimals;
             // Next free field index; each found report block appends its columns here and advances
             // n, so column positions depend on which summaries exist. Example: with only Node
             // Depth and Node Flooding present, depth takes 16–21 and flooding takes 22–26.
@@ -199,18 +199,18 @@ namespace EvnoMex{
                 nCols4Node[0] = n; n++; 
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][1];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4Node[1] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][2];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20;
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength;
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4Node[2] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][3];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4Node[3] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][4];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Character;
@@ -218,21 +218,21 @@ namespace EvnoMex{
                 nCols4Node[4] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][5];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20;
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength;
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4Node[5] = n; n++;}
             if (bHasNodeInflow){
                 // Inflow block: six fields, with slots 2 and 5 kept as character text and the
                 // others numeric.
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][0];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeInflow[0] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][1];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20;
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength;
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeInflow[1] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][2];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Character;
@@ -240,13 +240,13 @@ namespace EvnoMex{
                 nCols4NodeInflow[2] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][3];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20;
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength;
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeInflow[3] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][4];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20;  
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength;  
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeInflow[4] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][5];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Character;
@@ -256,30 +256,30 @@ namespace EvnoMex{
                 // Surcharge block: three numeric fields.
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeSurcharge??-1][0];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeSurcharge[0] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeSurcharge??-1][1];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeSurcharge[1] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeSurcharge??-1][2];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20;
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength;
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeSurcharge[2] = n; n++;}
             if (bHasNodeFlooding){
                 // Flooding block: five fields, with slot 2 kept as character text.
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding??-1][0];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeFlooding[0] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding??-1][1];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeFlooding[1] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding??-1][2];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Character;
@@ -287,45 +287,45 @@ namespace EvnoMex{
                 nCols4NodeFlooding[2] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding??-1][3];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeFlooding[3] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding??-1][4];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeFlooding[4] = n; n++;}
             if (bHasStorageVolume){
                 // Storage volume block: eight fields, with slot 6 kept as character text.
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][0];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[0] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][1];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[1] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][2];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[2] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][3];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[3] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][4];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[4] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][5];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[5] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][6];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Character;
@@ -333,30 +333,30 @@ namespace EvnoMex{
                 nCols4StorageVolume[6] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][7];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[7] = n; n++;}
             if (bHasOutfallLoading){
                 // Outfall loading block: four numeric fields.
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading??-1][0];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4OutfallLoading[0] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading??-1][1];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4OutfallLoading[1] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading??-1][2];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4OutfallLoading[2] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading??-1][3];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
-                dbfFieldDesc[n].FieldLength = 20; 
-                dbfFieldDesc[n].DecimalCount = 7;
+                dbfFieldDesc[n].FieldLength = _nNumLength; 
+                dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4OutfallLoading[3] = n; n++;}
 
             // The writer is created with the final schema before the [COORDINATES] check, and it
