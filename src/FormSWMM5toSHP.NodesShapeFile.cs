@@ -57,14 +57,13 @@ namespace EvnoMex{
             // Runs before any section is read; OkFullFunctionality is consulted later to decide
             // whether the 20-record limit applies.
             _currentRegistration.VerifyCodeInFile();
-            // Table indices into the inp token arrays for each input section; the `?? -1` forms
-            // below turn these nullable results into array indices.
-            int? nTokenjunctions = inp.get_ktokens("[JUNCTIONS]");
-            int? nTokenoutfalls = inp.get_ktokens("[OUTFALLS]");
-            int? nTokendividers = inp.get_ktokens("[DIVIDERS]");
-            int? nTokenstorage = inp.get_ktokens("[STORAGE]");
-            int? nTokencoordinates = inp.get_ktokens("[COORDINATES]");
-            int? nTokentags = inp.get_ktokens("[TAGS]");
+            // Table indices into the inp token arrays for each input section.
+            int nTokenjunctions = inp.get_ktokens("[JUNCTIONS]");
+            int nTokenoutfalls = inp.get_ktokens("[OUTFALLS]");
+            int nTokendividers = inp.get_ktokens("[DIVIDERS]");
+            int nTokenstorage = inp.get_ktokens("[STORAGE]");
+            int nTokencoordinates = inp.get_ktokens("[COORDINATES]");
+            int nTokentags = inp.get_ktokens("[TAGS]");
 
             ShapeType esriShpType = ShapeType.Point;
 
@@ -116,9 +115,9 @@ namespace EvnoMex{
             dbfFieldDesc[0].FieldType = DbfFieldType.Character;
             // One Name column serves all four node kinds, so its width is the largest first-column
             // width of the four section tables.
-            dbfFieldDesc[0].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions??-1][0],
-                Math.Max(inp.TokensColWidthR[nTokenoutfalls??-1][0],
-                Math.Max(inp.TokensColWidthR[nTokendividers??-1][0], inp.TokensColWidthR[nTokenstorage??-1][0])));
+            dbfFieldDesc[0].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions][0],
+                Math.Max(inp.TokensColWidthR[nTokenoutfalls][0],
+                Math.Max(inp.TokensColWidthR[nTokendividers][0], inp.TokensColWidthR[nTokenstorage][0])));
             dbfFieldDesc[1].FieldName = "NodeType";
             dbfFieldDesc[1].FieldType = DbfFieldType.Character;
             // The width is taken from the _nMaxFreeS field as it stands; that same field is also
@@ -126,7 +125,7 @@ namespace EvnoMex{
             dbfFieldDesc[1].FieldLength = _nMaxFreeS;
             dbfFieldDesc[2].FieldName = "Tag";
             dbfFieldDesc[2].FieldType = DbfFieldType.Character;
-            dbfFieldDesc[2].FieldLength = inp.TokensColWidthR[nTokentags??-1][2];
+            dbfFieldDesc[2].FieldLength = inp.TokensColWidthR[nTokentags][2];
             dbfFieldDesc[3].FieldName = "Descriptio";
             dbfFieldDesc[3].FieldType = DbfFieldType.Character;
             // Twice the description width, since several description pieces of a junction can be
@@ -136,53 +135,53 @@ namespace EvnoMex{
             dbfFieldDesc[4].FieldType = DbfFieldType.Numeric;  
             // Numeric widths are at least 20 characters with 7 decimals, so a short input column
             // still yields a field wide enough for the formatted number.
-            dbfFieldDesc[4].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions??-1][1],_nNumLength);
+            dbfFieldDesc[4].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions][1],_nNumLength);
             dbfFieldDesc[4].DecimalCount = _nNumDecimals;
             dbfFieldDesc[5].FieldName = "MaxDepth";
             dbfFieldDesc[5].FieldType = DbfFieldType.Numeric;
-            dbfFieldDesc[5].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions??-1][2],_nNumLength);  
+            dbfFieldDesc[5].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions][2],_nNumLength);  
             dbfFieldDesc[5].DecimalCount = _nNumDecimals;
             dbfFieldDesc[6].FieldName = "InitDepth";
             dbfFieldDesc[6].FieldType = DbfFieldType.Numeric;
-            dbfFieldDesc[6].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions??-1][3],_nNumLength); 
+            dbfFieldDesc[6].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions][3],_nNumLength); 
             dbfFieldDesc[6].DecimalCount = _nNumDecimals;
             dbfFieldDesc[7].FieldName = "SurchDepth";
             dbfFieldDesc[7].FieldType = DbfFieldType.Numeric;  
-            dbfFieldDesc[7].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions??-1][4],_nNumLength);
+            dbfFieldDesc[7].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions][4],_nNumLength);
             dbfFieldDesc[7].DecimalCount = _nNumDecimals;
             dbfFieldDesc[8].FieldName = "PondedArea";
             dbfFieldDesc[8].FieldType = DbfFieldType.Numeric;
             // PondedArea is shared by junction ponded area (column 5) and storage column 7, so its
             // width covers both tables.
-            dbfFieldDesc[8].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions??-1][5],
-                Math.Max(inp.TokensColWidthR[nTokenstorage??-1][7],_nNumLength));
+            dbfFieldDesc[8].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions][5],
+                Math.Max(inp.TokensColWidthR[nTokenstorage][7],_nNumLength));
             dbfFieldDesc[8].DecimalCount = _nNumDecimals;
             dbfFieldDesc[9].FieldName = "OuDiStType";
             dbfFieldDesc[9].FieldType = DbfFieldType.Character;
             // One shared column holds the outfall type, divider type or storage shape, whichever
             // applies to the node; its width is the largest of the three source columns.
-            dbfFieldDesc[9].FieldLength = Math.Max(inp.TokensColWidthR[nTokenoutfalls??-1][2],
-                Math.Max(inp.TokensColWidthR[nTokendividers??-1][3],inp.TokensColWidthR[nTokenstorage??-1][4]));
+            dbfFieldDesc[9].FieldLength = Math.Max(inp.TokensColWidthR[nTokenoutfalls][2],
+                Math.Max(inp.TokensColWidthR[nTokendividers][3],inp.TokensColWidthR[nTokenstorage][4]));
             dbfFieldDesc[_nMaxFreeS].FieldName = "TimeSeries";
             dbfFieldDesc[_nMaxFreeS].FieldType = DbfFieldType.Character;
-            dbfFieldDesc[_nMaxFreeS].FieldLength = inp.TokensColWidthR[nTokenoutfalls??-1][3];
+            dbfFieldDesc[_nMaxFreeS].FieldLength = inp.TokensColWidthR[nTokenoutfalls][3];
             dbfFieldDesc[11].FieldName = "TideGate";
             dbfFieldDesc[11].FieldType = DbfFieldType.Character;
-            dbfFieldDesc[11].FieldLength = inp.TokensColWidthR[nTokenoutfalls??-1][4];
+            dbfFieldDesc[11].FieldLength = inp.TokensColWidthR[nTokenoutfalls][4];
             dbfFieldDesc[12].FieldName = "DivertLink";
             dbfFieldDesc[12].FieldType = DbfFieldType.Character;
-            dbfFieldDesc[12].FieldLength = inp.TokensColWidthR[nTokendividers??-1][2];
+            dbfFieldDesc[12].FieldLength = inp.TokensColWidthR[nTokendividers][2];
             dbfFieldDesc[13].FieldName = "StorNamCoe";
             dbfFieldDesc[13].FieldType = DbfFieldType.Character;
             // Character field for storage column 5, two characters wider than that column's
             // measured width.
-            dbfFieldDesc[13].FieldLength = inp.TokensColWidthR[nTokenstorage??-1][5] + 2;
+            dbfFieldDesc[13].FieldLength = inp.TokensColWidthR[nTokenstorage][5] + 2;
             dbfFieldDesc[14].FieldName = "StorExp";
             dbfFieldDesc[14].FieldType = DbfFieldType.Character;
-            dbfFieldDesc[14].FieldLength = inp.TokensColWidthR[nTokenstorage??-1][6];
+            dbfFieldDesc[14].FieldLength = inp.TokensColWidthR[nTokenstorage][6];
             dbfFieldDesc[15].FieldName = "EvapFract";
             dbfFieldDesc[15].FieldType = DbfFieldType.Numeric;
-            dbfFieldDesc[15].FieldLength = Math.Max(inp.TokensColWidthR[nTokenstorage??-1][9],_nNumLength);
+            dbfFieldDesc[15].FieldLength = Math.Max(inp.TokensColWidthR[nTokenstorage][9],_nNumLength);
             dbfFieldDesc[15].DecimalCount = _nNumDecimals;
             // Next free field index; each found report block appends its columns here and advances
             // n, so column positions depend on which summaries exist. Example: with only Node
@@ -364,19 +363,19 @@ namespace EvnoMex{
             ShapeFileWriter esriShpWriter = ShapeFileWriter.CreateWriter(inp.sPath, sRootShp,esriShpType, dbfFieldDesc);
             // Only nodes that have a [COORDINATES] row are exported; a node listed in another
             // section without coordinates gets no point.
-            if (inp.TokensTable[nTokencoordinates??-1] is not null) {
+            if (inp.TokensTable[nTokencoordinates] is not null) {
                 // shapePoint and record are allocated once and reused for every node. nn counts
                 // written records.
                 PointD[] shapePoint = new PointD[1];string[] record = new string[nColumns4LongField];int nn = 0; 
                 try {
-		            for (int n0 = 0; n0 < inp.TokensRow[nTokencoordinates??-1]; n0++) {
+		            for (int n0 = 0; n0 < inp.TokensRow[nTokencoordinates]; n0++) {
                         // Clearing is required because record is reused: a node that matches fewer
                         // sections would otherwise keep the previous node's values.
                         for (int m0 = 0; m0 < nColumns4LongField; m0++) record[m0] = ""; // initalize record
-			            record[0] = inp.TokensTable[nTokencoordinates??-1][n0, 0]; // node name			
+			            record[0] = inp.TokensTable[nTokencoordinates][n0, 0]; // node name			
                         // Both X and Y must parse as invariant-culture numbers, as the model
                         // tables hold them.
-                        if (Double.TryParse(inp.TokensTable[nTokencoordinates??-1][n0, 1], NumberStyles.Float, CultureInfo.InvariantCulture, out double x0) && Double.TryParse(inp.TokensTable[nTokencoordinates??-1][n0, 2], NumberStyles.Float, CultureInfo.InvariantCulture, out double y0)) {
+                        if (Double.TryParse(inp.TokensTable[nTokencoordinates][n0, 1], NumberStyles.Float, CultureInfo.InvariantCulture, out double x0) && Double.TryParse(inp.TokensTable[nTokencoordinates][n0, 2], NumberStyles.Float, CultureInfo.InvariantCulture, out double y0)) {
                             // The parsed position is offset by the _x0 and _y0 fields before it is
                             // stored.
                             shapePoint[0] = new PointD(x0 + _x0, y0+_y0);
@@ -386,7 +385,7 @@ namespace EvnoMex{
 				            toolStripStatusLabel1.Text = "Shape file " + sRootShp + ".shp NOT created completely";
 				            _logfile.WriteLine(toolStripStatusLabel1.Text);
 				            string sMessage = "Warning: Coordinates could not be parsed from text array (label,x,y)= (" + 
-					            inp.TokensTable[nTokencoordinates??-1][n0, 0] +"," + inp.TokensTable[nTokencoordinates??-1][n0, 1] + "," + inp.TokensTable[nTokencoordinates??-1][n0, 2] + ")";
+					            inp.TokensTable[nTokencoordinates][n0, 0] +"," + inp.TokensTable[nTokencoordinates][n0, 1] + "," + inp.TokensTable[nTokencoordinates][n0, 2] + ")";
 				            _logfile.WriteLine(sMessage);
 				            bReturn = false;
 				            // Closed here because this early return skips the Close at the end of
@@ -396,76 +395,76 @@ namespace EvnoMex{
 			            }
 			            // Tag lookup. A row index above -1 means a match, and that row's third
 			            // column (index 2) becomes the Tag field; otherwise Tag stays empty.
-			            int? n1 = inp.get_krow2(nTokentags??-1, 0, "node", 1, record[0]); // not case sensitive
-			            if (n1 > -1) record[2] = inp.TokensTable[nTokentags??-1][n1 ?? -1, 2];
+			            int n1 = inp.get_krow2(nTokentags, 0, "node", 1, record[0]); // not case sensitive
+			            if (n1 > -1) record[2] = inp.TokensTable[nTokentags][n1, 2];
 			            // Node type is decided in a fixed order: junction, then outfall, then
 			            // divider, then storage. Each later test runs only while the earlier
 			            // indices are still -1, so the first table that names the node wins. A
 			            // node found in none keeps an empty type and only its name and tag.
-			            int? n2 = -1; // index in [JUNCTIONS] table
-			            if (inp.TokensTable[nTokenjunctions??-1] is not null) {
-				            n2 = inp.get_krow1(nTokenjunctions??-1, 0, record[0]); // not case sensitive
+			            int n2 = -1; // index in [JUNCTIONS] table
+			            if (inp.TokensTable[nTokenjunctions] is not null) {
+				            n2 = inp.get_krow1(nTokenjunctions, 0, record[0]); // not case sensitive
 				            if (n2 > -1) { // Node is a junction
 					            record[1] = "JUNCTION";
-					            record[4] = inp.TokensTable[nTokenjunctions??-1][n2 ?? -1, 1]; // invert elevation
-					            record[5] = inp.TokensTable[nTokenjunctions??-1][n2 ?? -1, 2]; // maximum depth
-					            record[6] = inp.TokensTable[nTokenjunctions??-1][n2 ?? -1, 3]; // initial depth
-					            record[7] = inp.TokensTable[nTokenjunctions??-1][n2 ?? -1, 4]; // surcharge depth
-					            record[8] = inp.TokensTable[nTokenjunctions??-1][n2 ?? -1, 5]; // ponded area
+					            record[4] = inp.TokensTable[nTokenjunctions][n2, 1]; // invert elevation
+					            record[5] = inp.TokensTable[nTokenjunctions][n2, 2]; // maximum depth
+					            record[6] = inp.TokensTable[nTokenjunctions][n2, 3]; // initial depth
+					            record[7] = inp.TokensTable[nTokenjunctions][n2, 4]; // surcharge depth
+					            record[8] = inp.TokensTable[nTokenjunctions][n2, 5]; // ponded area
 					            // Only junctions fill Descriptio. Its pieces are joined in order;
 					            // the first piece has its leading character removed by
 					            // Substring(1) and the rest are appended unchanged.
-					            if (inp.TokensTableDesc[nTokenjunctions??-1][n2 ?? -1] is not null) {
-                                    for (int m2 = 0; m2 < inp.TokensTableDesc[nTokenjunctions??-1][n2??-1].Length; m2++) {
+					            if (inp.TokensTableDesc[nTokenjunctions][n2] is not null) {
+                                    for (int m2 = 0; m2 < inp.TokensTableDesc[nTokenjunctions][n2].Length; m2++) {
                                         if (m2 == 0) {
-                                            record[3] = record[3] + inp.TokensTableDesc[nTokenjunctions??-1][n2 ?? -1][m2].Substring(1); 
+                                            record[3] = record[3] + inp.TokensTableDesc[nTokenjunctions][n2][m2].Substring(1); 
                                         } else {
-                                            record[3] = record[3] + inp.TokensTableDesc[nTokenjunctions??-1][n2 ?? -1][m2];
+                                            record[3] = record[3] + inp.TokensTableDesc[nTokenjunctions][n2][m2];
                                         }
                                     }
                                 }
 				            } else { n2 = -1; } // flag as not a junction
 			            }
-			            int? n3 = -1; // index in [OUTFALLS] table
+			            int n3 = -1; // index in [OUTFALLS] table
 			            // Outfalls reuse shared columns: invert goes to 4 and type to 9, and
 			            // column 3 of the outfall row goes into the slot at index _nMaxFreeS.
-			            if (n2 == -1 && inp.TokensTable[nTokenoutfalls??-1] is not null) {
-				            n3 = inp.get_krow1(nTokenoutfalls??-1, 0, record[0]); // not case sensitive
+			            if (n2 == -1 && inp.TokensTable[nTokenoutfalls] is not null) {
+				            n3 = inp.get_krow1(nTokenoutfalls, 0, record[0]); // not case sensitive
 				            if (n3 > -1) { // Node is an outfall
 					            record[1] = "OUTFALL";
-					            record[4] = inp.TokensTable[nTokenoutfalls??-1][n3 ?? -1, 1]; // invert elevation
-					            record[9] = inp.TokensTable[nTokenoutfalls??-1][n3 ?? -1, 2]; // outfall type
-					            record[_nMaxFreeS] = inp.TokensTable[nTokenoutfalls??-1][n3 ?? -1, 3]; // outfall stage/timeseries/tidal
-					            record[11] = inp.TokensTable[nTokenoutfalls??-1][n3 ?? -1, 4]; // tide gate
+					            record[4] = inp.TokensTable[nTokenoutfalls][n3, 1]; // invert elevation
+					            record[9] = inp.TokensTable[nTokenoutfalls][n3, 2]; // outfall type
+					            record[_nMaxFreeS] = inp.TokensTable[nTokenoutfalls][n3, 3]; // outfall stage/timeseries/tidal
+					            record[11] = inp.TokensTable[nTokenoutfalls][n3, 4]; // tide gate
 				            } else { n3 = -1; } // flag as not an outfall 
 			            }
-			            int? n4 = -1; // index in [DIVIDERS] table
+			            int n4 = -1; // index in [DIVIDERS] table
 			            // Dividers write the diverted link into field 12 and take column 3 of
 			            // their row as the shared type value in field 9.
-			            if (n2 == -1 && n3 == -1 && inp.TokensTable[nTokendividers??-1] is not null) {
-				            n4 = inp.get_krow1(nTokendividers??-1, 0, record[0]); // not case sensitive
+			            if (n2 == -1 && n3 == -1 && inp.TokensTable[nTokendividers] is not null) {
+				            n4 = inp.get_krow1(nTokendividers, 0, record[0]); // not case sensitive
 				            if (n4 > -1) { // Node is a divider
 					            record[1] = "DIVIDER";
-					            record[4] = inp.TokensTable[nTokendividers??-1][n4 ?? -1, 1]; // invert elevation
-					            record[12] = inp.TokensTable[nTokendividers??-1][n4 ?? -1, 2]; // diverted link
-					            record[9] = inp.TokensTable[nTokendividers??-1][n4 ?? -1, 3]; // divider type
+					            record[4] = inp.TokensTable[nTokendividers][n4, 1]; // invert elevation
+					            record[12] = inp.TokensTable[nTokendividers][n4, 2]; // diverted link
+					            record[9] = inp.TokensTable[nTokendividers][n4, 3]; // divider type
 				            } else { n4 = -1; } // flag as not a divider 
 			            }
-			            int? n5 = -1; // index in [STORAGE] table
+			            int n5 = -1; // index in [STORAGE] table
 			            // Storage units fill depths 5–6 like junctions, put row column 7 into
 			            // PondedArea, and fill fields 13–15 from row columns 5, 6 and 9.
-			            if (n2 == -1 && n3 == -1 && n4 == -1 && inp.TokensTable[nTokenstorage??-1] is not null) {
-				            n5 = inp.get_krow1(nTokenstorage??-1, 0, record[0]); // not case sensitive
+			            if (n2 == -1 && n3 == -1 && n4 == -1 && inp.TokensTable[nTokenstorage] is not null) {
+				            n5 = inp.get_krow1(nTokenstorage, 0, record[0]); // not case sensitive
 				            if (n5 > -1) { // Node is a storage unit
 					            record[1] = "STORAGE";
-					            record[4] = inp.TokensTable[nTokenstorage??-1][n5 ?? -1, 1]; // invert elevation
-					            record[5] = inp.TokensTable[nTokenstorage??-1][n5 ?? -1, 2]; // max depth
-					            record[6] = inp.TokensTable[nTokenstorage??-1][n5 ?? -1, 3]; // initial depth
-					            record[8] = inp.TokensTable[nTokenstorage??-1][n5 ?? -1, 7]; // storage constant
-					            record[9] = inp.TokensTable[nTokenstorage??-1][n5 ?? -1, 4]; // storage shape
-					            record[13] = inp.TokensTable[nTokenstorage??-1][n5 ?? -1, 5]; // storage curve name/coeff
-					            record[14] = inp.TokensTable[nTokenstorage??-1][n5 ?? -1, 6]; // storage exponent
-					            record[15] = inp.TokensTable[nTokenstorage??-1][n5 ?? -1, 9]; // evaporation factor
+					            record[4] = inp.TokensTable[nTokenstorage][n5, 1]; // invert elevation
+					            record[5] = inp.TokensTable[nTokenstorage][n5, 2]; // max depth
+					            record[6] = inp.TokensTable[nTokenstorage][n5, 3]; // initial depth
+					            record[8] = inp.TokensTable[nTokenstorage][n5, 7]; // storage constant
+					            record[9] = inp.TokensTable[nTokenstorage][n5, 4]; // storage shape
+					            record[13] = inp.TokensTable[nTokenstorage][n5, 5]; // storage curve name/coeff
+					            record[14] = inp.TokensTable[nTokenstorage][n5, 6]; // storage exponent
+					            record[15] = inp.TokensTable[nTokenstorage][n5, 9]; // evaporation factor
 				            } else { n5 = -1; } // flag as not a storage unit
 			            }
 			            // Each report block repeats the same linear search. It walks rows until
