@@ -45,7 +45,7 @@ namespace EvnoMex{
             // Each array maps a summary's value slots to DBF column indices. Until a summary is
             // found it keeps a one-element placeholder that is never read, because its bHas flag
             // stays false.
-            int [] nCols4Node = new int[1];
+            int [] nCols4NodeDepth = new int[1];
             int [] nCols4NodeInflow = new int[1];
             int [] nCols4NodeSurcharge = new int[1];
             int [] nCols4NodeFlooding = new int[1];
@@ -78,7 +78,7 @@ namespace EvnoMex{
                 if (nTokenNodeDepth != -1) {
                     bHasNodeDepth = true; 
                     nColumns4LongField = nColumns4LongField + 6; 
-                    nCols4Node = new int[6];}
+                    nCols4NodeDepth = new int[6];}
                 nTokenNodeInflow = Array.IndexOf(rpt.TokensH1, "Node Inflow Summary");
                 if (nTokenNodeInflow != -1) {
                     bHasNodeInflow = true;
@@ -195,31 +195,31 @@ namespace EvnoMex{
                 dbfFieldDesc[n].FieldLength = _nMaxFreeS; 
                 // The assigned index is saved so the fill loop can place value slot 0 of this
                 // summary without recomputing the layout.
-                nCols4Node[0] = n; n++; 
+                nCols4NodeDepth[0] = n; n++; 
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][1];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
-                nCols4Node[1] = n; n++;
+                nCols4NodeDepth[1] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][2];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
                 dbfFieldDesc[n].FieldLength = _nNumLength;
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
-                nCols4Node[2] = n; n++;
+                nCols4NodeDepth[2] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][3];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
-                nCols4Node[3] = n; n++;
+                nCols4NodeDepth[3] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][4];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Character;
                 dbfFieldDesc[n].FieldLength = _nMaxFreeS;
-                nCols4Node[4] = n; n++;
+                nCols4NodeDepth[4] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][5];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
                 dbfFieldDesc[n].FieldLength = _nNumLength;
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
-                nCols4Node[5] = n; n++;}
+                nCols4NodeDepth[5] = n; n++;}
             if (bHasNodeInflow){
                 // Inflow block: six fields, with slots 2 and 5 kept as character text and the
                 // others numeric.
@@ -485,7 +485,7 @@ namespace EvnoMex{
 				            for (int n7 = 0; n7 < 6; n7++) {
 					            // Depth values start one cell after the name (n7 + 1) and go to
 					            // the column indices saved when the schema was built.
-					            record[nCols4Node[n7]] = s0.Equals("") ? "":rpt.TokensTableDesc[nTokenNodeDepth??-1][n6 - 1][n7 + 1];
+					            record[nCols4NodeDepth[n7]] = s0.Equals("") ? "":rpt.TokensTableDesc[nTokenNodeDepth??-1][n6 - 1][n7 + 1];
 				            }
 			            }
 			            if (bHasNodeInflow) { // NodeInflowSummary
