@@ -132,25 +132,25 @@ namespace EvnoMex{
             // joined into this one value.
             dbfFieldDesc[3].FieldLength = inp.TokensColWidthDesc * 2;
             dbfFieldDesc[4].FieldName = "InvertElev";
-            dbfFieldDesc[4].FieldType = DbfFieldType.Numeric;  
+            dbfFieldDesc[4].FieldType = DbfFieldType.Number;  
             // Numeric widths are at least 20 characters with 7 decimals, so a short input column
             // still yields a field wide enough for the formatted number.
             dbfFieldDesc[4].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions][1],_nNumLength);
             dbfFieldDesc[4].DecimalCount = _nNumDecimals;
             dbfFieldDesc[5].FieldName = "MaxDepth";
-            dbfFieldDesc[5].FieldType = DbfFieldType.Numeric;
+            dbfFieldDesc[5].FieldType = DbfFieldType.Number;
             dbfFieldDesc[5].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions][2],_nNumLength);  
             dbfFieldDesc[5].DecimalCount = _nNumDecimals;
             dbfFieldDesc[6].FieldName = "InitDepth";
-            dbfFieldDesc[6].FieldType = DbfFieldType.Numeric;
+            dbfFieldDesc[6].FieldType = DbfFieldType.Number;
             dbfFieldDesc[6].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions][3],_nNumLength); 
             dbfFieldDesc[6].DecimalCount = _nNumDecimals;
             dbfFieldDesc[7].FieldName = "SurchDepth";
-            dbfFieldDesc[7].FieldType = DbfFieldType.Numeric;  
+            dbfFieldDesc[7].FieldType = DbfFieldType.Number;  
             dbfFieldDesc[7].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions][4],_nNumLength);
             dbfFieldDesc[7].DecimalCount = _nNumDecimals;
             dbfFieldDesc[8].FieldName = "PondedArea";
-            dbfFieldDesc[8].FieldType = DbfFieldType.Numeric;
+            dbfFieldDesc[8].FieldType = DbfFieldType.Number;
             // PondedArea is shared by junction ponded area (column 5) and storage column 7, so its
             // width covers both tables.
             dbfFieldDesc[8].FieldLength = Math.Max(inp.TokensColWidthR[nTokenjunctions][5],
@@ -180,7 +180,7 @@ namespace EvnoMex{
             dbfFieldDesc[14].FieldType = DbfFieldType.Character;
             dbfFieldDesc[14].FieldLength = inp.TokensColWidthR[nTokenstorage][6];
             dbfFieldDesc[15].FieldName = "EvapFract";
-            dbfFieldDesc[15].FieldType = DbfFieldType.Numeric;
+            dbfFieldDesc[15].FieldType = DbfFieldType.Number;
             dbfFieldDesc[15].FieldLength = Math.Max(inp.TokensColWidthR[nTokenstorage][9],_nNumLength);
             dbfFieldDesc[15].DecimalCount = _nNumDecimals;
             // Next free field index; each found report block appends its columns here and advances
@@ -197,17 +197,17 @@ namespace EvnoMex{
                 // summary without recomputing the layout.
                 nCols4NodeDepth[0] = n; n++; 
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][1];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeDepth[1] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][2];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength;
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeDepth[2] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][3];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeDepth[3] = n; n++;
@@ -216,7 +216,7 @@ namespace EvnoMex{
                 dbfFieldDesc[n].FieldLength = _nMaxFreeS;
                 nCols4NodeDepth[4] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][5];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength;
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeDepth[5] = n; n++;}
@@ -224,12 +224,12 @@ namespace EvnoMex{
                 // Inflow block: six fields, with slots 2 and 5 kept as character text and the
                 // others numeric.
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][0];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeInflow[0] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][1];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength;
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeInflow[1] = n; n++;
@@ -238,12 +238,12 @@ namespace EvnoMex{
                 dbfFieldDesc[n].FieldLength = _nMaxFreeS; 
                 nCols4NodeInflow[2] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][3];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength;
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeInflow[3] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][4];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength;  
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeInflow[4] = n; n++;
@@ -254,29 +254,29 @@ namespace EvnoMex{
             if (bHasNodeSurcharge){
                 // Surcharge block: three numeric fields.
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeSurcharge??-1][0];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeSurcharge[0] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeSurcharge??-1][1];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeSurcharge[1] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeSurcharge??-1][2];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength;
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeSurcharge[2] = n; n++;}
             if (bHasNodeFlooding){
                 // Flooding block: five fields, with slot 2 kept as character text.
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding??-1][0];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeFlooding[0] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding??-1][1];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeFlooding[1] = n; n++;
@@ -285,44 +285,44 @@ namespace EvnoMex{
                 dbfFieldDesc[n].FieldLength = _nMaxFreeS; 
                 nCols4NodeFlooding[2] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding??-1][3];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeFlooding[3] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding??-1][4];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeFlooding[4] = n; n++;}
             if (bHasStorageVolume){
                 // Storage volume block: eight fields, with slot 6 kept as character text.
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][0];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[0] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][1];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[1] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][2];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[2] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][3];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[3] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][4];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[4] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][5];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[5] = n; n++;
@@ -331,29 +331,29 @@ namespace EvnoMex{
                 dbfFieldDesc[n].FieldLength = _nMaxFreeS;
                 nCols4StorageVolume[6] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][7];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[7] = n; n++;}
             if (bHasOutfallLoading){
                 // Outfall loading block: four numeric fields.
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading??-1][0];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4OutfallLoading[0] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading??-1][1];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4OutfallLoading[1] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading??-1][2];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4OutfallLoading[2] = n; n++;
                 dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading??-1][3];
-                dbfFieldDesc[n].FieldType = DbfFieldType.Numeric;
+                dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4OutfallLoading[3] = n; n++;}

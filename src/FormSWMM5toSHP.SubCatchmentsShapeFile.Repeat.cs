@@ -111,34 +111,34 @@ using System.IO;
             fields[4].FieldType = DbfFieldType.Character;
             fields[4].FieldLength = inp.TokensColWidthR[ntS][2];
             fields[5].FieldName = "TotalArea"; // Total Area
-            fields[5].FieldType = DbfFieldType.Float;
+            fields[5].FieldType = DbfFieldType.FloatingPoint;
             fields[5].FieldLength = inp.TokensColWidthR[ntS][3];
             fields[6].FieldName = "PcntImperv"; // Percent Impervious
-            fields[6].FieldType = DbfFieldType.Float;
+            fields[6].FieldType = DbfFieldType.FloatingPoint;
             fields[6].FieldLength = inp.TokensColWidthR[ntS][4];
             fields[7].FieldName = "Width"; // Width
-            fields[7].FieldType = DbfFieldType.Float;
+            fields[7].FieldType = DbfFieldType.FloatingPoint;
             fields[7].FieldLength = inp.TokensColWidthR[ntS][5];
             fields[8].FieldName = "PcntSlope"; // Percent Slope
-            fields[8].FieldType = DbfFieldType.Float;
+            fields[8].FieldType = DbfFieldType.FloatingPoint;
             fields[8].FieldLength = inp.TokensColWidthR[ntS][6];
             fields[9].FieldName = "CurbLength"; // Curb Length
-            fields[9].FieldType = DbfFieldType.Float;
+            fields[9].FieldType = DbfFieldType.FloatingPoint;
             fields[9].FieldLength = inp.TokensColWidthR[ntS][7];
             fields[10].FieldName = "SnowPack"; // Snow Pack
             fields[10].FieldType = DbfFieldType.Character;
             fields[10].FieldLength = inp.TokensColWidthR[ntS][8];
             fields[11].FieldName = "N_Imperv"; // Mannings N for Impervious Area
-            fields[11].FieldType = DbfFieldType.Float;
+            fields[11].FieldType = DbfFieldType.FloatingPoint;
             fields[11].FieldLength = inp.TokensColWidthR[ntG][1];
             fields[12].FieldName = "N_Perv"; //Mannings N for Pervious Area
-            fields[12].FieldType = DbfFieldType.Float;
+            fields[12].FieldType = DbfFieldType.FloatingPoint;
             fields[12].FieldLength = inp.TokensColWidthR[ntG][2];
             fields[13].FieldName = "S_Imperv"; // Depression Storage for Impervious Area
-            fields[13].FieldType = DbfFieldType.Float;
+            fields[13].FieldType = DbfFieldType.FloatingPoint;
             fields[13].FieldLength = inp.TokensColWidthR[ntG][3];
             fields[14].FieldName = "S_Perv"; // Depression Storage for Pervious Area
-            fields[14].FieldType = DbfFieldType.Float;
+            fields[14].FieldType = DbfFieldType.FloatingPoint;
             fields[14].FieldLength = inp.TokensColWidthR[ntG][4];
             fields[15].FieldName = "PctZero"; // Percent of Impervious Area with No Depression Storage
             fields[15].FieldType = DbfFieldType.Character;
@@ -147,48 +147,48 @@ using System.IO;
             fields[16].FieldType = DbfFieldType.Character;
             fields[16].FieldLength = inp.TokensColWidthR[ntG][6];
             fields[17].FieldName = "PctRouted"; // Percent Routed (from 'IMPERVIOUS' to 'PERVIOUS')
-            fields[17].FieldType = DbfFieldType.Float;
+            fields[17].FieldType = DbfFieldType.FloatingPoint;
             fields[17].FieldLength = inp.TokensColWidthR[ntG][7];
             if (iInfiltOption == 1)
             {
                 fields[18].FieldName = "HoMaxRat"; // Maximum infiltration rate (HORTON)
-                fields[18].FieldType = DbfFieldType.Float;
+                fields[18].FieldType = DbfFieldType.FloatingPoint;
                 fields[18].FieldLength = inp.TokensColWidthR[ntI][1];
                 fields[19].FieldName = "HoMinRat"; // Minimum infiltration rate (HORTON)
-                fields[19].FieldType = DbfFieldType.Float;
+                fields[19].FieldType = DbfFieldType.FloatingPoint;
                 fields[19].FieldLength = inp.TokensColWidthR[ntI][2];
                 fields[20].FieldName = "HoDecay"; // Decay rate (1/sec)
-                fields[20].FieldType = DbfFieldType.Float;
+                fields[20].FieldType = DbfFieldType.FloatingPoint;
                 fields[20].FieldLength = inp.TokensColWidthR[ntI][3];
                 fields[21].FieldName = "HoDryTim"; // Drying time (days)
-                fields[21].FieldType = DbfFieldType.Float;
+                fields[21].FieldType = DbfFieldType.FloatingPoint;
                 fields[21].FieldLength = inp.TokensColWidthR[ntI][4];
                 fields[22].FieldName = "HoMaxInf"; // Maximum infiltration volume (inches, mm)
-                fields[22].FieldType = DbfFieldType.Float;
+                fields[22].FieldType = DbfFieldType.FloatingPoint;
                 fields[22].FieldLength = inp.TokensColWidthR[ntI][5];
             }
             else if (iInfiltOption == 2)
             {
                 fields[18].FieldName = "GASuction"; // Suction head (inches, mm)
-                fields[18].FieldType = DbfFieldType.Float;
+                fields[18].FieldType = DbfFieldType.FloatingPoint;
                 fields[18].FieldLength = inp.TokensColWidthR[ntI][1];
                 fields[19].FieldName = "GAHydCon"; // Hydraulic conductivity (in/hr, mm/hr)
-                fields[19].FieldType = DbfFieldType.Float;
+                fields[19].FieldType = DbfFieldType.FloatingPoint;
                 fields[19].FieldLength = inp.TokensColWidthR[ntI][2];
                 fields[20].FieldName = "GAIMDmax"; // Initial moisture deficit (f)
-                fields[20].FieldType = DbfFieldType.Float;
+                fields[20].FieldType = DbfFieldType.FloatingPoint;
                 fields[20].FieldLength = inp.TokensColWidthR[ntI][3];
             }
             else if (iInfiltOption == 3)
             {
                 fields[18].FieldName = "CNCurNum"; // Curve Number
-                fields[18].FieldType = DbfFieldType.Float;
+                fields[18].FieldType = DbfFieldType.FloatingPoint;
                 fields[18].FieldLength = inp.TokensColWidthR[ntI][1];
                 fields[19].FieldName = "CNHydCon"; // Hydraulic conductivity (in/hr, mm/hr)
-                fields[19].FieldType = DbfFieldType.Float;
+                fields[19].FieldType = DbfFieldType.FloatingPoint;
                 fields[19].FieldLength = inp.TokensColWidthR[ntI][2];
                 fields[20].FieldName = "CNDryTim"; // Drying time (days)
-                fields[20].FieldType = DbfFieldType.Float;
+                fields[20].FieldType = DbfFieldType.FloatingPoint;
                 fields[20].FieldLength = inp.TokensColWidthR[ntI][3];
             }
             // This is the first index after the infiltration fields: 18+5 = 23 for Horton, 18+3 =
@@ -201,7 +201,7 @@ using System.IO;
             if (okSumm)
             {
                 fields[iLastField].FieldName = rpt.TokensDefaultValues[nSummaryTable][0];
-                fields[iLastField].FieldType = DbfFieldType.Float;
+                fields[iLastField].FieldType = DbfFieldType.FloatingPoint;
                 // The report fields reuse _nMaxFreeS as their width.
                 fields[iLastField].FieldLength = _nMaxFreeS;
                 fields[iLastField].DecimalCount = 2;
@@ -210,43 +210,43 @@ using System.IO;
                 iSummaryTCols[0] = iLastField;
                 iLastField += 1;
                 fields[iLastField].FieldName = rpt.TokensDefaultValues[nSummaryTable][1];
-                fields[iLastField].FieldType = DbfFieldType.Float;
+                fields[iLastField].FieldType = DbfFieldType.FloatingPoint;
                 fields[iLastField].FieldLength = _nMaxFreeS;
                 fields[iLastField].DecimalCount = 2;
                 iSummaryTCols[1] = iLastField;
                 iLastField += 1;
                 fields[iLastField].FieldName = rpt.TokensDefaultValues[nSummaryTable][2];
-                fields[iLastField].FieldType = DbfFieldType.Float;
+                fields[iLastField].FieldType = DbfFieldType.FloatingPoint;
                 fields[iLastField].FieldLength = _nMaxFreeS;
                 fields[iLastField].DecimalCount = 2;
                 iSummaryTCols[2] = iLastField;
                 iLastField += 1;
                 fields[iLastField].FieldName = rpt.TokensDefaultValues[nSummaryTable][3];
-                fields[iLastField].FieldType = DbfFieldType.Float;
+                fields[iLastField].FieldType = DbfFieldType.FloatingPoint;
                 fields[iLastField].FieldLength = _nMaxFreeS;
                 fields[iLastField].DecimalCount = 2;
                 iSummaryTCols[3] = iLastField;
                 iLastField += 1;
                 fields[iLastField].FieldName = rpt.TokensDefaultValues[nSummaryTable][4];
-                fields[iLastField].FieldType = DbfFieldType.Float;
+                fields[iLastField].FieldType = DbfFieldType.FloatingPoint;
                 fields[iLastField].FieldLength = _nMaxFreeS;
                 fields[iLastField].DecimalCount = 2;
                 iSummaryTCols[4] = iLastField;
                 iLastField += 1;
                 fields[iLastField].FieldName = rpt.TokensDefaultValues[nSummaryTable][5];
-                fields[iLastField].FieldType = DbfFieldType.Float;
+                fields[iLastField].FieldType = DbfFieldType.FloatingPoint;
                 fields[iLastField].FieldLength = _nMaxFreeS;
                 fields[iLastField].DecimalCount = 2;
                 iSummaryTCols[5] = iLastField;
                 iLastField += 1;
                 fields[iLastField].FieldName = rpt.TokensDefaultValues[nSummaryTable][6];
-                fields[iLastField].FieldType = DbfFieldType.Float;
+                fields[iLastField].FieldType = DbfFieldType.FloatingPoint;
                 fields[iLastField].FieldLength = _nMaxFreeS;
                 fields[iLastField].DecimalCount = 2;
                 iSummaryTCols[6] = iLastField;
                 iLastField += 1;
                 fields[iLastField].FieldName = rpt.TokensDefaultValues[nSummaryTable][7];
-                fields[iLastField].FieldType = DbfFieldType.Float;
+                fields[iLastField].FieldType = DbfFieldType.FloatingPoint;
                 fields[iLastField].FieldLength = _nMaxFreeS;
                 // The eighth report field keeps 3 decimals; the other seven keep 2.
                 fields[iLastField].DecimalCount = 3;

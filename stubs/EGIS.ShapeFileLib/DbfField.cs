@@ -4,13 +4,11 @@
 // DbfFieldDesc is a struct.
 namespace EGIS.ShapeFileLib
 {
-    /// <summary>dBase field types used by the program: 'C' text and 'N' number (Number and
-    /// Numeric are the same dBase type).</summary>
+    /// <summary>dBase field types used by the program: 'C' text and 'N' number.</summary>
     public enum DbfFieldType
     {
         Character = 'C',
         Number = 'N',
-        Numeric = 'N',
     }
 
     public struct DbfFieldDesc
