@@ -381,7 +381,6 @@ namespace EvnoMex
             // The lookup arrays are indexed directly by engine codes, so an out-of-range code
             // throws IndexOutOfRangeException.
             string[] unitRtn = {"CFS","GPM","MGD","CMS","LPS","MLD"};
-            string[] flowRouting = {"NONE","STEADY","KINWAVE","XKINWAVE","DYNWAVE"};
             string[] normFlowLim = {"SLOPE","FROUDE","BOTH"};
             string[] depthElev = {"DEPTH","ELEVATION"};
             string[] forceMainEqn = {"H-W","D-W"};
