@@ -95,14 +95,14 @@ namespace EvnoMex
         static int[] GetColWidth(string s)
         {
             int[] cw = new int[20];
-            int token = 0;
+            int kc = 0;
             if (s.Length>0) cw[0]++; 
             for (int i = 1; i < s.Length; i++)
             {
                 // Example: "ab  cd" gives widths 4 and 2, since the two spaces count toward the
                 // first column.
-                if (s.Substring(i - 1, 1).Equals(" ") && !s.Substring(i, 1).Equals(" ")) { token++; }
-                cw[token]++;
+                if (s.Substring(i - 1, 1).Equals(" ") && !s.Substring(i, 1).Equals(" ")) { kc++; }
+                cw[kc]++;
             }
             return cw;
         }
@@ -171,11 +171,11 @@ namespace EvnoMex
             }
             if (cnt > 0)
             {
-                int[] ntmp = new int[12];
+                int[] nmonthly = new int[12];
                 int[] nfile = new int[12];
                 for (int i = 0; i < 12; i++)
                 {
-                    ntmp[i] = findEvapMonthly(i);
+                    nmonthly[i] = findEvapMonthly(i);
                     nfile[i] = findEvapFile(i);
                 }
                 Evaporation evap;
@@ -193,11 +193,11 @@ namespace EvnoMex
                     {
                         // The constant rate uses the first monthly entry, formatted with invariant
                         // culture so the decimal point is a dot regardless of locale.
-                        case 0: str = "CONSTANT"; val = ntmp[0].ToString("F1", CultureInfo.InvariantCulture); break;
+                        case 0: str = "CONSTANT"; val = nmonthly[0].ToString("F1", CultureInfo.InvariantCulture); break;
                         case 1: str = "MONTHLY";
                             for (int j = 0; j < 12; j++)
                             {
-                                val = val + ntmp[j].ToString(CultureInfo.InvariantCulture) + " ";
+                                val = val + nmonthly[j].ToString(CultureInfo.InvariantCulture) + " ";
                             }
                             break;
                         case 2: str = "TIMESERIES"; val = evap.tseries; break;
@@ -246,11 +246,11 @@ namespace EvnoMex
                 TokensTableDesc[ktokens] = new string[cnt][];
                 // Twelve monthly wind speeds and two rows of ten areal depletion values, row 0
                 // impervious and row 1 pervious.
-                double[] val3 = new double[12];
-                double[,] val7 = new double[2, 10];
-                for (int i = 0; i < 12; i++) val3[i] = pull_TempAws(i);
+                double[] windSpeeds = new double[12];
+                double[,] adcValues = new double[2, 10];
+                for (int i = 0; i < 12; i++) windSpeeds[i] = pull_TempAws(i);
                 for (int i = 0; i < 2; i++)
-                    for (int j = 0; j < 10; j++) val7[i, j] = pull_TempAdc(i, j);
+                    for (int j = 0; j < 10; j++) adcValues[i, j] = pull_TempAdc(i, j);
                 string str = ""; string val = "";
                 for (int i = 0; i < cnt; i++)
                 {
@@ -266,7 +266,7 @@ namespace EvnoMex
                                 str = "WINDSPEED MONTHLY"; 
                                 for (int j = 0; j < 12;j++)
                                 {
-                                    val = val+val3[j].ToString("F1", CultureInfo.InvariantCulture)+" ";
+                                    val = val+windSpeeds[j].ToString("F1", CultureInfo.InvariantCulture)+" ";
                                 }
                             }
                             else { str = "WINDSPEED FILE"; val = ""; }
@@ -281,13 +281,13 @@ namespace EvnoMex
                         case 4: str = "ADC IMPERVIOUS"; 
                             for (int j = 0; j < 10; j++)
                             {
-                                val = val+val7[0, j].ToString("F1", CultureInfo.InvariantCulture)+" ";
+                                val = val+adcValues[0, j].ToString("F1", CultureInfo.InvariantCulture)+" ";
                             }
                             break;
                         case 5: str = "ADC PERVIOUS"; 
                             for (int j = 0; j < 10; j++)
                             {
-                                val = val+val7[1, j].ToString("F1", CultureInfo.InvariantCulture)+" ";
+                                val = val+adcValues[1, j].ToString("F1", CultureInfo.InvariantCulture)+" ";
                             }
                             break;
                     }
@@ -380,7 +380,7 @@ namespace EvnoMex
             pull_Options(ref options);
             // The lookup arrays are indexed directly by engine codes, so an out-of-range code
             // throws IndexOutOfRangeException.
-            string[] unitRtn = {"CFS","GPM","MGD","CMS","LPS","MLD"};
+            string[] flowUnits = {"CFS","GPM","MGD","CMS","LPS","MLD"};
             string[] normFlowLim = {"SLOPE","FROUDE","BOTH"};
             string[] depthElev = {"DEPTH","ELEVATION"};
             string[] forceMainEqn = {"H-W","D-W"};
@@ -398,7 +398,7 @@ namespace EvnoMex
                 int hr=0; int mn=0; int sc=0;
                 switch (nopt[i])
                 {
-                    case 0: TokensTable[ktokens][i,1] = unitRtn[options.FlowUnits]; break;
+                    case 0: TokensTable[ktokens][i,1] = flowUnits[options.FlowUnits]; break;
                     case 1: TokensTable[ktokens][i,1] = InfModel[options.Infilration]; break;
                     case 2: TokensTable[ktokens][i,1] = options.FlowRouting; break;
                     // Dates get 12 characters and times 9 from the engine; even option indices 0,
@@ -518,11 +518,11 @@ namespace EvnoMex
                 if (!rg.staID.Equals("")) rg.fname = Marshal.PtrToStringAnsi(pullGageFName(i));
                 TokensTable[ktokens][i, 0] = rg.ID;
                 TokensTable[ktokens][i, 1] = rtypes[rg.rainType];
-                int tmp = rg.rainInterval / 3600;
+                int hours = rg.rainInterval / 3600;
                 // Interval in seconds becomes H:M with hours padded and minutes not; 5400 seconds
                 // gives "01:30" and 900 gives "00:15".
-                TokensTable[ktokens][i, 2] = (tmp<10 ? "0" + tmp : tmp.ToString(CultureInfo.InvariantCulture))
-                    + ":" + ((rg.rainInterval - tmp * 3600) / 60);
+                TokensTable[ktokens][i, 2] = (hours<10 ? "0" + hours : hours.ToString(CultureInfo.InvariantCulture))
+                    + ":" + ((rg.rainInterval - hours * 3600) / 60);
                 TokensTable[ktokens][i, 3] = rg.snowFactor.ToString(CultureInfo.InvariantCulture);
                 string val = "  ";
                 // Empty file names and station IDs are replaced by "*" placeholders so the
