@@ -121,9 +121,6 @@ namespace EvnoMex
             divider.type = 0;
             divider.flowCurve = 0;
 
-            // variables for row and col indices
-            int col;
-
             // dummy strings
             string dividerType;
             string[] inflowRow;
@@ -408,8 +405,7 @@ namespace EvnoMex
                     inflowRow[5] = node.sF.ToString(CultureInfo.InvariantCulture);
                     // findInflowBaseline gets the number of inflow rows added so far. The baseline
                     // is written only when it returns 1.
-                    col = findInflowBaseline(inflow.Count);
-                    inflowRow[6] = (col == 1?node.baseline.ToString(CultureInfo.InvariantCulture):"");
+                    inflowRow[6] = (findInflowBaseline(inflow.Count) == 1?node.baseline.ToString(CultureInfo.InvariantCulture):"");
                     // A basepat of -1 means no baseline pattern, and column 7 stays null.
                     if (node.basepat != -1)
                     {
