@@ -122,7 +122,7 @@ namespace EvnoMex
             divider.flowCurve = 0;
 
             // dummy strings
-            string dividerType;
+            string dividerParams;
             string[] inflowRow;
             string[] rainRow;
             string[][] inflowTable;
@@ -288,7 +288,7 @@ namespace EvnoMex
                         nodeArray.sType = "DIVIDER";
                         pull_Divider(ref divider, node.subIndex);
 
-                        dividerType = "";
+                        dividerParams = "";
 
                         // For dividers, the trailing parameters are packed into one
                         // space-separated string in column 4. The number of spaces differs between
@@ -298,7 +298,7 @@ namespace EvnoMex
                             case 0:   // tabular
                                 nodeArray.stageName = Marshal.PtrToStringAnsi(pullCurveID(divider.flowCurve));
                                 nodeArray.DSType = "TABULAR";
-                                dividerType = nodeArray.stageName 
+                                dividerParams = nodeArray.stageName 
                                     + "                " 
                                     + node.fullDepth.ToString(CultureInfo.InvariantCulture) 
                                     + "          " 
@@ -311,7 +311,7 @@ namespace EvnoMex
 
                             case 1:   // overflow
                                 nodeArray.DSType = "OVERFLOW";
-                                dividerType = node.fullDepth.ToString(CultureInfo.InvariantCulture) 
+                                dividerParams = node.fullDepth.ToString(CultureInfo.InvariantCulture) 
                                     + "         " 
                                     + node.initDepth.ToString(CultureInfo.InvariantCulture) 
                                     + "         "
@@ -323,7 +323,7 @@ namespace EvnoMex
 
                             case 2:   // cutoff
                                 nodeArray.DSType = "CUTOFF";
-                                dividerType = divider.qMin.ToString(CultureInfo.InvariantCulture)
+                                dividerParams = divider.qMin.ToString(CultureInfo.InvariantCulture)
                                     + "          " 
                                     + node.fullDepth.ToString(CultureInfo.InvariantCulture)
                                     + "          " 
@@ -336,7 +336,7 @@ namespace EvnoMex
 
                             case 3:   // weir
                                 nodeArray.DSType = "WEIR";
-                                dividerType = divider.qMin.ToString(CultureInfo.InvariantCulture) 
+                                dividerParams = divider.qMin.ToString(CultureInfo.InvariantCulture) 
                                     + "          " 
                                     + divider.dhMax.ToString(CultureInfo.InvariantCulture)
                                     + "          "
@@ -359,7 +359,7 @@ namespace EvnoMex
                         TokensTable[dToken][Drow, 1] = node.invertElev.ToString(CultureInfo.InvariantCulture);
                         TokensTable[dToken][Drow, 2] = nodeArray.linkName;
                         TokensTable[dToken][Drow, 3] = nodeArray.DSType;
-                        TokensTable[dToken][Drow, 4] = dividerType;
+                        TokensTable[dToken][Drow, 4] = dividerParams;
 
                         Drow++;
 
@@ -1176,8 +1176,8 @@ namespace EvnoMex
                     // Inlet and outlet loss coefficients between 0 and 1.0 drop their first
                     // character, so a value like 0.5 is written without its leading zero, while 0
                     // and negative values are written whole.
-                    string inlet = (link.cLossInlet>0 && link.cLossInlet<1.0)?link.cLossInlet.ToString(CultureInfo.InvariantCulture).Substring(1):link.cLossInlet.ToString(CultureInfo.InvariantCulture);
-                    string outlet2 = (link.cLossOutlet>0 && link.cLossOutlet<1.0)?link.cLossOutlet.ToString(CultureInfo.InvariantCulture).Substring(1):link.cLossOutlet.ToString(CultureInfo.InvariantCulture);
+                    string inletLoss = (link.cLossInlet>0 && link.cLossInlet<1.0)?link.cLossInlet.ToString(CultureInfo.InvariantCulture).Substring(1):link.cLossInlet.ToString(CultureInfo.InvariantCulture);
+                    string outletLoss = (link.cLossOutlet>0 && link.cLossOutlet<1.0)?link.cLossOutlet.ToString(CultureInfo.InvariantCulture).Substring(1):link.cLossOutlet.ToString(CultureInfo.InvariantCulture);
 
                     // conduit still holds whatever the last conduit pull left in it, so for pumps,
                     // orifices, weirs and outlets this comparison is made against a different
@@ -1186,13 +1186,13 @@ namespace EvnoMex
                     // reversed ends.
                     if (link.node1.Equals(conduit.n1check))
                     {
-                        lossRow[1] = inlet;
-                        lossRow[2] = outlet2;
+                        lossRow[1] = inletLoss;
+                        lossRow[2] = outletLoss;
                     }
                     else
                     {
-                        lossRow[1] = outlet2;
-                        lossRow[2] = inlet;
+                        lossRow[1] = outletLoss;
+                        lossRow[2] = inletLoss;
                     }
                     lossRow[3] = link.cLossAvg.ToString(CultureInfo.InvariantCulture);
                     // Only a flap gate char equal to 1 gives "YES". A '0' char (48) or any other
