@@ -90,16 +90,16 @@ namespace EvnoMex
             // list containing rain file data on inflow nodes
             List<string[]> rain = new List<string[]>();
 
-            NodeData nodeArray = new NodeData();
-            nodeArray.sType = "";
-            nodeArray.x = 0D;
-            nodeArray.y = 0D;
-            nodeArray.OSType = "";
-            nodeArray.SSType = "";
-            nodeArray.DSType = "";
-            nodeArray.stageName = "";
-            nodeArray.routeName = "";
-            nodeArray.linkName = "";
+            NodeData nodeData = new NodeData();
+            nodeData.sType = "";
+            nodeData.x = 0D;
+            nodeData.y = 0D;
+            nodeData.OSType = "";
+            nodeData.SSType = "";
+            nodeData.DSType = "";
+            nodeData.stageName = "";
+            nodeData.routeName = "";
+            nodeData.linkName = "";
 
             Outfall outfall = new Outfall();
             outfall.type = 0;
@@ -135,8 +135,8 @@ namespace EvnoMex
                 pull_Node(ref node, n);
 
                 // extract x and y coordinate
-                nodeArray.x = xCoordNode(n);
-                nodeArray.y = yCoordNode(n);
+                nodeData.x = xCoordNode(n);
+                nodeData.y = yCoordNode(n);
 
                 // pull node from NODES SWMM  and populate node table
 
@@ -144,7 +144,7 @@ namespace EvnoMex
                 {   
                     case 0:                         // junction node    
 
-                        nodeArray.sType = "JUNCTION";
+                        nodeData.sType = "JUNCTION";
                         TokensTable[jToken][Jrow, 0] = node.ID;   
                         TokensTable[jToken][Jrow, 1] = node.invertElev.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
                         TokensTable[jToken][Jrow, 2] = node.fullDepth.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
@@ -158,46 +158,46 @@ namespace EvnoMex
 
                     case 1:                         // outfall node
 
-                        nodeArray.sType = "OUTFALL";
+                        nodeData.sType = "OUTFALL";
                         pull_Outfall(ref outfall, node.subIndex);
-                        nodeArray.stageName = "";
-                        nodeArray.routeName = "";
+                        nodeData.stageName = "";
+                        nodeData.routeName = "";
 
                         switch(outfall.type)
                         {
                             case 0:     // free
 
-                                nodeArray.OSType = "FREE";
+                                nodeData.OSType = "FREE";
 
                                 break;
 
                             case 1:     // normal
 
-                                nodeArray.OSType = "NORMAL";
+                                nodeData.OSType = "NORMAL";
 
                                 break;
 
                             case 2:     // fixed
 
-                                nodeArray.OSType = "FIXED";
+                                nodeData.OSType = "FIXED";
 
                                 break;
 
                             case 3:     // tidal
 
-                                nodeArray.OSType = "TIDAL";
+                                nodeData.OSType = "TIDAL";
                                 // stageName and routeName are cleared for each outfall above,
                                 // so only tidal and time series outfalls write a name in column 3
                                 // (fixed outfalls write fixedStage instead), and only an outfall
                                 // with a route target writes one in column 5.
-                                nodeArray.stageName = Marshal.PtrToStringAnsi(pullCurveID(outfall.tideCurve));
+                                nodeData.stageName = Marshal.PtrToStringAnsi(pullCurveID(outfall.tideCurve));
 
                                 break;
 
                             case 4:     // time series
 
-                                nodeArray.OSType = "TIMESERIES";
-                                nodeArray.stageName = Marshal.PtrToStringAnsi(pullTimeID(outfall.stageSeries));
+                                nodeData.OSType = "TIMESERIES";
+                                nodeData.stageName = Marshal.PtrToStringAnsi(pullTimeID(outfall.stageSeries));
 
                                 break;
                         }
@@ -205,12 +205,12 @@ namespace EvnoMex
                         // get route to ID
                         if (outfall.routeTo >= 0)
                         {
-                            nodeArray.routeName = Marshal.PtrToStringAnsi(pullSubID(outfall.routeTo));
+                            nodeData.routeName = Marshal.PtrToStringAnsi(pullSubID(outfall.routeTo));
                         }
 
                         TokensTable[oToken][Orow, 0] = node.ID;    
                         TokensTable[oToken][Orow, 1] = node.invertElev.ToString(CultureInfo.InvariantCulture);
-                        TokensTable[oToken][Orow, 2] = nodeArray.OSType;
+                        TokensTable[oToken][Orow, 2] = nodeData.OSType;
 
                         if (outfall.type == 2)
                         {
@@ -218,7 +218,7 @@ namespace EvnoMex
                         }
                         else
                         {
-                            TokensTable[oToken][Orow, 3] = nodeArray.stageName;
+                            TokensTable[oToken][Orow, 3] = nodeData.stageName;
                         }
 
                         // The flap gate char is read as "NO" only when it is the null char. Any
@@ -232,7 +232,7 @@ namespace EvnoMex
                             TokensTable[oToken][Orow, 4] = "YES";
                         }
 
-                        TokensTable[oToken][Orow, 5] = nodeArray.routeName;
+                        TokensTable[oToken][Orow, 5] = nodeData.routeName;
 
                         Orow++;
 
@@ -241,7 +241,7 @@ namespace EvnoMex
 
                     case 2:                    // storage node
 
-                        nodeArray.sType = "STORAGE";
+                        nodeData.sType = "STORAGE";
                         pull_Storage(ref storage, node.subIndex);
 
                         // A non-negative aCurve means the storage uses a tabular curve, and its
@@ -249,26 +249,26 @@ namespace EvnoMex
                         // column 5 gets aCoeff.
                         if (storage.aCurve >= 0)
                         {
-                            nodeArray.SSType = "TABULAR";
-                            nodeArray.stageName = Marshal.PtrToStringAnsi(pullCurveID(storage.aCurve));
+                            nodeData.SSType = "TABULAR";
+                            nodeData.stageName = Marshal.PtrToStringAnsi(pullCurveID(storage.aCurve));
                         }
                         else
                         {
-                            nodeArray.SSType = "FUNCTIONAL";
+                            nodeData.SSType = "FUNCTIONAL";
                         }
 
                         TokensTable[sToken][Srow, 0] = node.ID;   // populate storage table
                         TokensTable[sToken][Srow, 1] = node.invertElev.ToString(CultureInfo.InvariantCulture);
                         TokensTable[sToken][Srow, 2] = node.fullDepth.ToString(CultureInfo.InvariantCulture);
                         TokensTable[sToken][Srow, 3] = node.initDepth.ToString(CultureInfo.InvariantCulture);
-                        TokensTable[sToken][Srow, 4] = nodeArray.SSType;
-                        if (nodeArray.SSType.Equals("FUNCTIONAL"))
+                        TokensTable[sToken][Srow, 4] = nodeData.SSType;
+                        if (nodeData.SSType.Equals("FUNCTIONAL"))
                         {
                             TokensTable[sToken][Srow, 5] = storage.aCoeff.ToString(CultureInfo.InvariantCulture);
                         }
                         else
                         {
-                            TokensTable[sToken][Srow, 5] = nodeArray.stageName;
+                            TokensTable[sToken][Srow, 5] = nodeData.stageName;
                         }
                         // A functional storage writes aExpon and aConst in columns 6 and 7; a
                         // tabular one leaves them empty, as column 10, so the row keeps its
@@ -285,7 +285,7 @@ namespace EvnoMex
 
                     case 3:                     // divider node
 
-                        nodeArray.sType = "DIVIDER";
+                        nodeData.sType = "DIVIDER";
                         pull_Divider(ref divider, node.subIndex);
 
                         dividerParams = "";
@@ -296,9 +296,9 @@ namespace EvnoMex
                         switch (divider.type)
                         {
                             case 0:   // tabular
-                                nodeArray.stageName = Marshal.PtrToStringAnsi(pullCurveID(divider.flowCurve));
-                                nodeArray.DSType = "TABULAR";
-                                dividerParams = nodeArray.stageName 
+                                nodeData.stageName = Marshal.PtrToStringAnsi(pullCurveID(divider.flowCurve));
+                                nodeData.DSType = "TABULAR";
+                                dividerParams = nodeData.stageName 
                                     + "                " 
                                     + node.fullDepth.ToString(CultureInfo.InvariantCulture) 
                                     + "          " 
@@ -310,7 +310,7 @@ namespace EvnoMex
                                 break;
 
                             case 1:   // overflow
-                                nodeArray.DSType = "OVERFLOW";
+                                nodeData.DSType = "OVERFLOW";
                                 dividerParams = node.fullDepth.ToString(CultureInfo.InvariantCulture) 
                                     + "         " 
                                     + node.initDepth.ToString(CultureInfo.InvariantCulture) 
@@ -322,7 +322,7 @@ namespace EvnoMex
                                 break;
 
                             case 2:   // cutoff
-                                nodeArray.DSType = "CUTOFF";
+                                nodeData.DSType = "CUTOFF";
                                 dividerParams = divider.qMin.ToString(CultureInfo.InvariantCulture)
                                     + "          " 
                                     + node.fullDepth.ToString(CultureInfo.InvariantCulture)
@@ -335,7 +335,7 @@ namespace EvnoMex
                                 break;
 
                             case 3:   // weir
-                                nodeArray.DSType = "WEIR";
+                                nodeData.DSType = "WEIR";
                                 dividerParams = divider.qMin.ToString(CultureInfo.InvariantCulture) 
                                     + "          " 
                                     + divider.dhMax.ToString(CultureInfo.InvariantCulture)
@@ -353,12 +353,12 @@ namespace EvnoMex
                                 break;
                         }
 
-                        nodeArray.linkName = Marshal.PtrToStringAnsi(pullLinkID(divider.link));
+                        nodeData.linkName = Marshal.PtrToStringAnsi(pullLinkID(divider.link));
 
                         TokensTable[dToken][Drow, 0] = node.ID;
                         TokensTable[dToken][Drow, 1] = node.invertElev.ToString(CultureInfo.InvariantCulture);
-                        TokensTable[dToken][Drow, 2] = nodeArray.linkName;
-                        TokensTable[dToken][Drow, 3] = nodeArray.DSType;
+                        TokensTable[dToken][Drow, 2] = nodeData.linkName;
+                        TokensTable[dToken][Drow, 3] = nodeData.DSType;
                         TokensTable[dToken][Drow, 4] = dividerParams;
 
                         Drow++;
@@ -368,8 +368,8 @@ namespace EvnoMex
 
                 // populate node coordinates
                    TokensTable[cToken][n, 0] = node.ID;   // node ID
-                   TokensTable[cToken][n, 1] = nodeArray.x.ToString(CultureInfo.InvariantCulture);
-                   TokensTable[cToken][n, 2] = nodeArray.y.ToString(CultureInfo.InvariantCulture);
+                   TokensTable[cToken][n, 1] = nodeData.x.ToString(CultureInfo.InvariantCulture);
+                   TokensTable[cToken][n, 2] = nodeData.y.ToString(CultureInfo.InvariantCulture);
      
                 // if there is an inflow
                 if (node.inflow == 1)
@@ -584,18 +584,18 @@ namespace EvnoMex
             // The character 48 is '0'.
             link.hasFlapGate = (char)48;     //character '0'
 
-            LinkData linkArray = new LinkData();
-            linkArray.sType = "";
-            linkArray.node1ID = "";
-            linkArray.node2ID = "";
-            linkArray.Wtype = "";
-            linkArray.Ortype = "";
-            linkArray.Otype = "";
-            linkArray.pumpSCurve = "";
-            linkArray.curveSType = "";
-            linkArray.xsType = "";
-            linkArray.x = 0.0D;
-            linkArray.y = 0.0D;
+            LinkData linkData = new LinkData();
+            linkData.sType = "";
+            linkData.node1ID = "";
+            linkData.node2ID = "";
+            linkData.Wtype = "";
+            linkData.Ortype = "";
+            linkData.Otype = "";
+            linkData.pumpSCurve = "";
+            linkData.curveSType = "";
+            linkData.xsType = "";
+            linkData.x = 0.0D;
+            linkData.y = 0.0D;
 
             Conduit conduit = new Conduit();
             conduit.length = 0D;
@@ -644,7 +644,7 @@ namespace EvnoMex
                     {
                         case 0:   // conduit
 
-                            linkArray.sType = "CONDUIT";
+                            linkData.sType = "CONDUIT";
 
                             pull_Conduit(ref conduit, link.subIndex);
 
@@ -684,16 +684,16 @@ namespace EvnoMex
 
                         case 1:   // pump
 
-                            linkArray.sType = "PUMP";
+                            linkData.sType = "PUMP";
 
                             pull_Pump(ref pump, link.subIndex);
 
-                            linkArray.pumpSCurve = Marshal.PtrToStringAnsi(pullCurveID(pump.pumpCurve));
+                            linkData.pumpSCurve = Marshal.PtrToStringAnsi(pullCurveID(pump.pumpCurve));
 
                             TokensTable[pToken][Prow, 0] = link.ID;
                             TokensTable[pToken][Prow, 1] = link.node1;
                             TokensTable[pToken][Prow, 2] = link.node2;
-                            TokensTable[pToken][Prow, 3] = linkArray.pumpSCurve;
+                            TokensTable[pToken][Prow, 3] = linkData.pumpSCurve;
                             if (pump.initSetting == 0)
                             {
                                 TokensTable[pToken][Prow, 4] = "OFF";
@@ -711,23 +711,23 @@ namespace EvnoMex
 
                         case 2:    // orifice
 
-                            linkArray.sType = "ORIFICE";
+                            linkData.sType = "ORIFICE";
 
                             pull_Orifice(ref orifice, link.subIndex);
 
                             if (orifice.type == 0)
                             {
-                                linkArray.Ortype = "SIDE";
+                                linkData.Ortype = "SIDE";
                             }
                             else
                             {
-                                linkArray.Ortype = "BOTTOM";
+                                linkData.Ortype = "BOTTOM";
                             }
 
                             TokensTable[oToken][Orow, 0] = link.ID;
                             TokensTable[oToken][Orow, 1] = link.node1;
                             TokensTable[oToken][Orow, 2] = link.node2;
-                            TokensTable[oToken][Orow, 3] = linkArray.Ortype;
+                            TokensTable[oToken][Orow, 3] = linkData.Ortype;
                             TokensTable[oToken][Orow, 4] = link.offset1.ToString(CultureInfo.InvariantCulture);
                             TokensTable[oToken][Orow, 5] = orifice.cDisch.ToString(CultureInfo.InvariantCulture);
                             if (link.hasFlapGate == 0)
@@ -748,37 +748,37 @@ namespace EvnoMex
 
                         case 3:   // weir
 
-                            linkArray.sType = "WEIR";
+                            linkData.sType = "WEIR";
 
                             pull_Weir(ref weir, link.subIndex);
 
                             switch (weir.type)
                             {
                                 case 0:
-                                    linkArray.Wtype = "TRANSVERSE";
+                                    linkData.Wtype = "TRANSVERSE";
                                     break;
 
                                 case 1:
-                                    linkArray.Wtype = "SIDEFLOW";
+                                    linkData.Wtype = "SIDEFLOW";
                                     break;
 
                                 case 2:
-                                    linkArray.Wtype = "V-NOTCH";
+                                    linkData.Wtype = "V-NOTCH";
                                     break;
 
                                 case 3:
-                                    linkArray.Wtype = "TRAPEZOIDAL";
+                                    linkData.Wtype = "TRAPEZOIDAL";
                                     break;
 
                                 case 4:
-                                    linkArray.Wtype = "ROADWAY";
+                                    linkData.Wtype = "ROADWAY";
                                     break;
                             }
 
                             TokensTable[wToken][Wrow, 0] = link.ID;
                             TokensTable[wToken][Wrow, 1] = link.node1;
                             TokensTable[wToken][Wrow, 2] = link.node2;
-                            TokensTable[wToken][Wrow, 3] = linkArray.Wtype;
+                            TokensTable[wToken][Wrow, 3] = linkData.Wtype;
                             TokensTable[wToken][Wrow, 4] = link.offset1.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
                             TokensTable[wToken][Wrow, 5] = weir.cDisch1.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
                             // The flap gate flag is an int: 0 means no gate, as for orifices and
@@ -823,7 +823,7 @@ namespace EvnoMex
 
                         case 4:   // outlet
 
-                            linkArray.sType = "OUTLET";
+                            linkData.sType = "OUTLET";
 
                             pull_Outlet(ref outlet, link.subIndex);
 
@@ -835,12 +835,12 @@ namespace EvnoMex
                                     curveType = "/DEPTH";
                                     if (outlet.qCurve == -1)
                                     {
-                                        linkArray.Otype = "FUNCTIONAL" + curveType;
+                                        linkData.Otype = "FUNCTIONAL" + curveType;
                                     }
                                     else
                                     {
-                                        linkArray.Otype = "TABULAR" + curveType;
-                                        linkArray.curveSType = Marshal.PtrToStringAnsi(pullCurveID(outlet.qCurve));
+                                        linkData.Otype = "TABULAR" + curveType;
+                                        linkData.curveSType = Marshal.PtrToStringAnsi(pullCurveID(outlet.qCurve));
                                     }
                               
                                    break;
@@ -849,12 +849,12 @@ namespace EvnoMex
                                     curveType = "/HEAD";
                                     if (outlet.qCurve == -1)
                                     {
-                                        linkArray.Otype = "FUNCTIONAL" + curveType;
+                                        linkData.Otype = "FUNCTIONAL" + curveType;
                                     }
                                     else
                                     {
-                                        linkArray.Otype = "TABULAR" + curveType;
-                                        linkArray.curveSType = Marshal.PtrToStringAnsi(pullCurveID(outlet.qCurve));
+                                        linkData.Otype = "TABULAR" + curveType;
+                                        linkData.curveSType = Marshal.PtrToStringAnsi(pullCurveID(outlet.qCurve));
                                     }
                               
                                     break;
@@ -864,13 +864,13 @@ namespace EvnoMex
                             TokensTable[lToken][Lrow, 1] = link.node1;
                             TokensTable[lToken][Lrow, 2] = link.node2;
                             TokensTable[lToken][Lrow, 3] = link.offset1.ToString(CultureInfo.InvariantCulture);
-                            TokensTable[lToken][Lrow, 4] = linkArray.Otype;
+                            TokensTable[lToken][Lrow, 4] = linkData.Otype;
                             // A tabular outlet (with a qCurve) writes the curve ID in column 5 and
                             // leaves column 6 empty. A functional outlet (qCurve -1) falls to the
                             // else branch and writes qCoeff and qExpon instead.
                             if(outlet.qCurve != -1)
                             {
-                                TokensTable[lToken][Lrow, 5] = linkArray.curveSType;
+                                TokensTable[lToken][Lrow, 5] = linkData.curveSType;
                                 TokensTable[lToken][Lrow, 6] = "";
                             }
                             else
