@@ -203,7 +203,7 @@ namespace EvnoMex
             toolStripProgressBar1.Value = toolStripProgressBar1.Maximum;
             tabControl1.Enabled = true;
             // Counts completed runs; it is reached only when no step above throws.
-            _UT.nExecutions++;
+            _usageTracking.nExecutions++;
         }
 
         /// <summary>

@@ -586,11 +586,11 @@ namespace EvnoMex
         }
 
         /// <summary>
-        /// Record is called on _UT on every close, whatever the reason for closing.
+        /// Record is called on _usageTracking on every close, whatever the reason for closing.
         /// </summary>
         private void FormSWMM5toSHP_FormClosing(object sender, FormClosingEventArgs e)
         {
-            _UT.Record();
+            _usageTracking.Record();
         }
 
 

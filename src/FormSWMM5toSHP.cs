@@ -50,7 +50,7 @@ namespace EvnoMex
         /// <summary>
         /// Usage counter; nExecutions is incremented once for each run that reaches shape creation.
         /// </summary>
-        UsageTracking _UT;
+        UsageTracking _usageTracking;
 
         /// <summary>
         /// Offsets parsed from the offset text boxes by CheckOffsets; each falls back to 0 when its
@@ -362,7 +362,7 @@ namespace EvnoMex
             _currentRegistration.FilePath[5] = Registration.GetGartenixToolboxPath();
 
             // Needs FilePath[5] already set, since it is passed to the tracker.
-            _UT = new UsageTracking(_currentRegistration.MacAddress,
+            _usageTracking = new UsageTracking(_currentRegistration.MacAddress,
                 _currentRegistration.ToolName[0], _currentRegistration.FilePath[5]);
 
             _currentRegistration.VerifyCodeInFile();
@@ -770,7 +770,7 @@ namespace EvnoMex
                             toolStripStatusLabel1.Text = sRes;
                             // Counted once per run that reaches creation, however many files were
                             // made.
-                            _UT.nExecutions++;
+                            _usageTracking.nExecutions++;
                         }
                         else
                         {
