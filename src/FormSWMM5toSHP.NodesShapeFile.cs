@@ -36,12 +36,12 @@ namespace EvnoMex{
             bool bHasOutfallLoading = false;
             // Section positions within rpt.TokensH1 as returned by Array.IndexOf; -1 means the
             // summary heading was not found and its block of columns is left out.
-            int? nTokenNodeDepth = -1;  
-            int? nTokenNodeInflow = -1;
-            int? nTokenNodeSurcharge = -1;
-            int? nTokenNodeFlooding = -1; 
-            int? nTokenStorageVolume = -1;
-            int? nTokenOutfallLoading = -1;
+            int nTokenNodeDepth = -1;  
+            int nTokenNodeInflow = -1;
+            int nTokenNodeSurcharge = -1;
+            int nTokenNodeFlooding = -1; 
+            int nTokenStorageVolume = -1;
+            int nTokenOutfallLoading = -1;
             // Each array maps a summary's value slots to DBF column indices. Until a summary is
             // found it keeps a one-element placeholder that is never read, because its bHas flag
             // stays false.
@@ -190,32 +190,32 @@ namespace EvnoMex{
             if (bHasNodeDepth){
                 // Report column names come straight from rpt.TokensDefaultValues for that section,
                 // so DBF headers follow the report parser's names for the columns.
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][0];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth][0];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Character;
                 dbfFieldDesc[n].FieldLength = _nMaxFreeS; 
                 // The assigned index is saved so the fill loop can place value slot 0 of this
                 // summary without recomputing the layout.
                 nCols4NodeDepth[0] = n; n++; 
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][1];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth][1];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeDepth[1] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][2];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth][2];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength;
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeDepth[2] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][3];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth][3];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeDepth[3] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][4];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth][4];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Character;
                 dbfFieldDesc[n].FieldLength = _nMaxFreeS;
                 nCols4NodeDepth[4] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth??-1][5];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeDepth][5];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength;
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
@@ -223,136 +223,136 @@ namespace EvnoMex{
             if (bHasNodeInflow){
                 // Inflow block: six fields, with slots 2 and 5 kept as character text and the
                 // others numeric.
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][0];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow][0];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeInflow[0] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][1];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow][1];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength;
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeInflow[1] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][2];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow][2];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Character;
                 dbfFieldDesc[n].FieldLength = _nMaxFreeS; 
                 nCols4NodeInflow[2] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][3];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow][3];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength;
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeInflow[3] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][4];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow][4];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength;  
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeInflow[4] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow??-1][5];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeInflow][5];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Character;
                 dbfFieldDesc[n].FieldLength = _nMaxFreeS;
                 nCols4NodeInflow[5] = n; n++;}
             if (bHasNodeSurcharge){
                 // Surcharge block: three numeric fields.
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeSurcharge??-1][0];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeSurcharge][0];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeSurcharge[0] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeSurcharge??-1][1];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeSurcharge][1];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeSurcharge[1] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeSurcharge??-1][2];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeSurcharge][2];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength;
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeSurcharge[2] = n; n++;}
             if (bHasNodeFlooding){
                 // Flooding block: five fields, with slot 2 kept as character text.
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding??-1][0];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding][0];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeFlooding[0] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding??-1][1];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding][1];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeFlooding[1] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding??-1][2];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding][2];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Character;
                 dbfFieldDesc[n].FieldLength = _nMaxFreeS; 
                 nCols4NodeFlooding[2] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding??-1][3];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding][3];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeFlooding[3] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding??-1][4];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenNodeFlooding][4];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4NodeFlooding[4] = n; n++;}
             if (bHasStorageVolume){
                 // Storage volume block: eight fields, with slot 6 kept as character text.
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][0];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume][0];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[0] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][1];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume][1];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[1] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][2];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume][2];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[2] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][3];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume][3];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[3] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][4];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume][4];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[4] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][5];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume][5];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[5] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][6];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume][6];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Character;
                 dbfFieldDesc[n].FieldLength = _nMaxFreeS;
                 nCols4StorageVolume[6] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume??-1][7];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenStorageVolume][7];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4StorageVolume[7] = n; n++;}
             if (bHasOutfallLoading){
                 // Outfall loading block: four numeric fields.
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading??-1][0];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading][0];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4OutfallLoading[0] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading??-1][1];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading][1];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4OutfallLoading[1] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading??-1][2];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading][2];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
                 nCols4OutfallLoading[2] = n; n++;
-                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading??-1][3];
+                dbfFieldDesc[n].FieldName = rpt.TokensDefaultValues[nTokenOutfallLoading][3];
                 dbfFieldDesc[n].FieldType = DbfFieldType.Number;
                 dbfFieldDesc[n].FieldLength = _nNumLength; 
                 dbfFieldDesc[n].DecimalCount = _nNumDecimals;
@@ -473,84 +473,84 @@ namespace EvnoMex{
 			            // A, B, C and node B stop with n6 = 2, so row 1 is read.
 			            if (bHasNodeDepth) { // NodeDepthSummary
 				            var s0 = ""; int n6 = 0;
-				            while (!s0.Equals(record[0]) && n6 < rpt.TokensTableDesc[nTokenNodeDepth??-1].Length) { 
-					            s0 = rpt.TokensTableDesc[nTokenNodeDepth??-1][n6][0]; // name
+				            while (!s0.Equals(record[0]) && n6 < rpt.TokensTableDesc[nTokenNodeDepth].Length) { 
+					            s0 = rpt.TokensTableDesc[nTokenNodeDepth][n6][0]; // name
 					            n6++;
 				            }
 				            // If the search ran off the end, the name in the last row checked is
 				            // not the node, so s0 is cleared and every column of this block stays
 				            // empty. A match in the final row gives n6 == Length with s0 equal to
 				            // the name, so that match is kept.
-				            if (n6 == rpt.TokensTableDesc[nTokenNodeDepth??-1].Length && !s0.Equals(record[0])) { s0 = ""; } // do not use 
+				            if (n6 == rpt.TokensTableDesc[nTokenNodeDepth].Length && !s0.Equals(record[0])) { s0 = ""; } // do not use 
 				            for (int n7 = 0; n7 < 6; n7++) {
 					            // Depth values start one cell after the name (n7 + 1) and go to
 					            // the column indices saved when the schema was built.
-					            record[nCols4NodeDepth[n7]] = s0.Equals("") ? "":rpt.TokensTableDesc[nTokenNodeDepth??-1][n6 - 1][n7 + 1];
+					            record[nCols4NodeDepth[n7]] = s0.Equals("") ? "":rpt.TokensTableDesc[nTokenNodeDepth][n6 - 1][n7 + 1];
 				            }
 			            }
 			            if (bHasNodeInflow) { // NodeInflowSummary
 				            var s0 = ""; int n6 = 0;
-				            while (!s0.Equals(record[0]) && n6 < rpt.TokensTableDesc[nTokenNodeInflow??-1].Length) { 
-					            s0 = rpt.TokensTableDesc[nTokenNodeInflow??-1][n6][0]; // name
+				            while (!s0.Equals(record[0]) && n6 < rpt.TokensTableDesc[nTokenNodeInflow].Length) { 
+					            s0 = rpt.TokensTableDesc[nTokenNodeInflow][n6][0]; // name
 					            n6++;
 				            }					
-				            if (n6 == rpt.TokensTableDesc[nTokenNodeInflow??-1].Length && !s0.Equals(record[0])) { s0 = ""; } // do not use   
+				            if (n6 == rpt.TokensTableDesc[nTokenNodeInflow].Length && !s0.Equals(record[0])) { s0 = ""; } // do not use   
 				            for (int n7 = 0; n7 < 6; n7++) {
                                 // Inflow values are read from n7 + 2, so the cell after the name
                                 // is not exported and six cells follow it.
-                                record[nCols4NodeInflow[n7]] = s0.Equals("") ? "":rpt.TokensTableDesc[nTokenNodeInflow??-1][n6 - 1][n7 + 2];
+                                record[nCols4NodeInflow[n7]] = s0.Equals("") ? "":rpt.TokensTableDesc[nTokenNodeInflow][n6 - 1][n7 + 2];
 				            }
 			            }
 			            if (bHasNodeSurcharge) { // NodeSurchargeSummary
 				            var s0 = ""; int n6 = 0;
-				            while (!s0.Equals(record[0]) && n6 < rpt.TokensTableDesc[nTokenNodeSurcharge??-1].Length) { 
-					            s0 = rpt.TokensTableDesc[nTokenNodeSurcharge??-1][n6][0]; // name
+				            while (!s0.Equals(record[0]) && n6 < rpt.TokensTableDesc[nTokenNodeSurcharge].Length) { 
+					            s0 = rpt.TokensTableDesc[nTokenNodeSurcharge][n6][0]; // name
 					            n6++;
 				            }
-				            if (n6 == rpt.TokensTableDesc[nTokenNodeSurcharge??-1].Length && !s0.Equals(record[0])) { s0 = ""; } // do not use   
+				            if (n6 == rpt.TokensTableDesc[nTokenNodeSurcharge].Length && !s0.Equals(record[0])) { s0 = ""; } // do not use   
 				            for (int n7 = 0; n7 < 3; n7++) {
 					            // Surcharge values are also read from n7 + 2, which skips the cell
 					            // after the name and takes three cells.
-					            record[nCols4NodeSurcharge[n7]] = s0.Equals("") ? "":rpt.TokensTableDesc[nTokenNodeSurcharge??-1][n6 - 1][n7 + 2];
+					            record[nCols4NodeSurcharge[n7]] = s0.Equals("") ? "":rpt.TokensTableDesc[nTokenNodeSurcharge][n6 - 1][n7 + 2];
 				            }
 			            }
 			            if (bHasNodeFlooding) { // NodeFloodingSummary
 				            var s0 = ""; int n6 = 0;
-				            while (!s0.Equals(record[0]) && n6 < rpt.TokensTableDesc[nTokenNodeFlooding??-1].Length) { 
-					            s0 = rpt.TokensTableDesc[nTokenNodeFlooding??-1][n6][0]; // name
+				            while (!s0.Equals(record[0]) && n6 < rpt.TokensTableDesc[nTokenNodeFlooding].Length) { 
+					            s0 = rpt.TokensTableDesc[nTokenNodeFlooding][n6][0]; // name
 					            n6++;
 				            }
-				            if (n6 == rpt.TokensTableDesc[nTokenNodeFlooding??-1].Length && !s0.Equals(record[0])) { s0 = ""; } // do not use   
+				            if (n6 == rpt.TokensTableDesc[nTokenNodeFlooding].Length && !s0.Equals(record[0])) { s0 = ""; } // do not use   
 				            for (int n7 = 0; n7 < 5; n7++) {
 					            // Flooding values start right after the name (n7 + 1), five cells.
-					            record[nCols4NodeFlooding[n7]] = s0.Equals("") ? "":rpt.TokensTableDesc[nTokenNodeFlooding??-1][n6 - 1][n7+1];
+					            record[nCols4NodeFlooding[n7]] = s0.Equals("") ? "":rpt.TokensTableDesc[nTokenNodeFlooding][n6 - 1][n7+1];
 				            }
 			            }
 			            if (bHasStorageVolume) { // StorageVolumeSummary
 				            var s0 = ""; int n6 = 0;
-				            while (!s0.Equals(record[0]) && n6 < rpt.TokensTableDesc[nTokenStorageVolume??-1].Length) { 
-					            s0 = rpt.TokensTableDesc[nTokenStorageVolume??-1][n6][0]; // name
+				            while (!s0.Equals(record[0]) && n6 < rpt.TokensTableDesc[nTokenStorageVolume].Length) { 
+					            s0 = rpt.TokensTableDesc[nTokenStorageVolume][n6][0]; // name
 					            n6++;
 				            }
-				            if (n6 == rpt.TokensTableDesc[nTokenStorageVolume??-1].Length && !s0.Equals(record[0])) { s0 = ""; } // do not use   
+				            if (n6 == rpt.TokensTableDesc[nTokenStorageVolume].Length && !s0.Equals(record[0])) { s0 = ""; } // do not use   
 				            for (int n7 = 0; n7 < 8; n7++) {
 					            // Storage volume values start right after the name, eight cells.
 					            // Nodes that are not storage units find no row and get empty
 					            // fields.
-					            record[nCols4StorageVolume[n7]] = s0.Equals("") ? "":rpt.TokensTableDesc[nTokenStorageVolume??-1][n6 - 1][n7+1];
+					            record[nCols4StorageVolume[n7]] = s0.Equals("") ? "":rpt.TokensTableDesc[nTokenStorageVolume][n6 - 1][n7+1];
 				            }
 			            }
 			            if (bHasOutfallLoading) { // OutfallLoadingSummary
 				            var s0 = ""; int n6 = 0;
-				            while (!s0.Equals(record[0]) && n6 < rpt.TokensTableDesc[nTokenOutfallLoading??-1].Length) { 
-					            s0 = rpt.TokensTableDesc[nTokenOutfallLoading??-1][n6][0]; // name
+				            while (!s0.Equals(record[0]) && n6 < rpt.TokensTableDesc[nTokenOutfallLoading].Length) { 
+					            s0 = rpt.TokensTableDesc[nTokenOutfallLoading][n6][0]; // name
 					            n6++;
 				            }
-				            if (n6 == rpt.TokensTableDesc[nTokenOutfallLoading??-1].Length && !s0.Equals(record[0])) { s0 = ""; } // do not use   
+				            if (n6 == rpt.TokensTableDesc[nTokenOutfallLoading].Length && !s0.Equals(record[0])) { s0 = ""; } // do not use   
 				            for (int n7 = 0; n7 < 4; n7++) {
 					            // Outfall loading values start right after the name, four cells,
 					            // so only outfalls listed in the summary get values.
-					            record[nCols4OutfallLoading[n7]] = s0.Equals("") ? "":rpt.TokensTableDesc[nTokenOutfallLoading??-1][n6 - 1][n7+1];
+					            record[nCols4OutfallLoading[n7]] = s0.Equals("") ? "":rpt.TokensTableDesc[nTokenOutfallLoading][n6 - 1][n7+1];
 				            }
 			            }
 			            // Trial limit: without full functionality, records after the 20th are
